@@ -18,7 +18,7 @@ namespace DustToolTest
 
         public bool SaveToFlash { get; set; }
 
-        public Command(string target, CommandType type, object[] data, bool saveToFlash)
+        public Command(string target, CommandType type, object[] data = null, bool saveToFlash = false)
         {
             Target = target;
             Type = type;

@@ -482,7 +482,7 @@ namespace DustToolTest
             Network.DeviceToSearch = Network.FirstDevice;
 
             if (this.Network.SingleDevice)
-                this.State = State.WaitCommand;
+                this.State = State.DeviceSearch;
             else
             {
                 this.State = State.Search;
@@ -776,21 +776,21 @@ namespace DustToolTest
                     int reserved2 = msg.Data[25];
 
                     updateDev.Usart0.BaudRate = Helpers.intToBBaud(usart0baud);
-                    // Raw parity values 0 and 1 map straight onto the enum. Anything higher is
-                    // treated as Mark. The save paths send 4 for any enum value of 2 or more.
-                    updateDev.Usart0.Parity = usart0Parity > 1 ? Parity.Mark : (Parity)usart0Parity;
+                    // Raw parity values 0 (even) and 1 (odd) map straight onto the enum. Anything higher
+                    // is none: the save paths send 4 for it.
+                    updateDev.Usart0.Parity = usart0Parity > 1 ? Parity.none : (Parity)usart0Parity;
                     updateDev.Usart0.StopBits = (StopBits)usart0StopBits;
 
                     Console.WriteLine("USART0 - Baud: " + usart0baud.ToString() + " Parity: " + usart0Parity.ToString() + " Stop: " + usart0StopBits.ToString());
 
                     updateDev.Usart1.BaudRate = Helpers.intToBBaud(usart1baud);
-                    updateDev.Usart1.Parity = usart1Parity > 1 ? Parity.Mark : (Parity)usart1Parity;
+                    updateDev.Usart1.Parity = usart1Parity > 1 ? Parity.none : (Parity)usart1Parity;
                     updateDev.Usart1.StopBits = (StopBits)usart1StopBits;
 
                     Console.WriteLine("USART1 - Baud: " + usart1baud.ToString() + " Parity: " + usart1Parity.ToString() + " Stop: " + usart1StopBits.ToString());
 
                     updateDev.Usart2.BaudRate = Helpers.intToBBaud(usart2baud);
-                    updateDev.Usart2.Parity = usart2Parity > 1 ? Parity.Mark : (Parity)usart2Parity;
+                    updateDev.Usart2.Parity = usart2Parity > 1 ? Parity.none : (Parity)usart2Parity;
                     updateDev.Usart2.StopBits = (StopBits)usart2StopBits;
 
                     Console.WriteLine("USART2 - Baud: " + usart2baud.ToString() + " Parity: " + usart2Parity.ToString() + " Stop: " + usart2StopBits.ToString());

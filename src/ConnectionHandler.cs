@@ -75,7 +75,7 @@ namespace DustToolTest
                     bool updateFree = true;
                     // The test port is closed and disposed again before the outcome is reported,
                     // so the Connection created for this port can open it without a conflict.
-                    var testPort = new SerialPort(port, 38400, Parity.None, 8, StopBits.One);
+                    var testPort = new SerialPort(port, 38400, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One);
                     testPort.DtrEnable = true;
                     try
                     {

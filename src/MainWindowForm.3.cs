@@ -9,13 +9,11 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Linq;
 using DustToolTest.Properties;
-using TeachScience;
 using System.Linq.Expressions;
 using System.Dynamic;
 using System.Security.Policy;
 using System.CodeDom;
 using System.Windows.Forms.DataVisualization.Charting;
-using DustToolTest.Views;
 
 namespace DustToolTest
 {
@@ -25,6 +23,8 @@ namespace DustToolTest
     {
         
         #region Private_Methods
+
+        private void UpdatePage(Device dev) => UpdatePage(dev, null);
 
         /// <summary>
         /// Refreshes the controls tied to one device value, chosen by the parameter name. A name

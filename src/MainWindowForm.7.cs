@@ -927,16 +927,16 @@ namespace DustToolTest
                         changed = _selectedDevice.mAFixed;
                         break;
                     case "radioButton_USB_SNTNetwork":
-                        changed = !_selectedDevice.USB.SNT;
+                        changed = !(_selectedDevice.USB.SNT != null ? (bool)_selectedDevice.USB.SNT : false);
                         break;
                     case "radioButton_USB_TextProtocol":
-                        changed = !_selectedDevice.USB.Text;
+                        changed = !(_selectedDevice.USB.Text != null ? (bool)_selectedDevice.USB.Text : false);
                         break;
                     case "radioButton_RS485_0_SNTProtocol":
-                        changed = !_selectedDevice.Usart0.SNT;
+                        changed = !(_selectedDevice.Usart0.SNT != null ? (bool)_selectedDevice.Usart0.SNT : false);
                         break;
                     case "radioButton_RS485_0_TextProtocol":
-                        changed = !_selectedDevice.Usart0.Text;
+                        changed = !(_selectedDevice.Usart0.Text != null ? (bool)_selectedDevice.Usart0.Text : false);
                         break;
                     default:
                         break;
@@ -960,7 +960,7 @@ namespace DustToolTest
             RadioButton radioButton = (RadioButton)sender;
             bool changed = false;
             // 0 = Text, 1 = modbus, 2 = SntMaster, 3 = SntSlave
-            int type = _selectedDevice.Usart1.Text ? 0 : _selectedDevice.Usart1.Modbus ? 1 : _selectedDevice.Usart1.Master ? 2 : 3;
+            int type = (_selectedDevice.Usart1.Text != null ? (bool)_selectedDevice.Usart1.Text : false) ? 0 : (_selectedDevice.Usart1.Modbus != null ? (bool)_selectedDevice.Usart1.Modbus : false) ? 1 : (_selectedDevice.Usart1.Master != null ? (bool)_selectedDevice.Usart1.Master : false) ? 2 : 3;
 
             if (radioButton.Checked)
             {

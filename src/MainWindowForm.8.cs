@@ -22,7 +22,7 @@ namespace DustToolTest
 
             // The stored mode is read as Text = 0, Modbus = 1, Master = 2, otherwise 3. The flags
             // are tested in that order, so the first true one wins.
-            int oldUsart2Type = _selectedDevice.Usart2.Text ? 0 : _selectedDevice.Usart2.Modbus ? 1 : _selectedDevice.Usart2.Master ? 2 : 3;
+            int oldUsart2Type = (_selectedDevice.Usart2.Text != null ? (bool)_selectedDevice.Usart2.Text : false) ? 0 : (_selectedDevice.Usart2.Modbus != null ? (bool)_selectedDevice.Usart2.Modbus : false) ? 1 : (_selectedDevice.Usart2.Master != null ? (bool)_selectedDevice.Usart2.Master : false) ? 2 : 3;
 
             if (radio.Checked)
             {
@@ -127,7 +127,7 @@ namespace DustToolTest
                     break;
 
                 case "checkBox_USB_Enabled":
-                    changed = newValue != _selectedDevice.USB.Enabled;
+                    changed = newValue != (_selectedDevice.USB.Enabled != null ? (bool)_selectedDevice.USB.Enabled : false);
                     break;
 
                 case "checkBox_Features_AutoSetup":

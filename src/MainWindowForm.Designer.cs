@@ -209,13 +209,13 @@ namespace DustToolTest
             this.button_Properties_USBSave = new System.Windows.Forms.Button();
             this.button_Properties_USBRead = new System.Windows.Forms.Button();
             this.radioButton_USB_TextProtocol = new System.Windows.Forms.RadioButton();
-            this.radioButton_USB_NORDEVELNetwork = new System.Windows.Forms.RadioButton();
+            this.radioButton_USB_SNTNetwork = new System.Windows.Forms.RadioButton();
             this.checkBox_USB_Enabled = new System.Windows.Forms.CheckBox();
             this.groupBox_RS485_0 = new System.Windows.Forms.GroupBox();
             this.button_Properties_RS485_0_Save = new System.Windows.Forms.Button();
             this.button_Properties_RS485_0_Read = new System.Windows.Forms.Button();
             this.radioButton_RS485_0_TextProtocol = new System.Windows.Forms.RadioButton();
-            this.radioButton_RS485_0_NORDEVELProtocol = new System.Windows.Forms.RadioButton();
+            this.radioButton_RS485_0_SNTProtocol = new System.Windows.Forms.RadioButton();
             this.groupBox_RS485_1 = new System.Windows.Forms.GroupBox();
             this.label_ModbusSlaveId = new System.Windows.Forms.Label();
             this.numericUpDown_ModbusSlaveId1 = new System.Windows.Forms.NumericUpDown();
@@ -229,8 +229,8 @@ namespace DustToolTest
             this.label31 = new System.Windows.Forms.Label();
             this.radioButton_RS485_1_TextProtocol = new System.Windows.Forms.RadioButton();
             this.radioButton_RS485_1_ModbusSlave = new System.Windows.Forms.RadioButton();
-            this.radioButton_RS485_1_NORDEVELMaster = new System.Windows.Forms.RadioButton();
-            this.radioButton_RS485_1_NORDEVELSlave = new System.Windows.Forms.RadioButton();
+            this.radioButton_RS485_1_SNTMaster = new System.Windows.Forms.RadioButton();
+            this.radioButton_RS485_1_SNTSlave = new System.Windows.Forms.RadioButton();
             this.groupBox_RS485_2 = new System.Windows.Forms.GroupBox();
             this.label_ModbusSlaveId2 = new System.Windows.Forms.Label();
             this.numericUpDown_ModbusSlaveId2 = new System.Windows.Forms.NumericUpDown();
@@ -244,8 +244,8 @@ namespace DustToolTest
             this.label5 = new System.Windows.Forms.Label();
             this.radioButton_RS485_2_TextProtocol = new System.Windows.Forms.RadioButton();
             this.radioButton_RS485_2_ModbusSlave = new System.Windows.Forms.RadioButton();
-            this.radioButton_RS485_2_NORDEVELMaster = new System.Windows.Forms.RadioButton();
-            this.radioButton_RS485_2_NORDEVELSlave = new System.Windows.Forms.RadioButton();
+            this.radioButton_RS485_2_SNTMaster = new System.Windows.Forms.RadioButton();
+            this.radioButton_RS485_2_SNTSlave = new System.Windows.Forms.RadioButton();
             this.groupBox_Access = new System.Windows.Forms.GroupBox();
             this.label_SNTPWChange = new System.Windows.Forms.Label();
             this.label_DevicePWChange = new System.Windows.Forms.Label();
@@ -2129,7 +2129,7 @@ namespace DustToolTest
             this.groupBox_USB.Controls.Add(this.button_Properties_USBSave);
             this.groupBox_USB.Controls.Add(this.button_Properties_USBRead);
             this.groupBox_USB.Controls.Add(this.radioButton_USB_TextProtocol);
-            this.groupBox_USB.Controls.Add(this.radioButton_USB_NORDEVELNetwork);
+            this.groupBox_USB.Controls.Add(this.radioButton_USB_SNTNetwork);
             this.groupBox_USB.Controls.Add(this.checkBox_USB_Enabled);
             this.groupBox_USB.ForeColor = System.Drawing.Color.White;
             this.groupBox_USB.Name = "groupBox_USB";
@@ -2163,14 +2163,14 @@ namespace DustToolTest
             this.radioButton_USB_TextProtocol.UseVisualStyleBackColor = true;
             this.radioButton_USB_TextProtocol.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
-            // radioButton_USB_NORDEVELNetwork
+            // radioButton_USB_SNTNetwork
             // 
-            resources.ApplyResources(this.radioButton_USB_NORDEVELNetwork, "radioButton_USB_NORDEVELNetwork");
-            this.radioButton_USB_NORDEVELNetwork.Name = "radioButton_USB_NORDEVELNetwork";
-            this.radioButton_USB_NORDEVELNetwork.TabStop = true;
-            this.toolTip_Info.SetToolTip(this.radioButton_USB_NORDEVELNetwork, resources.GetString("radioButton_USB_NORDEVELNetwork.ToolTip"));
-            this.radioButton_USB_NORDEVELNetwork.UseVisualStyleBackColor = true;
-            this.radioButton_USB_NORDEVELNetwork.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+            resources.ApplyResources(this.radioButton_USB_SNTNetwork, "radioButton_USB_SNTNetwork");
+            this.radioButton_USB_SNTNetwork.Name = "radioButton_USB_SNTNetwork";
+            this.radioButton_USB_SNTNetwork.TabStop = true;
+            this.toolTip_Info.SetToolTip(this.radioButton_USB_SNTNetwork, resources.GetString("radioButton_USB_SNTNetwork.ToolTip"));
+            this.radioButton_USB_SNTNetwork.UseVisualStyleBackColor = true;
+            this.radioButton_USB_SNTNetwork.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
             // checkBox_USB_Enabled
             // 
@@ -2187,7 +2187,7 @@ namespace DustToolTest
             this.groupBox_RS485_0.Controls.Add(this.button_Properties_RS485_0_Save);
             this.groupBox_RS485_0.Controls.Add(this.button_Properties_RS485_0_Read);
             this.groupBox_RS485_0.Controls.Add(this.radioButton_RS485_0_TextProtocol);
-            this.groupBox_RS485_0.Controls.Add(this.radioButton_RS485_0_NORDEVELProtocol);
+            this.groupBox_RS485_0.Controls.Add(this.radioButton_RS485_0_SNTProtocol);
             this.groupBox_RS485_0.ForeColor = System.Drawing.Color.White;
             this.groupBox_RS485_0.Name = "groupBox_RS485_0";
             this.groupBox_RS485_0.TabStop = false;
@@ -2220,14 +2220,14 @@ namespace DustToolTest
             this.radioButton_RS485_0_TextProtocol.UseVisualStyleBackColor = true;
             this.radioButton_RS485_0_TextProtocol.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
-            // radioButton_RS485_0_NORDEVELProtocol
+            // radioButton_RS485_0_SNTProtocol
             // 
-            resources.ApplyResources(this.radioButton_RS485_0_NORDEVELProtocol, "radioButton_RS485_0_NORDEVELProtocol");
-            this.radioButton_RS485_0_NORDEVELProtocol.Name = "radioButton_RS485_0_NORDEVELProtocol";
-            this.radioButton_RS485_0_NORDEVELProtocol.TabStop = true;
-            this.toolTip_Info.SetToolTip(this.radioButton_RS485_0_NORDEVELProtocol, resources.GetString("radioButton_RS485_0_NORDEVELProtocol.ToolTip"));
-            this.radioButton_RS485_0_NORDEVELProtocol.UseVisualStyleBackColor = true;
-            this.radioButton_RS485_0_NORDEVELProtocol.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+            resources.ApplyResources(this.radioButton_RS485_0_SNTProtocol, "radioButton_RS485_0_SNTProtocol");
+            this.radioButton_RS485_0_SNTProtocol.Name = "radioButton_RS485_0_SNTProtocol";
+            this.radioButton_RS485_0_SNTProtocol.TabStop = true;
+            this.toolTip_Info.SetToolTip(this.radioButton_RS485_0_SNTProtocol, resources.GetString("radioButton_RS485_0_SNTProtocol.ToolTip"));
+            this.radioButton_RS485_0_SNTProtocol.UseVisualStyleBackColor = true;
+            this.radioButton_RS485_0_SNTProtocol.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
             // groupBox_RS485_1
             // 
@@ -2244,8 +2244,8 @@ namespace DustToolTest
             this.groupBox_RS485_1.Controls.Add(this.label31);
             this.groupBox_RS485_1.Controls.Add(this.radioButton_RS485_1_TextProtocol);
             this.groupBox_RS485_1.Controls.Add(this.radioButton_RS485_1_ModbusSlave);
-            this.groupBox_RS485_1.Controls.Add(this.radioButton_RS485_1_NORDEVELMaster);
-            this.groupBox_RS485_1.Controls.Add(this.radioButton_RS485_1_NORDEVELSlave);
+            this.groupBox_RS485_1.Controls.Add(this.radioButton_RS485_1_SNTMaster);
+            this.groupBox_RS485_1.Controls.Add(this.radioButton_RS485_1_SNTSlave);
             this.groupBox_RS485_1.ForeColor = System.Drawing.Color.White;
             this.groupBox_RS485_1.Name = "groupBox_RS485_1";
             this.groupBox_RS485_1.TabStop = false;
@@ -2382,23 +2382,23 @@ namespace DustToolTest
             this.radioButton_RS485_1_ModbusSlave.UseVisualStyleBackColor = true;
             this.radioButton_RS485_1_ModbusSlave.CheckedChanged += new System.EventHandler(this.radioButton_RS485_CheckedChanged);
             // 
-            // radioButton_RS485_1_NORDEVELMaster
+            // radioButton_RS485_1_SNTMaster
             // 
-            resources.ApplyResources(this.radioButton_RS485_1_NORDEVELMaster, "radioButton_RS485_1_NORDEVELMaster");
-            this.radioButton_RS485_1_NORDEVELMaster.Name = "radioButton_RS485_1_NORDEVELMaster";
-            this.radioButton_RS485_1_NORDEVELMaster.TabStop = true;
-            this.toolTip_Info.SetToolTip(this.radioButton_RS485_1_NORDEVELMaster, resources.GetString("radioButton_RS485_1_NORDEVELMaster.ToolTip"));
-            this.radioButton_RS485_1_NORDEVELMaster.UseVisualStyleBackColor = true;
-            this.radioButton_RS485_1_NORDEVELMaster.CheckedChanged += new System.EventHandler(this.radioButton_RS485_CheckedChanged);
+            resources.ApplyResources(this.radioButton_RS485_1_SNTMaster, "radioButton_RS485_1_SNTMaster");
+            this.radioButton_RS485_1_SNTMaster.Name = "radioButton_RS485_1_SNTMaster";
+            this.radioButton_RS485_1_SNTMaster.TabStop = true;
+            this.toolTip_Info.SetToolTip(this.radioButton_RS485_1_SNTMaster, resources.GetString("radioButton_RS485_1_SNTMaster.ToolTip"));
+            this.radioButton_RS485_1_SNTMaster.UseVisualStyleBackColor = true;
+            this.radioButton_RS485_1_SNTMaster.CheckedChanged += new System.EventHandler(this.radioButton_RS485_CheckedChanged);
             // 
-            // radioButton_RS485_1_NORDEVELSlave
+            // radioButton_RS485_1_SNTSlave
             // 
-            resources.ApplyResources(this.radioButton_RS485_1_NORDEVELSlave, "radioButton_RS485_1_NORDEVELSlave");
-            this.radioButton_RS485_1_NORDEVELSlave.Name = "radioButton_RS485_1_NORDEVELSlave";
-            this.radioButton_RS485_1_NORDEVELSlave.TabStop = true;
-            this.toolTip_Info.SetToolTip(this.radioButton_RS485_1_NORDEVELSlave, resources.GetString("radioButton_RS485_1_NORDEVELSlave.ToolTip"));
-            this.radioButton_RS485_1_NORDEVELSlave.UseVisualStyleBackColor = true;
-            this.radioButton_RS485_1_NORDEVELSlave.CheckedChanged += new System.EventHandler(this.radioButton_RS485_CheckedChanged);
+            resources.ApplyResources(this.radioButton_RS485_1_SNTSlave, "radioButton_RS485_1_SNTSlave");
+            this.radioButton_RS485_1_SNTSlave.Name = "radioButton_RS485_1_SNTSlave";
+            this.radioButton_RS485_1_SNTSlave.TabStop = true;
+            this.toolTip_Info.SetToolTip(this.radioButton_RS485_1_SNTSlave, resources.GetString("radioButton_RS485_1_SNTSlave.ToolTip"));
+            this.radioButton_RS485_1_SNTSlave.UseVisualStyleBackColor = true;
+            this.radioButton_RS485_1_SNTSlave.CheckedChanged += new System.EventHandler(this.radioButton_RS485_CheckedChanged);
             // 
             // groupBox_RS485_2
             // 
@@ -2415,8 +2415,8 @@ namespace DustToolTest
             this.groupBox_RS485_2.Controls.Add(this.label5);
             this.groupBox_RS485_2.Controls.Add(this.radioButton_RS485_2_TextProtocol);
             this.groupBox_RS485_2.Controls.Add(this.radioButton_RS485_2_ModbusSlave);
-            this.groupBox_RS485_2.Controls.Add(this.radioButton_RS485_2_NORDEVELMaster);
-            this.groupBox_RS485_2.Controls.Add(this.radioButton_RS485_2_NORDEVELSlave);
+            this.groupBox_RS485_2.Controls.Add(this.radioButton_RS485_2_SNTMaster);
+            this.groupBox_RS485_2.Controls.Add(this.radioButton_RS485_2_SNTSlave);
             this.groupBox_RS485_2.ForeColor = System.Drawing.Color.White;
             this.groupBox_RS485_2.Name = "groupBox_RS485_2";
             this.groupBox_RS485_2.TabStop = false;
@@ -2552,23 +2552,23 @@ namespace DustToolTest
             this.radioButton_RS485_2_ModbusSlave.UseVisualStyleBackColor = true;
             this.radioButton_RS485_2_ModbusSlave.CheckedChanged += new System.EventHandler(this.radioButton_RS485_2_CheckedChanged);
             // 
-            // radioButton_RS485_2_NORDEVELMaster
+            // radioButton_RS485_2_SNTMaster
             // 
-            resources.ApplyResources(this.radioButton_RS485_2_NORDEVELMaster, "radioButton_RS485_2_NORDEVELMaster");
-            this.radioButton_RS485_2_NORDEVELMaster.Name = "radioButton_RS485_2_NORDEVELMaster";
-            this.radioButton_RS485_2_NORDEVELMaster.TabStop = true;
-            this.toolTip_Info.SetToolTip(this.radioButton_RS485_2_NORDEVELMaster, resources.GetString("radioButton_RS485_2_NORDEVELMaster.ToolTip"));
-            this.radioButton_RS485_2_NORDEVELMaster.UseVisualStyleBackColor = true;
-            this.radioButton_RS485_2_NORDEVELMaster.CheckedChanged += new System.EventHandler(this.radioButton_RS485_2_CheckedChanged);
+            resources.ApplyResources(this.radioButton_RS485_2_SNTMaster, "radioButton_RS485_2_SNTMaster");
+            this.radioButton_RS485_2_SNTMaster.Name = "radioButton_RS485_2_SNTMaster";
+            this.radioButton_RS485_2_SNTMaster.TabStop = true;
+            this.toolTip_Info.SetToolTip(this.radioButton_RS485_2_SNTMaster, resources.GetString("radioButton_RS485_2_SNTMaster.ToolTip"));
+            this.radioButton_RS485_2_SNTMaster.UseVisualStyleBackColor = true;
+            this.radioButton_RS485_2_SNTMaster.CheckedChanged += new System.EventHandler(this.radioButton_RS485_2_CheckedChanged);
             // 
-            // radioButton_RS485_2_NORDEVELSlave
+            // radioButton_RS485_2_SNTSlave
             // 
-            resources.ApplyResources(this.radioButton_RS485_2_NORDEVELSlave, "radioButton_RS485_2_NORDEVELSlave");
-            this.radioButton_RS485_2_NORDEVELSlave.Name = "radioButton_RS485_2_NORDEVELSlave";
-            this.radioButton_RS485_2_NORDEVELSlave.TabStop = true;
-            this.toolTip_Info.SetToolTip(this.radioButton_RS485_2_NORDEVELSlave, resources.GetString("radioButton_RS485_2_NORDEVELSlave.ToolTip"));
-            this.radioButton_RS485_2_NORDEVELSlave.UseVisualStyleBackColor = true;
-            this.radioButton_RS485_2_NORDEVELSlave.CheckedChanged += new System.EventHandler(this.radioButton_RS485_2_CheckedChanged);
+            resources.ApplyResources(this.radioButton_RS485_2_SNTSlave, "radioButton_RS485_2_SNTSlave");
+            this.radioButton_RS485_2_SNTSlave.Name = "radioButton_RS485_2_SNTSlave";
+            this.radioButton_RS485_2_SNTSlave.TabStop = true;
+            this.toolTip_Info.SetToolTip(this.radioButton_RS485_2_SNTSlave, resources.GetString("radioButton_RS485_2_SNTSlave.ToolTip"));
+            this.radioButton_RS485_2_SNTSlave.UseVisualStyleBackColor = true;
+            this.radioButton_RS485_2_SNTSlave.CheckedChanged += new System.EventHandler(this.radioButton_RS485_2_CheckedChanged);
             // 
             // groupBox_Access
             // 
@@ -3245,5 +3245,292 @@ namespace DustToolTest
         }
 
         #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel_Devices;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Label label_Warning_E6;
+        private System.Windows.Forms.Label label_Warning_E5;
+        private System.Windows.Forms.Label label_Warning_E4;
+        private System.Windows.Forms.Label label_Warning_E3;
+        private System.Windows.Forms.Label label_Warning_E2;
+        private System.Windows.Forms.Label label_Warning_E1;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel_TabControl;
+        private System.Windows.Forms.Panel panel_Calibration;
+        private System.Windows.Forms.Panel panel_Multipoint;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.DataVisualization.Charting.Chart chart_mgCalibration;
+        private System.Windows.Forms.Label label41;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label label_Calibration_mgPointCount;
+        private System.Windows.Forms.ListBox listBox_CalibrationMG;
+        private System.Windows.Forms.Button button_ReadCalibration;
+        private System.Windows.Forms.GroupBox groupBox_Regression;
+        private System.Windows.Forms.Button button_ResetRegressionParameters;
+        private System.Windows.Forms.Button button_CalculateByRegression;
+        private System.Windows.Forms.Label label40;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.TextBox textBox_Calibration_RegressionB;
+        private System.Windows.Forms.TextBox textBox_Calibration_RegressionA;
+        private System.Windows.Forms.CheckBox cb_Calibration_Multipoint;
+        private System.Windows.Forms.Button button_SaveCalibration;
+        private System.Windows.Forms.Button button_Multipoint_Remove;
+        private System.Windows.Forms.Button button_MultipointAdd;
+        private System.Windows.Forms.TextBox textBox_Calibration_MultipointMg;
+        private System.Windows.Forms.TextBox textBox_Calibration_MultipointValue;
+        private System.Windows.Forms.ListBox listBox_CalibrationIEU;
+        private System.Windows.Forms.Label label_Calibrationmg;
+        private System.Windows.Forms.Label label_CalibrationIEU;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.DataVisualization.Charting.Chart chart_mACalibration;
+        private System.Windows.Forms.Label label44;
+        private System.Windows.Forms.Label label_Calibration_mAFirstTitle;
+        private System.Windows.Forms.Label label_Calibration_mAPointCount;
+        private System.Windows.Forms.ListBox listBox_mACalibrationMA;
+        private System.Windows.Forms.Button button_mAOutputRemove;
+        private System.Windows.Forms.Button button_mAOutputAdd;
+        private System.Windows.Forms.ListBox listBox_mACalibrationMeasurement;
+        private System.Windows.Forms.Button button_ReadmAOutput;
+        private System.Windows.Forms.Button button_SavemAOutput;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label_mACalibration_IEUmg;
+        private System.Windows.Forms.TextBox textBox_Calibration_mAMeasurement;
+        private System.Windows.Forms.TextBox textBox_Calibration_mAValue;
+        private System.Windows.Forms.Panel panel_Network;
+        private System.Windows.Forms.Panel panel5;
+        private System.Windows.Forms.Panel panel_Network_Device;
+        private System.Windows.Forms.Button button_Network_Disconnect;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Panel panel_Network_Router;
+        private System.Windows.Forms.Button button_Network_ClearRoutingTable;
+        private System.Windows.Forms.Button button_Network_ScanNetwork;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel_Network;
+        private System.Windows.Forms.Panel panel_Commands;
+        private System.Windows.Forms.GroupBox groupBox_ZeroSpan;
+        private System.Windows.Forms.Label label_ZeroSpanIntervalInfo;
+        private System.Windows.Forms.Label label_Commands_ZeroSpanRunning;
+        private System.Windows.Forms.Button button_Commands_ZeroSpanStart;
+        private System.Windows.Forms.GroupBox groupBox8;
+        private System.Windows.Forms.Button button_ReadZSResults;
+        private System.Windows.Forms.TextBox textBox_Commands_SpanDifference;
+        private System.Windows.Forms.TextBox textBox_Commands_ZeroDifference;
+        private System.Windows.Forms.TextBox textBox_Commands_SpanResult;
+        private System.Windows.Forms.TextBox textBox_Commands_ZeroResult;
+        private System.Windows.Forms.TextBox textBox_Commands_SpanReference;
+        private System.Windows.Forms.TextBox textBox_Commands_ZeroReference;
+        private System.Windows.Forms.Label label30;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label label_Commands_SpanAlarm;
+        private System.Windows.Forms.Label label_Commands_ZeroAlarm;
+        private System.Windows.Forms.Button button_Commands_ZeroSpanRead;
+        private System.Windows.Forms.Button button_Commands_ZeroSpanSave;
+        private System.Windows.Forms.Label label_Commands_ZeroSpanTime;
+        private System.Windows.Forms.TextBox textBox_Commands_ZeroSpanTime;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.GroupBox groupBox7;
+        private System.Windows.Forms.Label label_Commands_AutoSetupRunning;
+        private System.Windows.Forms.Label label_AutoSetupTime;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.Button button_Commands_AutoSetupStop;
+        private System.Windows.Forms.Button button_Commands_AutoSetupRun;
+        private System.Windows.Forms.Button button_Commands_AutoSetupRead;
+        private System.Windows.Forms.Button button_Commands_AutoSetupSave;
+        private System.Windows.Forms.TextBox textBox_Commands_FactormA;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.TextBox textBox_Commands_FactorLimitB;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.TextBox textBox_Commands_FactorLimitA;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label_Commands_AutoSetupPercentage;
+        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.Button button_Commands_Disconnect;
+        private System.Windows.Forms.Button button_Commands_Reset;
+        private System.Windows.Forms.Button button_Commands_Identify;
+        private System.Windows.Forms.Panel panel_Parameters;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel_Parameters;
+        private System.Windows.Forms.TextBox textBox_OutputsLabel;
+        private System.Windows.Forms.TextBox textBox_DeviceName;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox textBox_AveragingTime;
+        private System.Windows.Forms.TextBox textBox_AveragingTimeLabel;
+        private System.Windows.Forms.GroupBox groupBox_Relay1;
+        private System.Windows.Forms.RadioButton radioButton_Relay1Off;
+        private System.Windows.Forms.RadioButton radioButton_Relay1On;
+        private System.Windows.Forms.RadioButton radioButton_Relay1Auto;
+        private System.Windows.Forms.GroupBox groupBox_Relay2;
+        private System.Windows.Forms.RadioButton radioButton_Relay2Off;
+        private System.Windows.Forms.RadioButton radioButton_Relay2On;
+        private System.Windows.Forms.RadioButton radioButton_Relay2Auto;
+        private System.Windows.Forms.GroupBox groupBox_mA;
+        private System.Windows.Forms.TextBox textBox_mAFixedValue;
+        private System.Windows.Forms.RadioButton radioButton_mAFixed;
+        private System.Windows.Forms.RadioButton radioButton_mAAuto;
+        private System.Windows.Forms.TextBox textBox_AlarmB;
+        private System.Windows.Forms.TextBox textBox_AlarmA;
+        private System.Windows.Forms.TextBox textBox_AlarmDelay;
+        private System.Windows.Forms.TextBox textBox_AlarmDelayLabel;
+        private System.Windows.Forms.CheckBox checkBox_FlowEnabled;
+        private System.Windows.Forms.TextBox textBox_Flow4Label;
+        private System.Windows.Forms.TextBox textBox_Flow20Label;
+        private System.Windows.Forms.TextBox textBox_FlowSpeed4mA;
+        private System.Windows.Forms.TextBox textBox_FlowSpeed20;
+        private System.Windows.Forms.TextBox tb_AlarmALabel;
+        private System.Windows.Forms.TextBox tb_AlarmBLabel;
+        private System.Windows.Forms.Button button_AveragingTimeRead;
+        private System.Windows.Forms.Button button_AveragingTimeSave;
+        private System.Windows.Forms.Button button_NameRead;
+        private System.Windows.Forms.Button button_NameSave;
+        private System.Windows.Forms.Button button_RelaysSave;
+        private System.Windows.Forms.Button button_RelaysRead;
+        private System.Windows.Forms.Button button_AlarmDelaySave;
+        private System.Windows.Forms.Button button_AlarmDelayRead;
+        private System.Windows.Forms.Button button_AlarmsSave;
+        private System.Windows.Forms.Button button_AlarmsRead;
+        private System.Windows.Forms.Button button_FlowSave;
+        private System.Windows.Forms.Button button_FlowRead;
+        private System.Windows.Forms.Button button_ParametersSaveAll;
+        private System.Windows.Forms.Button button_ParametersReadAll;
+        private System.Windows.Forms.Panel panel_Properties;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Button button_PropertiesReadAll;
+        private System.Windows.Forms.Button button_PropertiesSaveAll;
+        private System.Windows.Forms.GroupBox groupBox_Features;
+        private System.Windows.Forms.Button button_PropertiesFeaturesSave;
+        private System.Windows.Forms.Button button_PropertiesFeaturesRead;
+        private System.Windows.Forms.Label label_NumberOfPolls;
+        private System.Windows.Forms.Label label_PollPeriod;
+        private System.Windows.Forms.NumericUpDown numericUpDown_Features_NumberOfPolls;
+        private System.Windows.Forms.NumericUpDown numericUpDown_Features_PollPeriod;
+        private System.Windows.Forms.CheckBox checkBox_Features_ModbusInterface;
+        private System.Windows.Forms.CheckBox checkBox_Features_AutoSetup;
+        private System.Windows.Forms.CheckBox checkBox_Features_mAControl;
+        private System.Windows.Forms.GroupBox groupBox_Device;
+        private System.Windows.Forms.Button button_PropertiesSensitivitySave;
+        private System.Windows.Forms.Button button_PropertiesSensitivityRead;
+        private System.Windows.Forms.Button button_PropertiesSerialSave;
+        private System.Windows.Forms.Button button_PropertiesSerialRead;
+        private System.Windows.Forms.Button button_PropertiesAddressSave;
+        private System.Windows.Forms.Button button_PropertiesAddressRead;
+        private System.Windows.Forms.Button button_PropertiesIDSave;
+        private System.Windows.Forms.Button button_PropertiesIDRead;
+        private System.Windows.Forms.Button button_PropertiesProgramDevice;
+        private System.Windows.Forms.Button button_PropertiesDisconnectDevice;
+        private System.Windows.Forms.Label label39;
+        private System.Windows.Forms.Label label38;
+        private System.Windows.Forms.Label label37;
+        private System.Windows.Forms.Label label36;
+        private System.Windows.Forms.TextBox textBox_PropertiesSensitivityFactor;
+        private System.Windows.Forms.TextBox textBox_PropertiesSerialNumber;
+        private System.Windows.Forms.TextBox textBox_PropertiesDeviceAddress;
+        private System.Windows.Forms.TextBox textBox_PropertiesID;
+        private System.Windows.Forms.GroupBox groupBox_Channels;
+        private System.Windows.Forms.GroupBox groupBox_USB;
+        private System.Windows.Forms.Button button_Properties_USBSave;
+        private System.Windows.Forms.Button button_Properties_USBRead;
+        private System.Windows.Forms.RadioButton radioButton_USB_TextProtocol;
+        private System.Windows.Forms.RadioButton radioButton_USB_SNTNetwork;
+        private System.Windows.Forms.CheckBox checkBox_USB_Enabled;
+        private System.Windows.Forms.GroupBox groupBox_RS485_0;
+        private System.Windows.Forms.Button button_Properties_RS485_0_Save;
+        private System.Windows.Forms.Button button_Properties_RS485_0_Read;
+        private System.Windows.Forms.RadioButton radioButton_RS485_0_TextProtocol;
+        private System.Windows.Forms.RadioButton radioButton_RS485_0_SNTProtocol;
+        private System.Windows.Forms.GroupBox groupBox_RS485_1;
+        private System.Windows.Forms.Label label_ModbusSlaveId;
+        private System.Windows.Forms.NumericUpDown numericUpDown_ModbusSlaveId1;
+        private System.Windows.Forms.Button button_Properties_RS485_1_Save;
+        private System.Windows.Forms.Button button_Properties_RS485_1_Read;
+        private System.Windows.Forms.ComboBox comboBox_RS485_1_StopBits;
+        private System.Windows.Forms.ComboBox comboBox_RS485_1_Parity;
+        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.Label label32;
+        private System.Windows.Forms.ComboBox comboBox_RS485_1_BaudRate;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.RadioButton radioButton_RS485_1_TextProtocol;
+        private System.Windows.Forms.RadioButton radioButton_RS485_1_ModbusSlave;
+        private System.Windows.Forms.RadioButton radioButton_RS485_1_SNTMaster;
+        private System.Windows.Forms.RadioButton radioButton_RS485_1_SNTSlave;
+        private System.Windows.Forms.GroupBox groupBox_RS485_2;
+        private System.Windows.Forms.Label label_ModbusSlaveId2;
+        private System.Windows.Forms.NumericUpDown numericUpDown_ModbusSlaveId2;
+        private System.Windows.Forms.Button button_Properties_RS485_2_Save;
+        private System.Windows.Forms.Button button_Properties_RS485_2_Read;
+        private System.Windows.Forms.ComboBox comboBox_RS485_2_StopBits;
+        private System.Windows.Forms.ComboBox comboBox_RS485_2_Parity;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.ComboBox comboBox_RS485_2_BaudRate;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.RadioButton radioButton_RS485_2_TextProtocol;
+        private System.Windows.Forms.RadioButton radioButton_RS485_2_ModbusSlave;
+        private System.Windows.Forms.RadioButton radioButton_RS485_2_SNTMaster;
+        private System.Windows.Forms.RadioButton radioButton_RS485_2_SNTSlave;
+        private System.Windows.Forms.GroupBox groupBox_Access;
+        private System.Windows.Forms.Label label_SNTPWChange;
+        private System.Windows.Forms.Label label_DevicePWChange;
+        private System.Windows.Forms.Button button_PropertiesZenvetroChange;
+        private System.Windows.Forms.Button button_PropertiesZenvetroLock;
+        private System.Windows.Forms.Button button_PropertiesLockChange;
+        private System.Windows.Forms.Button button_PropertiesLock;
+        private System.Windows.Forms.TextBox textBox_PropertiesZenvetroPasswordUpdate;
+        private System.Windows.Forms.Label label35;
+        private System.Windows.Forms.TextBox textBox_PropertiesZenvetroPassword;
+        private System.Windows.Forms.TextBox textBox_PropertiesLockPasswordUpdate;
+        private System.Windows.Forms.Label label34;
+        private System.Windows.Forms.TextBox textBox_PropertiesLockPassword;
+        private System.Windows.Forms.GroupBox groupBox_Info;
+        private System.Windows.Forms.TextBox textBox_PropertiesFirmware;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Panel panel_Measurement;
+        private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
+        private System.Windows.Forms.Panel panel_MeasurementControl;
+        private System.Windows.Forms.Button button_AverageToClipBoard;
+        private System.Windows.Forms.Button button_Measurement_Y_to_mA;
+        private System.Windows.Forms.ComboBox comboBox1;
+        private System.Windows.Forms.Label label_GraphScale;
+        private System.Windows.Forms.Label label_AverageValue;
+        private System.Windows.Forms.Label label_CurrentValue;
+        private System.Windows.Forms.Label label_CursorTitle;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button button_Measurement_ResetX;
+        private System.Windows.Forms.Button button_Measurement_ResetY;
+        private System.Windows.Forms.Label label_CursorValue;
+        private System.Windows.Forms.Panel panel_TabButtons;
+        private System.Windows.Forms.Button button_Measurement;
+        private System.Windows.Forms.Button button_Calibration;
+        private System.Windows.Forms.Button button_Commands;
+        private System.Windows.Forms.Button button_Properties;
+        private System.Windows.Forms.Button button_Network;
+        private System.Windows.Forms.Button button_Parameters;
+        private System.Windows.Forms.Panel panel_Alarm;
+        private System.Windows.Forms.Label label_Warning_AutoSetup;
+        private System.Windows.Forms.Label label_Warning_ZeroSpan;
+        private System.Windows.Forms.Label label_Warning_NoConnection;
+        private System.Windows.Forms.Panel panel_InfoBox;
+        private System.Windows.Forms.Label label_FamilyName;
+        private System.Windows.Forms.Label label_SecureLink;
+        private System.Windows.Forms.Label label_SerialNumberLabel;
+        private System.Windows.Forms.PictureBox pictureBox_DeviceImage;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem mainToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deviceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveDeviceParametersToFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importDeviceParametersFromFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem infoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem manualToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem CheckForUpdatesToolStripMenuItem;
+        private System.Windows.Forms.ToolTip toolTip_Info;
     }
 }

@@ -1,8 +1,3 @@
-using CommonCodeLibrary;
-using ExcelDataReader;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
-using MathNet.Numerics.Statistics;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,6 +10,96 @@ namespace DustToolTest
 {
     public partial class MainWindowForm : Form
     {
+		private ConnectionHandler _connectionHandler;
+		private Device _selectedDevice = null;
+		private Panel _selectedPanel = null;
+		private string _selectedTab = "";
+		private string _networkSelectedDeviceID = null;
+		private Dictionary<string, SortedDictionary<int, Device>> _rootDictionary = new Dictionary<string, SortedDictionary<int, Device>>();
+		private Dictionary<string, Network> NetworkDictionary = new Dictionary<string, Network>();
+		private readonly Color _zenvetroBlue = Color.FromArgb(0, 94, 184);
+
+		// Chart state: the bound measurement table, the X window in minutes and its point spacing in seconds.
+		private DataTable table = new DataTable();
+		private Timer _chartTimer;
+		private int _graphScale = 5;
+		private int _graphDenominator = 0;
+		private bool _graphAtAutoScale = true;
+		private bool _graphAtmAScale = false;
+		private bool _graphAtRealTime = true;
+		private bool _chartReady = false;
+		private double _mDown = 0;
+		private Point _mousePoint = Point.Empty;
+		private int autoSetupMaxTime = 120;
+		private int asCounter = 0;
+		private bool _consoleShown = false;
+
+		// Each flag lets the next "Properties" update refresh its section of the Properties tab once.
+		private bool _checkFlow = true;
+		private bool _checkUSB = true;
+		private bool _checkUSART0 = true;
+		private bool _checkUSART1 = true;
+		private bool _checkUSART2 = true;
+		private bool _checkFeatures = true;
+
+		// Designer heights of the Parameters rows, restored by CheckParameterVisibility.
+		private float[] rowHeights;
+
+		public MainWindowForm()
+		{
+			InitializeComponent();
+			rowHeights = tableLayoutPanel_Parameters.RowStyles.Cast<RowStyle>().Select(r => r.Height).ToArray();
+
+			_connectionHandler = new ConnectionHandler();
+			_connectionHandler.AddDataToConsole += _connectionHandler_AddDataToConsole;
+			_connectionHandler.ComChannelUpdate += _connectionHandler_ComChannelUpdate;
+			_connectionHandler.ZenvetroDeviceConnected += _connectionHandler_ZenvetroDeviceConnected;
+			_connectionHandler.ZenvetroDeviceDisconnected += _connectionHandler_ZenvetroDeviceDisconnected;
+			_connectionHandler.DeviceNameUpdated += _connectionHandler_DeviceNameUpdated;
+			_connectionHandler.RouteUpdated += _connectionHandler_RouteUpdated;
+			_connectionHandler.DeviceUpdated += _connectionHandler_DeviceUpdated;
+			_connectionHandler.Measurement += _connectionHandler_Measurement;
+			_connectionHandler.StateUpdated += _connectionHandler_StateUpdated;
+			_connectionHandler.DeviceConnectionChanged += _connectionHandler_DeviceConnectionChanged;
+			_connectionHandler.MessageFromDevice += _connectionHandler_MessageFromDevice;
+
+			table.Columns.Add("time", typeof(DateTime));
+			table.Columns.Add("measurement", typeof(double));
+			table.PrimaryKey = new[] { table.Columns["time"] };
+
+			chart1.Series.Add(new Series
+			{
+				ChartArea = "ChartArea1",
+				ChartType = SeriesChartType.Line,
+				XValueType = ChartValueType.DateTime,
+				YValueType = ChartValueType.Double,
+				XValueMember = "time",
+				YValueMembers = "measurement"
+			});
+			chart1.DataSource = table;
+
+			Axis xAxis = chart1.ChartAreas[0].AxisX;
+			xAxis.Maximum = DateTime.Now.AddSeconds(1).ToOADate();
+			xAxis.Minimum = DateTime.Now.AddMinutes(-_graphScale).AddSeconds(-1).ToOADate();
+			xAxis.IntervalType = DateTimeIntervalType.Minutes;
+			xAxis.LabelStyle.Format = "HH:mm";
+			// Strip line 0 of the X axis is the cursor line; it starts parked at the earliest date.
+			xAxis.StripLines.Add(new StripLine
+			{
+				Interval = 0,
+				StripWidth = 0,
+				BorderColor = Color.Gray,
+				BorderWidth = 1,
+				IntervalOffset = DateTime.MinValue.ToOADate()
+			});
+			chart1.MouseWheel += Chart1_MouseWheel;
+
+			_chartTimer = new Timer(components);
+			_chartTimer.Interval = 100;
+			_chartTimer.Tick += _chartTimer_Tick;
+			_chartTimer.Start();
+		}
+
 		private void Chart1_MouseWheel(object sender, MouseEventArgs e)
 		{
 			Chart chart = (Chart)sender;
