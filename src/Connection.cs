@@ -2074,7 +2074,7 @@ namespace DustToolTest
                     // If a disconnect command (0x3C with code 0xFD) is answered as not supported,
                     // the local device entry is still given address 0xFF, the same as the
                     // Disconnect command does when it is queued.
-                    if (_lastMessageSent.Type == 0x3C && _lastMessageSent.MessageData[0] == 0xFD)
+                    if (_lastMessageSent.Type == 0x3C && _lastMessageSent.Data[0] == 0xFD)
                     {
                         this.Network.DeviceArray[_lastMessageSent.OriginAddress].Address = 0xFF;
                         DeviceUpdated?.Invoke(this.Network.DeviceArray[_lastMessageSent.OriginAddress].ID.ToString(), "Address");
@@ -2091,12 +2091,13 @@ namespace DustToolTest
                     break;
                 case 0x07: // All routing table requests if no routing entry is found
                     s = "no entry in routing table";
-                    // An empty routing row still moves the row counter on, so the search does not
-                    // ask for the same row again.
+                    // An empty routing row still moves the row counter on and ends the request, so the
+                    // search does not ask for the same row again.
                     if (this.State == State.RoutingTableSearch)
                     {
                         this.Network.RoutingTableRow++;
                     }
+                    _lastMessageSent = null;
                     break;
                 case 0x08: // Access denied
                     s = "access denied";
@@ -3446,7 +3447,7 @@ namespace DustToolTest
                                 // poll count parameters.
                                 if (dev.Type == DevType.TB_PLATFORM || dev.Type == DevType.TB_PLATFORM_MINI || dev.Type == DevType.TB_WIRELESS_HOST)
                                 {
-                                    int pollPeriod = (int)cmd.Data[3];
+                                    int pollPeriod = Convert.ToInt32(cmd.Data[3]);
                                     data = new byte[3];
                                     data[0] = 0x77;
                                     data[1] = (byte)(pollPeriod >> 8);
@@ -3454,7 +3455,7 @@ namespace DustToolTest
                                     msg = new QueueMessage(targetBoard, 0x14, data);
                                     this.outboundMessageList.Add(msg);
 
-                                    int pollCount = (int)cmd.Data[4];
+                                    int pollCount = Convert.ToInt32(cmd.Data[4]);
                                     data = new byte[3];
                                     data[0] = 0x78;
                                     data[1] = (byte)(pollCount >> 8);
@@ -3833,7 +3834,7 @@ namespace DustToolTest
                             }
                         case CommandType.SerialSave:
                             {
-                                int serial = (int)cmd.Data[0];
+                                int serial = Convert.ToInt32(cmd.Data[0]);
                                 byte[] dataSave = new byte[2];
                                 dataSave[0] = (byte)(serial >> 8);
                                 dataSave[1] = (byte)(serial & 0xFF);
@@ -4056,12 +4057,15 @@ namespace DustToolTest
                         case CommandType.Disconnect:
                             {
                                 byte[] data = new byte[4] { 0xFD, 0, 0, 0 };
-                                targetBoard = this.Network.DeviceDictionary[cmd.Target];
+                                // The device to disconnect is the one named in the data (a node chosen in
+                                // the network tree), otherwise the command's target.
+                                string disconnectId = (cmd.Data != null && cmd.Data[0] != null) ? (string)cmd.Data[0] : cmd.Target;
+                                targetBoard = this.Network.DeviceDictionary[disconnectId];
                                 msg = new QueueMessage(targetBoard, 0x3C, data);
                                 this.outboundMessageList.Add(msg);
                                 // The local address is set to 0xFF as soon as the disconnect is
                                 // queued.
-                                this.Network.DeviceArray[this.Network.DeviceDictionary[cmd.Target]].Address = 0xFF;
+                                this.Network.DeviceArray[targetBoard].Address = 0xFF;
 
 
                                 data = new byte[2] { 0x15, 0x00 };

@@ -756,7 +756,7 @@ namespace DustToolTest {
                 //y=kx+b
                 m = (mAYValues[1] - mAYValues[0]) / (mAXValues[1] - mAXValues[0]);
                 b = mAYValues[1] - m * mAXValues[1];
-            } else if (mA > mAYValues.Last()) {
+            } else if (mA > mAYValues[mACount - 1]) {
                 //y=kx+b
                 m = (mAYValues[mACount - 1] - mAYValues[mACount - 2]) / (mAXValues[mACount - 1] - mAXValues[mACount - 2]);
                 b = mAYValues[mACount - 1] - m * mAXValues[mACount - 1];

@@ -761,7 +761,7 @@ namespace DustToolTest
 
             this.BeginInvoke(new Action(() =>
             {
-                button_Measurement_ResetX.Visible = _graphAtRealTime;
+                button_Measurement_ResetX.Visible = !_graphAtRealTime;
             }));
 
             // The graph values are refetched for the new view after every mouse-up, whether or not

@@ -92,6 +92,8 @@ namespace DustToolTest
 				BorderWidth = 1,
 				IntervalOffset = DateTime.MinValue.ToOADate()
 			});
+			// chart1_FormatNumber picks the secondary mA axis by this format.
+			chart1.ChartAreas[0].AxisY2.LabelStyle.Format = "mAAxis";
 			chart1.MouseWheel += Chart1_MouseWheel;
 
 			_chartTimer = new Timer(components);
@@ -283,6 +285,14 @@ namespace DustToolTest
 			DateTime now = DateTime.Now;
 			BeginInvoke(new Action(() =>
 			{
+				// While following real time, the X window ends one second after now and keeps its width.
+				if(_graphAtRealTime)
+				{
+					Axis xAxis = chart1.ChartAreas[0].AxisX;
+					double width = xAxis.Maximum - xAxis.Minimum;
+					xAxis.Maximum = now.AddSeconds(1).ToOADate();
+					xAxis.Minimum = xAxis.Maximum - width;
+				}
 			}));
 		}
 
