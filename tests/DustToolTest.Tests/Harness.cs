@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Instrument;
+using Xunit;
+
+// The serial line, the instrument and the form are shared resources of the machine: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DustToolTest.Tests
+{
+    /// <summary>
+    /// A socat pseudo-terminal pair (near end a port name the program lists) with the instrument stand-in
+    /// on the far end, and Mono's SerialPort patched as the launcher patches it.
+    /// </summary>
+    public sealed class Line : IDisposable
+    {
+        private static int _next;
+        private readonly Process _socat;
+        public readonly string Port;
+        public readonly Simulator Sim;
+
+        public Line(SimOptions options)
+        {
+            SerialPatch.MonoSerialPort.Apply();
+            int n = Interlocked.Increment(ref _next);
+            Port = "/dev/ttyUSB" + (40 + n);
+            string far = Path.Combine(Path.GetTempPath(), "dusttool-test-" + Process.GetCurrentProcess().Id + "-" + n + ".pty");
+            _socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Port} pty,raw,echo=0,link={far}") { UseShellExecute = false });
+            Wait.Until(() => File.Exists(Port) && File.Exists(far), 5000, "socat pair");
+            options.PortPath = far;
+            Sim = new Simulator(options);
+            Sim.Start();
+        }
+
+        public static Line Single(Action<DeviceSpec> spec = null)
+        {
+            var options = SimOptions.Default(SimMode.Single);
+            spec?.Invoke(options.Instruments[0]);
+            return new Line(options);
+        }
+
+        public static Line Router(int instruments = 2, params int[] emptyRows)
+        {
+            var options = SimOptions.Default(SimMode.Router, instruments);
+            options.EmptyRows.AddRange(emptyRows);
+            return new Line(options);
+        }
+
+        public void Dispose()
+        {
+            Sim.Stop();
+            try { _socat.Kill(); _socat.WaitForExit(2000); } catch { }
+        }
+    }
+
+    public static class Wait
+    {
+        public static void Until(Func<bool> condition, int ms, string what)
+        {
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                try { if (condition()) return; } catch { }
+                Thread.Sleep(50);
+            }
+            Assert.True(condition(), "timed out waiting for " + what);
+        }
+    }
+
+    /// <summary>
+    /// The main window, created and shown as Program.Main shows it, so Load and Shown start the
+    /// ConnectionHandler. Mono's Windows Forms keeps one UI thread per process, so every form of the
+    /// tests lives on one shared message loop; members are read and called on that thread.
+    /// </summary>
+    public sealed class FormHost : IDisposable
+    {
+        private static Control _invoker;
+        private static Exception _crash;
+        public Exception Crash => _crash;
+        public MainWindowForm Form { get; private set; }
+
+        private static void StartUiThread()
+        {
+            if (_invoker != null) return;
+            var ready = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => _crash = _crash ?? e.Exception;
+                _invoker = new Control();
+                _invoker.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            ready.WaitOne();
+        }
+
+        public FormHost()
+        {
+            StartUiThread();
+            _crash = null;
+            var shown = new ManualResetEvent(false);
+            _invoker.Invoke(new Action(() =>
+            {
+                Form = new MainWindowForm();
+                Form.Shown += (s, e) => shown.Set();
+                Form.Show();
+            }));
+            Assert.True(shown.WaitOne(30000), "main window not shown");
+            Assert.Null(Crash);
+        }
+
+        public T Ui<T>(Func<MainWindowForm, T> f) => (T)Form.Invoke(new Func<T>(() => f(Form)));
+        public void Ui(Action<MainWindowForm> f) => Form.Invoke(new Action(() => f(Form)));
+
+        /// <summary>A private member of the form (a control or a field).</summary>
+        public T Get<T>(string name) => Ui(f => (T)typeof(MainWindowForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+
+        /// <summary>Clicks a button of the form as a user does.</summary>
+        public void Click(string button) => Ui(f => ((Button)typeof(MainWindowForm).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick());
+
+        /// <summary>Waits until the UI thread has run everything queued before now.</summary>
+        public void Settle() { for (int i = 0; i < 3; i++) Ui(f => 0); }
+
+        public void Dispose()
+        {
+            try
+            {
+                Ui(f =>
+                {
+                    ((ConnectionHandler)typeof(MainWindowForm).GetField("_connectionHandler", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f))?.Exit();
+                    f.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), f, "MainWindowForm_FormClosing");
+                    f.Close();
+                });
+            }
+            catch { }
+        }
+    }
+}
