@@ -30,7 +30,8 @@ namespace Instrument
                               BootCheck, RfLink, ZeroSpanRunning, ZeroSpanFailed)
   --locked1 0|1 --password1 PW   device lock (level 1) state / password (default open, no password)
   --locked2 0|1 --password2 PW   SNT lock (level 2) (default locked, password 0000)
-  --zerospan-fail 0|1         zero/span checks fail
+  --zerospan-fail 0|1         zero/span checks fail     --autosetup-s 30  auto-setup duration in seconds
+  --zerospan-s 10             zero/span check duration in seconds
   Router identity: --router-type 212 --router-appid 9000 --router-name NAME --router-serial S
   Timing: --poll-ms 300 --meas-ms 1000 --status-ms 5000
   --no-kick                   never send 0x04 when the PC stays idle after 0x03
@@ -97,7 +98,7 @@ namespace Instrument
             var name = List("--name"); var fw = List("--firmware"); var chan = List("--channel"); var val = List("--value");
             var pat = List("--pattern"); var amp = List("--amplitude"); var per = List("--period"); var al = List("--alarms");
             var st = List("--status"); var l1 = List("--locked1"); var l2 = List("--locked2"); var p1 = List("--password1");
-            var p2 = List("--password2"); var zf = List("--zerospan-fail");
+            var p2 = List("--password2"); var zf = List("--zerospan-fail"); var asu = List("--autosetup-s"); var zss = List("--zerospan-s");
             for (int i = 0; i < o.Instruments.Count; i++)
             {
                 var s = o.Instruments[i];
@@ -120,6 +121,8 @@ namespace Instrument
                 if ((v = Pick(p1, i)) != null) s.Password1 = v;
                 if ((v = Pick(p2, i)) != null) s.Password2 = v;
                 if ((v = Pick(zf, i)) != null) s.ZeroSpanFails = Bool(v);
+                if ((v = Pick(asu, i)) != null) s.AutoSetupSeconds = Int(v);
+                if ((v = Pick(zss, i)) != null) s.ZeroSpanSeconds = Int(v);
                 if (mode == SimMode.Single && s.Address == 1) throw new ArgumentException("a single instrument must not use address 1 (that means router)");
             }
             if (mode == SimMode.Router)

@@ -50,6 +50,8 @@ namespace Instrument
         public bool Locked1, Locked2 = true;
         public string Password1 = "", Password2 = "0000";
         public bool ZeroSpanFails;
+        public int AutoSetupSeconds = 30;
+        public int ZeroSpanSeconds = 10;    // how long a zero/span check runs
     }
 
     public class SimDevice
@@ -90,8 +92,12 @@ namespace Instrument
         public bool AutoSetupRunning;
         public int AutoSetupDurationSeconds = 30;
         public double AutoSetupRemaining;
+        /// <summary>Sum and count of the signal levels during an auto-setup run (its result is worked out from their mean).</summary>
+        public double AutoSetupSum; public int AutoSetupSamples;
         public bool ZeroSpanRunning;
-        public double ZeroSpanRemaining;
+        public int ZeroSpanDurationSeconds = 10;
+        /// <summary>Seconds since the last zero/span check started (an automatic check starts every ZeroSpanIntervalHours).</summary>
+        public double ZeroSpanRemaining, ZeroSpanSinceLast;
         public bool ZeroSpanFails, ZeroSpanFailed;
         /// <summary>Zero reference, zero result, span reference, span result (1A 1E/1F).</summary>
         public uint[] ZeroSpanResults = new uint[4];
@@ -121,7 +127,7 @@ namespace Instrument
             SerialNumber = s.Serial ?? ("SIM" + s.AppId + "-" + s.Address);
             Firmware = s.Firmware ?? "FW 2.1.0 stand-in";
             Pattern = s.Pattern ?? "sine"; PeriodSeconds = s.PeriodSeconds > 0 ? s.PeriodSeconds : 60;
-            Alarms = s.Alarms; Status = s.Status; ZeroSpanFails = s.ZeroSpanFails;
+            Alarms = s.Alarms; Status = s.Status; ZeroSpanFails = s.ZeroSpanFails; AutoSetupDurationSeconds = s.AutoSetupSeconds; ZeroSpanDurationSeconds = s.ZeroSpanSeconds;
         }
 
         /// <summary>Factory defaults for everything stored (not identity, name, locks). Used at start and by 3C 02/0A/14.</summary>
@@ -143,7 +149,7 @@ namespace Instrument
             AlarmDelay = 5; SetU16(0x15, 5);
             PollPeriod = 10; PollCount = 3;
             SetUsart(0, 9600, 4, 0); SetUsart(1, 38400, 0, 0); SetUsart(2, 115200, 4, 0);
-            ZeroSpanTimeSeconds = 10;
+            ZeroSpanIntervalHours = 24;
             RegressionA = 1.5f; RegressionB = 2.5f;
             FlowAt4mA = 3.14f; FlowAt20mA = 12.5f;
             SetF32Pair(0xCA, 5f, 20f);
@@ -185,7 +191,8 @@ namespace Instrument
         public int AlarmDelay { get => U16(0x14); set => SetU16(0x14, value); }
         public int PollPeriod { get => U16(0x77); set => SetU16(0x77, value); }
         public int PollCount { get => U16(0x78); set => SetU16(0x78, value); }
-        public int ZeroSpanTimeSeconds { get => U16(0xA3); set => SetU16(0xA3, value); }
+        /// <summary>Param 0xA3: hours between automatic zero/span checks (0 = only when started).</summary>
+        public int ZeroSpanIntervalHours { get => U16(0xA3); set => SetU16(0xA3, value); }
         public float RegressionA { get => F32(0xA7, 0); set => SetF32(0xA7, value); }
         public float RegressionB { get => F32(0xA8, 0); set => SetF32(0xA8, value); }
         public float FlowAt4mA { get => F32(0xAE, 0); set => SetF32(0xAE, value); }
@@ -273,9 +280,12 @@ namespace Instrument
             if (!RelayManual(1)) RelayOutput[1] = level > AlarmLevelB;
             if (AutoSetupRunning)
             {
+                AutoSetupSum += level; AutoSetupSamples++;
                 AutoSetupRemaining -= dt;
-                if (AutoSetupRemaining <= 0) { AutoSetupRunning = false; AutoSetupRemaining = 0; CommandLog.Add("auto-setup finished"); }
+                if (AutoSetupRemaining <= 0) FinishAutoSetup();
             }
+            ZeroSpanSinceLast += dt;
+            if (!ZeroSpanRunning && ZeroSpanIntervalHours > 0 && ZeroSpanSinceLast >= ZeroSpanIntervalHours * 3600.0) StartZeroSpan();
             if (ZeroSpanRunning)
             {
                 ZeroSpanRemaining -= dt;
@@ -283,7 +293,17 @@ namespace Instrument
             }
         }
 
-        public void StartZeroSpan() { ZeroSpanRunning = true; ZeroSpanFailed = false; ZeroSpanRemaining = Math.Max(1, ZeroSpanTimeSeconds); }
+        public void StartAutoSetup() { AutoSetupRunning = true; AutoSetupRemaining = AutoSetupDurationSeconds; AutoSetupSum = 0; AutoSetupSamples = 0; }
+        /// <summary>End of a run: the alarm levels and the 20 mA point become the factors (0xCA A, B; 0xCB mA high) times the mean level measured.</summary>
+        void FinishAutoSetup()
+        {
+            AutoSetupRunning = false; AutoSetupRemaining = 0;
+            double m = AutoSetupSamples > 0 ? AutoSetupSum / AutoSetupSamples : 0;
+            AlarmLevelA = (int)Math.Round(m * AutoSetupFactorA); AlarmLevelB = (int)Math.Round(m * AutoSetupFactorB);
+            MACount = 2; MAX = new[] { 0, (int)Math.Round(m * AutoSetupMAHigh) }; MAYX100 = new[] { 400, 2000 };
+            CommandLog.Add($"auto-setup finished: alarms {AlarmLevelA}/{AlarmLevelB}, 20 mA at {MAX[1]}");
+        }
+        public void StartZeroSpan() { ZeroSpanRunning = true; ZeroSpanFailed = false; ZeroSpanRemaining = Math.Max(1, ZeroSpanDurationSeconds); ZeroSpanSinceLast = 0; }
         void FinishZeroSpan()
         {
             ZeroSpanRunning = false; ZeroSpanRemaining = 0;

@@ -496,7 +496,7 @@ namespace Instrument
                     }
                 case 0x13: Send(d, 0x1B, Prefix(0x13, SimDevice.AsciiZ(d.Name))); return null;
                 case 0x14: Send(d, 0x1B, 0x14, (byte)(d.Locked1 ? 1 : 0), (byte)(d.Locked2 ? 1 : 0)); return null;
-                case 0x15: Send(d, 0x1B, 0x15, d.Address); return null;
+                case 0x15: Send(d, 0x1B, 0x15, d.Disconnected ? (byte)0xFF : d.Address); return null;   // off the network: 0xFF, as the PC marks it
                 case 0x16: Send(d, 0x1B, 0x16, d.ModbusId); return null;
                 case 0x1E:
                 case 0x1F:
@@ -544,7 +544,7 @@ namespace Instrument
             string what;
             switch (c)
             {
-                case 0x00: d.AutoSetupRunning = true; d.AutoSetupRemaining = d.AutoSetupDurationSeconds; what = "auto-setup started"; break;
+                case 0x00: d.StartAutoSetup(); what = "auto-setup started"; break;
                 case 0x01: d.AutoSetupRunning = false; d.AutoSetupRemaining = 0; what = "auto-setup stopped"; break;
                 case 0x02: case 0x0A: case 0x14: d.ResetToDefaults(); d.ResetCount++; what = $"factory reset step {c:X2}"; break;
                 case 0x0B: lock (d.Parameters) d.FlashParameters = d.Parameters.ToDictionary(k => k.Key, k => (byte[])k.Value.Clone()); d.FlashSaveCount++; what = "device parameters saved"; break;
