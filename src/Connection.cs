@@ -98,8 +98,9 @@ namespace DustToolTest
             this.port.DtrEnable = _dtrEnabled;
             this.port.RtsEnable = true;
             this.port.DataReceived += Port_DataReceived;
-            this.port.Open();
+            // The watchdog starts before the port opens: the first DataReceived replaces it.
             this._dataTimer.Start();
+            this.port.Open();
         }
 
         public List<Device> GetDeviceList()
@@ -586,7 +587,7 @@ namespace DustToolTest
                     if (updateDev.PropertiesToSearch.Contains("AveragingTime")) updateDev.PropertiesToSearch.Remove("AveragingTime");
                     // Averaging time is sent in tenths of a second. Example: bytes 0x01 0x2C give
                     // 300, which is 30.0.
-                    updateDev.AveragingTime = ((msg.Data[2] << 8) + msg.Data[3]) / 10f;
+                    updateDev.AveragingTime = ((msg.Data[2] << 8) + msg.Data[3]) / 10.0;
                     break;
                 case 0x03: //Relay status (Signal control source)
                     par = "Signal Control Source";
@@ -666,8 +667,8 @@ namespace DustToolTest
                     // Alarm levels are in hundredths only when multipoint calibration is on.
                     // Otherwise they are raw counts. The write path at the 0x0B save uses the same
                     // rule, so MultiCalibration must be read before the alarms.
-                    updateDev.AlarmALevel = updateDev.MultiCalibration ? (float)alarmA / 100f : alarmA;
-                    updateDev.AlarmBLevel = updateDev.MultiCalibration ? (float)alarmB / 100f : alarmB;
+                    updateDev.AlarmALevel = updateDev.MultiCalibration ? alarmA / 100.0 : alarmA;
+                    updateDev.AlarmBLevel = updateDev.MultiCalibration ? alarmB / 100.0 : alarmB;
                     updateDev.CalculateAlarms();
                     break;
                 case 0x0C: //mA count
@@ -1100,6 +1101,10 @@ namespace DustToolTest
                     updateDev.AccessLevel1 = msg.Data[1] == 0 ? true : false;
                     updateDev.AccessLevel2 = msg.Data[2] == 0 ? true : false;
 
+                    break;
+                case 0x15: // Device address
+                    par = "Address";
+                    updateDev.Address = msg.Data[1];
                     break;
                 case 0x16: // Modbus Slave Id
                     if (updateDev.PropertiesToSearch.Contains("ModbusSlaveId")) updateDev.PropertiesToSearch.Remove("ModbusSlaveId");
@@ -1949,9 +1954,9 @@ namespace DustToolTest
             // calibration and alarm levels, since auto setup changes them.
             if (dev.AutoSetupRunning == true && autoSetupRunning == false) // Finished AutoSetup
             {
-                SendCommand(new Command(_selectedDevice.ID.ToString(), CommandType.ReadCalibration, null, false));
-                SendCommand(new Command(_selectedDevice.ID.ToString(), CommandType.ReadmACalibration, null, false));
-                SendCommand(new Command(_selectedDevice.ID.ToString(), CommandType.ReadAlarmLevels, null, false));
+                SendCommand(new Command(dev.ID.ToString(), CommandType.ReadCalibration, null, false));
+                SendCommand(new Command(dev.ID.ToString(), CommandType.ReadmACalibration, null, false));
+                SendCommand(new Command(dev.ID.ToString(), CommandType.ReadAlarmLevels, null, false));
             }
             dev.AutoSetupRunning = autoSetupRunning;
 
@@ -1960,7 +1965,7 @@ namespace DustToolTest
             // The falling edge of the zero/span bit triggers a read of the new results.
             if (dev.ZeroSpanRunning == true && zeroSpanRunning == false) //Finished ZeroSpan
             {
-                SendCommand(new Command(_selectedDevice.ID.ToString(), CommandType.ReadZeroSpanResults, null, false));
+                SendCommand(new Command(dev.ID.ToString(), CommandType.ReadZeroSpanResults, null, false));
             }
             dev.ZeroSpanRunning = zeroSpanRunning;
             this.DeviceStateUpdate?.Invoke(dev.ID.ToString());
@@ -2076,8 +2081,8 @@ namespace DustToolTest
                     // Disconnect command does when it is queued.
                     if (_lastMessageSent.Type == 0x3C && _lastMessageSent.Data[0] == 0xFD)
                     {
-                        this.Network.DeviceArray[_lastMessageSent.OriginAddress].Address = 0xFF;
-                        DeviceUpdated?.Invoke(this.Network.DeviceArray[_lastMessageSent.OriginAddress].ID.ToString(), "Address");
+                        this.Network.DeviceArray[_lastMessageSent.TargetAddress].Address = 0xFF;
+                        DeviceUpdated?.Invoke(this.Network.DeviceArray[_lastMessageSent.TargetAddress].ID.ToString(), "Address");
                     }
                     Console.WriteLine("Not supported received");
                     s = "not supported";
@@ -2214,7 +2219,7 @@ namespace DustToolTest
                                     byte[] outData = new byte[5];
                                     outData[0] = 0xA7;
 
-                                    byte[] message = BitConverter.GetBytes(max);
+                                    byte[] message = BitConverter.GetBytes(min);
                                     Array.Reverse(message);
                                     Array.Copy(message, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
@@ -2222,7 +2227,7 @@ namespace DustToolTest
 
                                     outData = new byte[5];
                                     outData[0] = 0xA8;
-                                    message = BitConverter.GetBytes(min);
+                                    message = BitConverter.GetBytes(max);
                                     Array.Reverse(message);
                                     Array.Copy(message, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
@@ -2243,7 +2248,7 @@ namespace DustToolTest
                                 // Multi calibration
                                 // multi X
                                 // multi Y
-                                if (cmd.Data[2] != null && cmd.Data[3] != null && cmd.Data[4] != null && cmd.Data[5] != null)
+                                if (cmd.Data[2] != null || cmd.Data[3] != null || cmd.Data[4] != null || cmd.Data[5] != null)
                                 {
                                     // Calibration enabled
                                     byte[] outData = new byte[2] { 0x07, 0x00 };
@@ -2251,15 +2256,15 @@ namespace DustToolTest
                                     this.outboundMessageList.Add(msg);
 
                                     // multipoint count
-                                    outData = new byte[2] { 0x08, (byte)(int)cmd.Data[3] };
+                                    outData = new byte[2] { 0x08, (byte)(int)(cmd.Data[3] ?? dev.MultipointCount) };
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
 
                                     // multi x data
                                     outData = new byte[41];
                                     outData[0] = 0x09;
-                                    int[] multiX = (int[])cmd.Data[4];
-                                    for (int i = 0; i < (int)cmd.Data[3]; i++)
+                                    int[] multiX = (int[])(cmd.Data[4] ?? dev.MultipointXValues);
+                                    for (int i = 0; i < (int)(cmd.Data[3] ?? dev.MultipointCount); i++)
                                     {
                                         int second = (1 + (4 * i));
                                         outData[second] = (byte)(multiX[i] >> 24);
@@ -2273,8 +2278,8 @@ namespace DustToolTest
                                     // multi y data
                                     outData = new byte[41];
                                     outData[0] = 0x0A;
-                                    int[] multiY = (int[])cmd.Data[5];
-                                    for (int i = 0; i < (int)cmd.Data[3]; i++)
+                                    int[] multiY = (int[])(cmd.Data[5] ?? Array.ConvertAll(dev.MultipointYValues, v => (int)Math.Round(v * 100)));
+                                    for (int i = 0; i < (int)(cmd.Data[3] ?? dev.MultipointCount); i++)
                                     {
                                         byte[] temp = BitConverter.GetBytes(multiY[i]);
                                         Array.Reverse(temp);
@@ -2284,7 +2289,7 @@ namespace DustToolTest
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
 
-                                    if((bool)cmd.Data[2])
+                                    if((bool)(cmd.Data[2] ?? dev.MultiCalibration))
                                     {
                                         outData = new byte[2] { 0x07, 0x01 };
                                         msg = new QueueMessage(targetBoard, 0x14, outData);
@@ -2349,13 +2354,13 @@ namespace DustToolTest
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                 }
-                                if (cmd.Data[14] != null && cmd.Data[17] != null && cmd.Data[18] != null && cmd.Data[19] != null)
+                                if (cmd.Data[14] != null || cmd.Data[17] != null || cmd.Data[18] != null || cmd.Data[19] != null)
                                 {
-                                    int new1 = (int)cmd.Data[14];
-                                    int new3 = (int)cmd.Data[17];
+                                    int new1 = (int)(cmd.Data[14] ?? dev.Relay1Status);
+                                    int new3 = (int)(cmd.Data[17] ?? dev.Relay2Status);
                                     // new4 is 2 to run auto setup, 0 for a fixed mA output, and
                                     // int.MinValue for no change.
-                                    int new4 = (bool)cmd.Data[19] ? 2 : ((bool)cmd.Data[18] ? 0 : int.MinValue);
+                                    int new4 = (bool)(cmd.Data[19] ?? false) ? 2 : ((bool)(cmd.Data[18] ?? false) ? 0 : int.MinValue);
 
                                     // Relay changes need the device's current signal control
                                     // source to change only the manual/auto bits. If it is not
@@ -2488,7 +2493,7 @@ namespace DustToolTest
                                     this.outboundMessageList.Add(msg);
 
                                 }
-                                if (cmd.Data[22] != null && cmd.Data[23] != null && cmd.Data[25] != null && cmd.Data[26] != null)
+                                if (cmd.Data[22] != null || cmd.Data[23] != null || cmd.Data[25] != null || cmd.Data[26] != null)
                                 {
                                     byte[] outData;
                                     if (this._selectedDevice.Type == DevType.TB_CURVE)
@@ -2509,26 +2514,26 @@ namespace DustToolTest
                                     // In multipoint mode the level is written in hundredths, for
                                     // example 12.5 becomes 1250. Otherwise the raw count is
                                     // written. This mirrors the read-side scaling.
-                                    B = BitConverter.GetBytes(multiCalib ? (int)((double)cmd.Data[22] * 100) : (int)(double)cmd.Data[23]);
+                                    B = BitConverter.GetBytes(multiCalib ? (int)Math.Round((double)(cmd.Data[22] ?? dev.AlarmACalib) * 100) : (int)(double)(cmd.Data[23] ?? dev.AlarmAIEU));
                                     Array.Reverse(B);
                                     Array.Copy(B, 0, outData, 1, 4);
 
-                                    B = BitConverter.GetBytes(multiCalib ? (int)((double)cmd.Data[25] * 100) : (int)(double)cmd.Data[26]);
+                                    B = BitConverter.GetBytes(multiCalib ? (int)Math.Round((double)(cmd.Data[25] ?? dev.AlarmBCalib) * 100) : (int)(double)(cmd.Data[26] ?? dev.AlarmBIEU));
                                     Array.Reverse(B);
                                     Array.Copy(B, 0, outData, 5, 4);
 
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                 }
-                                if (cmd.Data[27] != null && cmd.Data[28] != null && cmd.Data[29] != null)
+                                if (cmd.Data[27] != null || cmd.Data[28] != null || cmd.Data[29] != null)
                                 {
                                     byte[] data = new byte[2];
                                     data[0] = 0x35;
-                                    data[1] = (byte)((bool)cmd.Data[27] ? 0x01 : 0x00);
+                                    data[1] = (byte)((bool)(cmd.Data[27] ?? dev.FlowEnabled) ? 0x01 : 0x00);
                                     msg = new QueueMessage(targetBoard, 0x17, data);
                                     this.outboundMessageList.Add(msg);
 
-                                    if (!Single.IsNaN((float)cmd.Data[28]))
+                                    if (!Single.IsNaN((float)(cmd.Data[28] ?? float.NaN)))
                                     {
                                         float newVar = (float)cmd.Data[28];
                                         byte[] outData = new byte[5];
@@ -2539,7 +2544,7 @@ namespace DustToolTest
                                         msg = new QueueMessage(targetBoard, 0x14, outData);
                                         this.outboundMessageList.Add(msg);
                                     }
-                                    if (!Single.IsNaN((float)cmd.Data[29]))
+                                    if (!Single.IsNaN((float)(cmd.Data[29] ?? float.NaN)))
                                     {
                                         float newVar = (float)cmd.Data[29];
                                         byte[] outData = new byte[5];
@@ -2832,7 +2837,7 @@ namespace DustToolTest
                                 {
                                     // The fixed mA value is in hundredths. Example: 12.0 becomes
                                     // 1200, sent as 0x04 0xB0.
-                                    int newVal = (int)((double)cmd.Data[3] * 100);
+                                    int newVal = (int)Math.Round((double)cmd.Data[3] * 100);
                                     byte[] data = new byte[4];
                                     data[0] = 0x1F;
                                     data[1] = (byte)(newVal >> 8);
@@ -2962,7 +2967,7 @@ namespace DustToolTest
                                     int new1 = relData[0] != null ? (int)relData[0] : int.MinValue;
                                     int new2 = relData[1] != null ? (int)relData[1] : int.MinValue;
                                     int new3 = relData[2] != null ? (int)relData[2] : int.MinValue;
-                                    int newVal = relData[3] != null ? (int)((double)relData[3] * 100) : int.MinValue;
+                                    int newVal = relData[3] != null ? (int)Math.Round((double)relData[3] * 100) : int.MinValue;
 
                                     if (dev.SignalControlSource == null)
                                     {

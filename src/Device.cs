@@ -539,7 +539,7 @@ namespace DustToolTest {
                                     var yvalsparse = pair.Value.Split('-');
                                     var yvals = new int[10];
                                     for (int i = 0; i < 10; i++)
-                                        yvals[i] = (int)(100.0 * double.Parse(yvalsparse[i]));
+                                        yvals[i] = (int)Math.Round(100.0 * double.Parse(yvalsparse[i]));
                                     values[5] = yvals;
                                     break;
                                 case "mACount":
@@ -556,14 +556,14 @@ namespace DustToolTest {
                                     // dictionary order.
                                     bool x100 = (values[2] == null ? MultiCalibration : (bool)values[2]);
                                     for (int i = 0; i < 10; i++)
-                                        mAxvals[i] = (int)(double.Parse(mAxvalsparse[i]) * (x100 ? 100.0 : 1));
+                                        mAxvals[i] = (int)Math.Round(double.Parse(mAxvalsparse[i]) * (x100 ? 100.0 : 1));
                                     values[7] = mAxvals;
                                     break;
                                 case "mAYValues":
                                     var mAyvalsparse = pair.Value.Split('-');
                                     var mAyvals = new int[10];
                                     for (int i = 0; i < 10; i++)
-                                        mAyvals[i] = (int)(double.Parse(mAyvalsparse[i]) * 100.0);
+                                        mAyvals[i] = (int)Math.Round(double.Parse(mAyvalsparse[i]) * 100.0);
                                     values[8] = mAyvals;
                                     break;
                                 case "Name":
@@ -573,7 +573,7 @@ namespace DustToolTest {
                                     double avTime;
                                     if (!double.TryParse(pair.Value, out avTime)) continue;
                                     // Stored in tenths. For example, 2.5 becomes 25.
-                                    values[10] = (int)(avTime * 10);
+                                    values[10] = (int)Math.Round(avTime * 10);
                                     break;
                                 case "SignalControlSource":
                                     var signalsources = pair.Value.Split('-');

@@ -602,7 +602,7 @@ namespace DustToolTest
                         textBox_18_Flow20mAFile.Text = "";
                         if (!isRouter && isDumoPro)
                         {
-                            textBox_18_Flow20mA.Text = (dev.FlowSpeedAt4mA < 0) ? "N/A" : dev.FlowSpeedAt4mA.ToString("N0");
+                            textBox_18_Flow20mA.Text = (dev.FlowSpeedAt20mA < 0) ? "N/A" : dev.FlowSpeedAt20mA.ToString("N0");
                             textBox_18_Flow20mAFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" :
                                 double.Parse(kvp.Value).ToString("N0");
                         }
@@ -626,7 +626,7 @@ namespace DustToolTest
                         // Starting over here replaces the designer placeholder "a\r\nb\r\nc\r\nd".
                         // If the file has no AutoSetupFactorA key, the placeholder stays and the
                         // later keys append to it.
-                        textBox_19_AutoSetupFactors.Text = "Warning Factor: " + dev.AutoSetupFactorA.ToString("N0");
+                        textBox_19_AutoSetupFactors.Text = "Warning Factor: " + dev.AutoSetupFactorA.ToString();
                         textBox_19_AutoSetupFactorsFile.Text = "Warning Factor: " + kvp.Value;
                         break;
 
@@ -635,7 +635,7 @@ namespace DustToolTest
                         if (isRouter)
                             break;
 
-                        textBox_19_AutoSetupFactors.Text += "\r\nAlarm Factor: " + dev.AutoSetupFactorB.ToString("N0");
+                        textBox_19_AutoSetupFactors.Text += "\r\nAlarm Factor: " + dev.AutoSetupFactorB.ToString();
                         textBox_19_AutoSetupFactorsFile.Text += "\r\nAlarm Factor: " + kvp.Value;
                         break;
 
@@ -643,7 +643,7 @@ namespace DustToolTest
                         if (isRouter)
                             break;
 
-                        textBox_19_AutoSetupFactors.Text += "\r\nmA Hi Factor: " + dev.AutoSetupFactor_mAH.ToString("N0");
+                        textBox_19_AutoSetupFactors.Text += "\r\nmA Hi Factor: " + dev.AutoSetupFactor_mAH.ToString();
                         textBox_19_AutoSetupFactorsFile.Text += "\r\nmA Hi Factor: " + kvp.Value;
                         break;
 
@@ -651,16 +651,15 @@ namespace DustToolTest
 
                         if (!isRouter)
                         {
-                            textBox_19_AutoSetupFactors.Text += "\r\nmA Lo Factor: " + dev.AutoSetupFactor_mAL.ToString("N0");
+                            textBox_19_AutoSetupFactors.Text += "\r\nmA Lo Factor: " + dev.AutoSetupFactor_mAL.ToString();
                             textBox_19_AutoSetupFactorsFile.Text += "\r\nmA Lo Factor: " + kvp.Value;
                         }
 
                         // The four auto-setup lines are built up across the AutoSetupFactorA, B,
                         // _mAH and _mAL cases and are compared only here, as whole multi-line
                         // strings. Only the A case clears the boxes. The other three append, so
-                        // each of them needs A to come first. A device factor of 1234.6 shows as
-                        // "1,235" under an en-US culture, while the file side keeps its raw text,
-                        // so the file needs the same rounding and separators to match.
+                        // each of them needs A to come first. Both sides show the factors as the
+                        // file writes them, so a device's own file matches.
                         greenBackground = !isRouter && !textBox_19_AutoSetupFactors.Text.Equals(textBox_19_AutoSetupFactorsFile.Text);
                         checkBox_19_AutoSetupFactors.Enabled = greenBackground;
                         checkBox_19_AutoSetupFactors.Checked = greenBackground;

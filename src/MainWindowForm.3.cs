@@ -952,9 +952,7 @@ namespace DustToolTest
                                         textBox_PropertiesDeviceAddress.BackColor = System.Drawing.SystemColors.Window;
                                         textBox_PropertiesSerialNumber.Text = dev.Serial == null ? "" : dev.Serial.ToString();
                                         textBox_PropertiesSerialNumber.BackColor = System.Drawing.SystemColors.Window;
-                                        // The sensitivity box always shows "0" on this refresh.
-                                        // The "Sensitivity" case fills in the device value.
-                                        textBox_PropertiesSensitivityFactor.Text = "0";
+                                        textBox_PropertiesSensitivityFactor.Text = dev.SensitivityFactor.ToString();
                                         textBox_PropertiesSensitivityFactor.BackColor = System.Drawing.SystemColors.Window;
                                         numericUpDown_ModbusSlaveId1.Value = dev.ModbusSlaveID;
                                         numericUpDown_ModbusSlaveId1.BackColor = System.Drawing.SystemColors.Window;

@@ -373,7 +373,7 @@ namespace DustToolTest
                     yAxis.StripLines.Clear();
                     // The 4 mA and 20 mA reference lines are drawn only when that level lies
                     // inside the visible Y range.
-                    if (yAxis.Minimum < 4)
+                    if (yAxis.Minimum <= 4)
                     {
                         StripLine Strip = new StripLine();
                         Strip.IntervalOffset = 4;
@@ -414,14 +414,14 @@ namespace DustToolTest
             bool multiPoint = this.cb_Calibration_Multipoint.Checked;
             int length = this.listBox_CalibrationIEU.Items.Count;
             // IEU values are sent as integers. The mg values are sent as hundredths, so 1.23
-            // becomes 123, and the cast truncates any further digits.
+            // becomes 123, rounded to the nearest hundredth.
             int[] IEUpoints = new int[length];
             int[] mgPoints = new int[length];
             for (int i = 0; i < length; i++)
             {
                 Console.WriteLine(this.listBox_CalibrationIEU.Items[i].ToString().Trim(' '));
                 IEUpoints[i] = Int32.Parse(this.listBox_CalibrationIEU.Items[i].ToString().Replace(" ", ""));
-                mgPoints[i] = (int)(Double.Parse(this.listBox_CalibrationMG.Items[i].ToString().Replace(" ", "")) * 100);
+                mgPoints[i] = (int)Math.Round(Double.Parse(this.listBox_CalibrationMG.Items[i].ToString().Replace(" ", "")) * 100);
             }
             CalibParameters parameters = new CalibParameters(multiPoint, length, IEUpoints, mgPoints);
             object[] para = { parameters };
@@ -455,8 +455,8 @@ namespace DustToolTest
             {
                 // Measurements are sent in hundredths only for multi-calibration devices. The mA
                 // values are always sent in hundredths.
-                Measurement[i] = (int)(Double.Parse(this.listBox_mACalibrationMeasurement.Items[i].ToString().Replace(" ", "")) * (_selectedDevice.MultiCalibration ? 100 : 1));
-                mobileResults[i] = (int)(Double.Parse(this.listBox_mACalibrationMA.Items[i].ToString().Replace(" ", "")) * 100);
+                Measurement[i] = (int)Math.Round(Double.Parse(this.listBox_mACalibrationMeasurement.Items[i].ToString().Replace(" ", "")) * (_selectedDevice.MultiCalibration ? 100 : 1));
+                mobileResults[i] = (int)Math.Round(Double.Parse(this.listBox_mACalibrationMA.Items[i].ToString().Replace(" ", "")) * 100);
             }
             mAParameters newPara = new mAParameters(length, Measurement, mobileResults);
             object[] para = { newPara };
@@ -529,8 +529,8 @@ namespace DustToolTest
                         break;
                     // Levels are scaled to hundredths on multi-calibration devices. For example,
                     // 1.5 becomes 150, and other devices send whole units.
-                    int alarmALevel = (int)(alarm_A * (_selectedDevice.MultiCalibration ? 100 : 1));
-                    int alarmBLevel = (int)(alarm_B * (_selectedDevice.MultiCalibration ? 100 : 1));
+                    int alarmALevel = (int)Math.Round(alarm_A * (_selectedDevice.MultiCalibration ? 100 : 1));
+                    int alarmBLevel = (int)Math.Round(alarm_B * (_selectedDevice.MultiCalibration ? 100 : 1));
                     parameters = new object[] { alarmALevel, alarmBLevel };
                     newCommand = new Command(_selectedDevice.ID.ToString(), CommandType.SaveAlarmLevels, parameters, true);
                     break;
@@ -579,8 +579,8 @@ namespace DustToolTest
                     Alarms alarms = new Alarms(new int[2]);
                     if (alarm_A != Double.MinValue && alarm_B != Double.MinValue && (alarm_A != _selectedDevice.AlarmALevel || alarm_B != _selectedDevice.AlarmBLevel))
                     {
-                        alarms.Alarm[0] = (int)(alarm_A * (_selectedDevice.MultiCalibration ? 100 : 1));
-                        alarms.Alarm[1] = (int)(alarm_B * (_selectedDevice.MultiCalibration ? 100 : 1));
+                        alarms.Alarm[0] = (int)Math.Round(alarm_A * (_selectedDevice.MultiCalibration ? 100 : 1));
+                        alarms.Alarm[1] = (int)Math.Round(alarm_B * (_selectedDevice.MultiCalibration ? 100 : 1));
                     }
                     else alarms = null;
                     parameters[4] = alarms;

@@ -209,9 +209,8 @@ namespace DustToolTest
 
         private void manualToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The replace is case-sensitive, so the manual path is found only when the executable
-            // is named exactly DustTool.exe.
-            string exePath = Application.ExecutablePath.Replace("DustTool.exe", "User Manual.pdf");
+            // The manual is looked for next to the executable, whatever the executable is named.
+            string exePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "User Manual.pdf");
             try
             {
                 Process.Start(new ProcessStartInfo(exePath));

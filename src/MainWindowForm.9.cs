@@ -18,9 +18,9 @@ namespace DustToolTest
     public partial class MainWindowForm : Form
     {
         /// <summary>
-        /// Base address of the remote server used by the form.
+        /// Base address of the remote server used by the form (the ZenvetroServer setting).
         /// </summary>
-        private static string ZENVETRO_SERVER = "https://secure.server.example";
+        private static string ZENVETRO_SERVER => Settings.Default.ZenvetroServer;
 
 
         // GLOBAL CONSTANT

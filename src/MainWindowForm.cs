@@ -610,6 +610,7 @@ namespace DustToolTest
 								BeginInvoke(new Action(() =>
 								{
 									chart1.DataBind();
+									GetAverage();
 								}));
 							}
 						BeginInvoke(new Action(() =>
@@ -859,10 +860,11 @@ namespace DustToolTest
 			item.Tag = port;
 
 			Console.WriteLine("CHecking dictionary for " + port);
-			if(!NetworkDictionary.ContainsKey(port))
+			// A new search (0x04, routing table cleared) gives the port a new Network object, which replaces the old one.
+			if(!NetworkDictionary.ContainsKey(port) || NetworkDictionary[port] != _connectionHandler.GetNetwork(port))
 			{
 				Console.WriteLine(port + " not found in dictionary, adding...");
-				NetworkDictionary.Add(port, _connectionHandler.GetNetwork(port));
+				NetworkDictionary[port] = _connectionHandler.GetNetwork(port);
 				Console.WriteLine(port + " added");
 			}
 
@@ -908,9 +910,10 @@ namespace DustToolTest
 				{
 					if(parent == "root")
 					{
-						// A root entry is created once per port. Non-root devices need the port's
-						// root to exist already, and if it does not, the indexer throws and the
-						// exception is only logged.
+						// A root entry is created per port, and made again when the port's network is
+						// searched anew, so devices no longer in it are dropped. Non-root devices need
+						// the port's root to exist already, and if it does not, the indexer throws and
+						// the exception is only logged.
 						if(!_rootDictionary.ContainsKey(port))
 						{
 							SortedDictionary<int, Device> sd = new SortedDictionary<int, Device>();
@@ -919,7 +922,7 @@ namespace DustToolTest
 						}
 						else
 						{
-							Console.WriteLine("Root already exists");
+							_rootDictionary[port] = new SortedDictionary<int, Device> { { dev.Address, dev } };
 						}
 						Console.WriteLine("parent is root");
 					}

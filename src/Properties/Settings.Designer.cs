@@ -42,5 +42,17 @@ namespace DustToolTest.Properties {
                 this["RetryCount"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://secure.server.example")]
+        public string ZenvetroServer {
+            get {
+                return ((string)(this["ZenvetroServer"]));
+            }
+            set {
+                this["ZenvetroServer"] = value;
+            }
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace Instrument
   --mode single|router        single instrument (default) or router (address 1) with instruments behind it
   --port PATH                 far end of the socat pty pair (default /tmp/instrument.pty)
   --count N                   router: instruments behind it (default 2)
+  --heard-later 0,0,1         router: instruments left out of the routing table until a network search hears them
   --empty-rows 3,5            router: routing rows left empty (rows count from 2)
   --empty-reply 06|ff07|ff07only   how an empty row is answered (default 06 = 06 [row,00])
   Per-instrument lists (comma separated; entry i is instrument i, the last entry repeats):
@@ -26,6 +27,7 @@ namespace Instrument
   --value 20,30               initial value in mg/m3    --pattern sine|ramp|steps|random|constant
   --amplitude A               swing in mg/m3            --period S     pattern period in seconds (default 60)
   --alarms ADC+Fan,none       alarm bits per instrument (Signal1Output..GasFlow, see AlarmBits)
+  --alarm-blink S             the --alarms/--status bits go on and off by turns, S seconds each (default: always on)
   --status BootCheck+AutoSetupAlarm   status bits (AutoSetupRunning, AutoSetupAlarm, MAFixed, MAMeasurement,
                               BootCheck, RfLink, ZeroSpanRunning, ZeroSpanFailed)
   --locked1 0|1 --password1 PW   device lock (level 1) state / password (default open, no password)
@@ -98,7 +100,7 @@ namespace Instrument
             var name = List("--name"); var fw = List("--firmware"); var chan = List("--channel"); var val = List("--value");
             var pat = List("--pattern"); var amp = List("--amplitude"); var per = List("--period"); var al = List("--alarms");
             var st = List("--status"); var l1 = List("--locked1"); var l2 = List("--locked2"); var p1 = List("--password1");
-            var p2 = List("--password2"); var zf = List("--zerospan-fail"); var asu = List("--autosetup-s"); var zss = List("--zerospan-s");
+            var p2 = List("--password2"); var zf = List("--zerospan-fail"); var asu = List("--autosetup-s"); var zss = List("--zerospan-s"); var hl = List("--heard-later"); var ab = List("--alarm-blink");
             for (int i = 0; i < o.Instruments.Count; i++)
             {
                 var s = o.Instruments[i];
@@ -123,6 +125,8 @@ namespace Instrument
                 if ((v = Pick(zf, i)) != null) s.ZeroSpanFails = Bool(v);
                 if ((v = Pick(asu, i)) != null) s.AutoSetupSeconds = Int(v);
                 if ((v = Pick(zss, i)) != null) s.ZeroSpanSeconds = Int(v);
+                if ((v = Pick(hl, i)) != null) s.HeardLater = Bool(v);
+                if ((v = Pick(ab, i)) != null) s.AlarmBlinkSeconds = Dbl(v);
                 if (mode == SimMode.Single && s.Address == 1) throw new ArgumentException("a single instrument must not use address 1 (that means router)");
             }
             if (mode == SimMode.Router)

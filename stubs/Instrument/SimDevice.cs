@@ -52,6 +52,8 @@ namespace Instrument
         public bool ZeroSpanFails;
         public int AutoSetupSeconds = 30;
         public int ZeroSpanSeconds = 10;    // how long a zero/span check runs
+        public bool HeardLater;             // router: out of the routing table until a network search (0x00) hears it
+        public double AlarmBlinkSeconds;    // > 0: the set Alarms/Status bits go on and off by turns, this long each
     }
 
     public class SimDevice
@@ -104,6 +106,9 @@ namespace Instrument
         /// <summary>Alarm/status bits set from outside (options, tests); OR-ed with the computed ones.</summary>
         public AlarmBits Alarms;
         public StatusBits Status;
+        /// <summary>Whether the set Alarms/Status bits are sent now (they blink when AlarmBlinkSeconds &gt; 0).</summary>
+        public bool SetBitsOn = true;
+        public double AlarmBlinkSeconds;
 
         // ---- measurement ----
         public string Pattern;
@@ -115,6 +120,8 @@ namespace Instrument
         // ---- what happened ----
         public int Requests, IdentifyCount, ResetCount, FlashSaveCount, EchoCount;
         public bool Disconnected, ProgrammingMode;
+        /// <summary>Not heard by the router yet (DeviceSpec.HeardLater): left out of the routing table until a network search.</summary>
+        public bool Unheard;
         public List<string> CommandLog = new List<string>();
 
         void ApplyIdentity()
@@ -128,6 +135,7 @@ namespace Instrument
             Firmware = s.Firmware ?? "FW 2.1.0 stand-in";
             Pattern = s.Pattern ?? "sine"; PeriodSeconds = s.PeriodSeconds > 0 ? s.PeriodSeconds : 60;
             Alarms = s.Alarms; Status = s.Status; ZeroSpanFails = s.ZeroSpanFails; AutoSetupDurationSeconds = s.AutoSetupSeconds; ZeroSpanDurationSeconds = s.ZeroSpanSeconds;
+            Unheard = s.HeardLater; AlarmBlinkSeconds = s.AlarmBlinkSeconds;
         }
 
         /// <summary>Factory defaults for everything stored (not identity, name, locks). Used at start and by 3C 02/0A/14.</summary>
@@ -264,6 +272,7 @@ namespace Instrument
         public void Tick(double t, double dt)
         {
             double w = 2 * Math.PI * t / PeriodSeconds, raw;
+            SetBitsOn = AlarmBlinkSeconds <= 0 || (int)(t / AlarmBlinkSeconds) % 2 == 0;
             switch ((Pattern ?? "sine").ToLowerInvariant())
             {
                 case "constant": raw = BaseRaw; break;
@@ -316,7 +325,7 @@ namespace Instrument
 
         public int CurrentAlarms()
         {
-            int a = (int)Alarms;
+            int a = SetBitsOn ? (int)Alarms : 0;
             if (RelayOutput[0]) a |= (int)AlarmBits.Relay1Output;
             if (RelayOutput[1]) a |= (int)AlarmBits.Relay2Output;
             if (ZeroSpanFailed) a |= (int)(AlarmBits.Zero | AlarmBits.Span);
@@ -324,7 +333,7 @@ namespace Instrument
         }
         public uint CurrentStatus()
         {
-            uint s = (uint)Status;
+            uint s = SetBitsOn ? (uint)Status : 0;
             if (AutoSetupRunning) s |= (uint)StatusBits.AutoSetupRunning;
             if (MAFixed) s |= (uint)StatusBits.MAFixed;
             else if (MAMeasurement) s |= (uint)StatusBits.MAMeasurement;

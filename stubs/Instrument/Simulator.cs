@@ -151,7 +151,7 @@ namespace Instrument
             BuildRoutingTable();
         }
 
-        /// <summary>(Re)build the routing table from the instruments not disconnected, skipping Options.EmptyRows.</summary>
+        /// <summary>(Re)build the routing table from the instruments heard and not disconnected, skipping Options.EmptyRows.</summary>
         public void BuildRoutingTable()
         {
             lock (Sync)
@@ -159,7 +159,7 @@ namespace Instrument
                 RoutingTable.Clear();
                 if (Router == null) return;
                 int row = 2;
-                foreach (var d in Instruments.Where(x => !x.Disconnected))
+                foreach (var d in Instruments.Where(x => !x.Disconnected && !x.Unheard))
                 {
                     while (Options.EmptyRows.Contains(row)) RoutingTable.Add(new RoutingRow { Row = row++ });
                     RoutingTable.Add(new RoutingRow { Row = row++, Device = d });
@@ -437,7 +437,7 @@ namespace Instrument
                     Ok(d); return "routing table cleared";
                 case 0x00:
                     Ok(d);
-                    if (Router != null) { BuildRoutingTable(); _send04 = true; return $"network search: {RowsInUse} rows"; }
+                    if (Router != null) { lock (Sync) foreach (var i in Instruments) i.Unheard = false; BuildRoutingTable(); _send04 = true; return $"network search: {RowsInUse} rows"; }
                     return "network search (no router)";
                 default:
                     Illegal(d); return "not handled";
@@ -570,6 +570,7 @@ namespace Instrument
                         d.MultiCalibration = true; what = $"regression applied A={a} B={b}"; break;
                     }
                 case 0xFD:
+                    if (d.IsRouter) { Send(d, 0xFF, 0x05); return "disconnect not supported (router)"; }   // a router does not leave its own network
                     d.Disconnected = true;
                     if (Router != null && !d.IsRouter) lock (Sync) foreach (var r in RoutingTable.Where(r => r.Device == d)) r.Device = null;
                     what = "disconnect"; break;

@@ -55,6 +55,8 @@ namespace DustToolTest.Tests
         {
             Sim.Stop();
             try { _socat.Kill(); _socat.WaitForExit(2000); } catch { }
+            // Killed, socat leaves its link behind; a later test's program would probe it (its pty number reused).
+            try { File.Delete(Port); } catch { }
         }
     }
 
@@ -125,6 +127,30 @@ namespace DustToolTest.Tests
 
         /// <summary>Clicks a button of the form as a user does.</summary>
         public void Click(string button) => Ui(f => ((Button)typeof(MainWindowForm).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick());
+
+        /// <summary>Clicks any control (a device row, a network node, a label) as a user does: its Click event.</summary>
+        public void ClickControl(Control c) => Ui(f => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty }));
+
+        /// <summary>Clicks a menu item later on the UI thread, so a test can answer the dialogs it opens.</summary>
+        public void ClickMenu(string item) => Ui(f => f.BeginInvoke(new Action(() => ((ToolStripItem)typeof(MainWindowForm).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick())));
+
+        /// <summary>Waits for an open form other than the main window (a MessageBox, a file dialog, a dialog form).</summary>
+        public Form Dialog(Func<Form, bool> match = null, int ms = 15000)
+        {
+            Form found = null;
+            Wait.Until(() => (found = Ui(f => Application.OpenForms.Cast<Form>().FirstOrDefault(d => d != f && d.Visible && (match == null || match(d))))) != null, ms, "a dialog");
+            return found;
+        }
+
+        /// <summary>The text of a MessageBox (Mono draws it; it is no control).</summary>
+        public static string MessageText(Form box) => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box);
+
+        /// <summary>Closes a dialog with the result its button gives, and waits until it is gone.</summary>
+        public void Answer(Form dialog, DialogResult result)
+        {
+            dialog.Invoke(new Action(() => dialog.DialogResult = result));
+            Wait.Until(() => dialog.IsDisposed || !dialog.IsHandleCreated || !(bool)dialog.Invoke(new Func<bool>(() => dialog.Visible)), 10000, "the dialog to close");
+        }
 
         /// <summary>Waits until the UI thread has run everything queued before now.</summary>
         public void Settle() { for (int i = 0; i < 3; i++) Ui(f => 0); }
