@@ -15,7 +15,7 @@ namespace DustToolTest.Tests
     public class CalibrationTests
     {
         private static string[] Items(FormHost host, string list) { var l = host.Get<ListBox>(list); return host.Ui(f => l.Items.Cast<object>().Select(o => o.ToString()).ToArray()); }
-        private static void Add(FormHost host, string xBox, string x, string yBox, string y, string button) { Set(host, xBox, x); Set(host, yBox, y); host.Click(button); }
+        private static void Add(FormHost host, string xBox, string x, string yBox, string y, string button) { host.Set(xBox, x); host.Set(yBox, y); host.Click(button); }
 
         /// <summary>Counts the instrument's reads of a parameter from now on (to know when a save's read-back is done).</summary>
         private static Func<int> Reads(Line line, byte param)
@@ -33,13 +33,13 @@ namespace DustToolTest.Tests
             {
                 Open(host, "Calibration");
                 var sim = line.Sim.Instruments[0];
-                Set(host, "textBox_Calibration_MultipointMg", "1x.1a5");            // the filter keeps "1.15"
-                Assert.Equal("1.15", Text(host, "textBox_Calibration_MultipointMg"));
+                host.Set("textBox_Calibration_MultipointMg", "1x.1a5");            // the filter keeps "1.15"
+                Assert.Equal("1.15", host.Text("textBox_Calibration_MultipointMg"));
                 Add(host, "textBox_Calibration_MultipointValue", "5000", "textBox_Calibration_MultipointMg", "1.15", "button_MultipointAdd");
                 Add(host, "textBox_Calibration_MultipointValue", "15000", "textBox_Calibration_MultipointMg", "80", "button_MultipointAdd");
                 Assert.Equal(new[] { "0", "5 000", "10 000", "15 000", "20 000" }, Items(host, "listBox_CalibrationIEU"));
                 host.Ui(f => host.Get<ListBox>("listBox_CalibrationIEU").SelectedIndex = 3);
-                Assert.Equal("80.00", Text(host, "textBox_Calibration_MultipointMg"));
+                Assert.Equal("80.00", host.Text("textBox_Calibration_MultipointMg"));
                 host.Click("button_Multipoint_Remove");
                 Assert.Equal(new[] { "0.00", "1.15", "50.00", "100.00" }, Items(host, "listBox_CalibrationMG"));
                 var chart = host.Get<Chart>("chart_mgCalibration");
@@ -102,18 +102,18 @@ namespace DustToolTest.Tests
                 Open(host, "Calibration");
                 var sim = line.Sim.Instruments[0];
                 Assert.True(host.Ui(f => host.Get<GroupBox>("groupBox_Regression").Visible));
-                Set(host, "textBox_Calibration_RegressionA", "0.8");
-                Set(host, "textBox_Calibration_RegressionB", "3");
+                host.Set("textBox_Calibration_RegressionA", "0.8");
+                host.Set("textBox_Calibration_RegressionB", "3");
                 host.Click("button_CalculateByRegression");
                 Wait.Until(() => sim.RegressionA == 0.8f && sim.RegressionB == 3f && sim.CommandLog.Any(c => c.StartsWith("regression applied")), 15000, "A, B and 3C 38 at the instrument");
                 // The stand-in's regression table: 0 → B, the top X → A·x/1000 + B.
                 Wait.Until(() => Items(host, "listBox_CalibrationMG").SequenceEqual(new[] { "3.00", "19.00" }), 15000, "the regression points read back");
                 Assert.Equal(new[] { "0", "20 000" }, Items(host, "listBox_CalibrationIEU"));
-                Assert.Equal("0.80", Text(host, "textBox_Calibration_RegressionA"));
+                Assert.Equal("0.80", host.Text("textBox_Calibration_RegressionA"));
 
                 host.Click("button_ResetRegressionParameters");
                 Wait.Until(() => sim.RegressionA == 0f && sim.RegressionB == 0f, 15000, "A and B reset at the instrument");
-                Wait.Until(() => Text(host, "textBox_Calibration_RegressionA") == "0.00" && Text(host, "textBox_Calibration_RegressionB") == "0.00", 15000, "the reset read back");
+                Wait.Until(() => host.Text("textBox_Calibration_RegressionA") == "0.00" && host.Text("textBox_Calibration_RegressionB") == "0.00", 15000, "the reset read back");
                 Assert.Equal(1, sim.CommandLog.Count(c => c.StartsWith("regression applied")));
             }
         }

@@ -19,10 +19,7 @@ namespace DustToolTest.Tests
             return host.Get<Device>("_selectedDevice");
         }
 
-        private static string Text(FormHost host, string control) => host.Ui(f => host.Get<Control>(control).Text);
-        private static bool Shown(FormHost host, string control) => host.Ui(f => host.Get<Control>(control).Visible);
         private static bool Enabled(FormHost host, string control) => host.Ui(f => host.Get<Control>(control).Enabled);
-        private static void Type(FormHost host, string textBox, string text) => host.Ui(f => host.Get<TextBox>(textBox).Text = text);
         private static int Logged(Line line, string what) { lock (line.Sim.Sync) return line.Sim.Instruments[0].CommandLog.Count(c => c == what); }
 
         [Fact]
@@ -64,7 +61,7 @@ namespace DustToolTest.Tests
                     Assert.Contains("factory defaults", FormHost.MessageText(box));
                     lock (seen) seen.Clear();
                     host.Answer(box, DialogResult.Yes);
-                    Wait.Until(() => Text(host, "textBox_Commands_ZeroSpanTime") == "24" && Text(host, "textBox_Commands_FactorLimitA") == 5f.ToString("N2"), 30000, "the defaults shown");
+                    Wait.Until(() => host.Text("textBox_Commands_ZeroSpanTime") == "24" && host.Text("textBox_Commands_FactorLimitA") == 5f.ToString("N2"), 30000, "the defaults shown");
                     Assert.Equal(3, sim.ResetCount);
                     Assert.Equal(10.0, dev.AveragingTime);
                     lock (seen)
@@ -87,7 +84,7 @@ namespace DustToolTest.Tests
                 Assert.Equal(0xFF, dev.Address);
 
                 host.Click("button_Properties");
-                Wait.Until(() => Shown(host, "button_PropertiesDisconnectDevice"), 10000, "the Properties tab's Disconnect");
+                Wait.Until(() => host.Shown("button_PropertiesDisconnectDevice"), 10000, "the Properties tab's Disconnect");
                 host.Click("button_PropertiesDisconnectDevice");
                 Wait.Until(() => Logged(line, "disconnect") == 2, 10000, "the second 3C FD");
             }
@@ -101,36 +98,36 @@ namespace DustToolTest.Tests
             {
                 var sim = line.Sim.Instruments[0];
                 OpenCommands(host);
-                Assert.True(Shown(host, "groupBox_ZeroSpan"));
+                Assert.True(host.Shown("groupBox_ZeroSpan"));
 
-                Type(host, "textBox_Commands_ZeroSpanTime", "36");
+                host.Set("textBox_Commands_ZeroSpanTime", "36");
                 host.Click("button_Commands_ZeroSpanSave");
                 Wait.Until(() => sim.ZeroSpanIntervalHours == 36 && sim.FlashSaveCount == 2, 10000, "the interval stored and saved");
-                Assert.Equal("Zero/span check run every 36 hours (1 d 12 h).", Text(host, "label_ZeroSpanIntervalInfo"));
+                Assert.Equal("Zero/span check run every 36 hours (1 d 12 h).", host.Text("label_ZeroSpanIntervalInfo"));
                 sim.ZeroSpanIntervalHours = 12;
                 host.Click("button_Commands_ZeroSpanRead");
-                Wait.Until(() => Text(host, "textBox_Commands_ZeroSpanTime") == "12", 10000, "the interval read");
+                Wait.Until(() => host.Text("textBox_Commands_ZeroSpanTime") == "12", 10000, "the interval read");
 
                 host.Click("button_Commands_ZeroSpanStart");
-                Wait.Until(() => Text(host, "label_Commands_ZeroSpanRunning") == "Test Running"
-                    && !Enabled(host, "button_Commands_ZeroSpanStart") && Shown(host, "label_Warning_ZeroSpan"), 10000, "the check shown running");
+                Wait.Until(() => host.Text("label_Commands_ZeroSpanRunning") == "Test Running"
+                    && !Enabled(host, "button_Commands_ZeroSpanStart") && host.Shown("label_Warning_ZeroSpan"), 10000, "the check shown running");
                 uint[] r = null;
                 Wait.Until(() => !sim.ZeroSpanRunning && (r = sim.ZeroSpanResults) != null
-                    && Text(host, "textBox_Commands_SpanResult") == r[3].ToString() && Enabled(host, "button_Commands_ZeroSpanStart"), 15000, "the results read at the end");
-                Assert.Equal((r[1] - r[0]).ToString(), Text(host, "textBox_Commands_ZeroDifference"));
-                Assert.Equal((r[3] - r[2]).ToString(), Text(host, "textBox_Commands_SpanDifference"));
-                Assert.False(Shown(host, "label_Warning_ZeroSpan"));
+                    && host.Text("textBox_Commands_SpanResult") == r[3].ToString() && Enabled(host, "button_Commands_ZeroSpanStart"), 15000, "the results read at the end");
+                Assert.Equal((r[1] - r[0]).ToString(), host.Text("textBox_Commands_ZeroDifference"));
+                Assert.Equal((r[3] - r[2]).ToString(), host.Text("textBox_Commands_SpanDifference"));
+                Assert.False(host.Shown("label_Warning_ZeroSpan"));
 
                 sim.ZeroSpanResults = new uint[] { 900000, 950000, 4000000, 3900000 };
                 host.Click("button_ReadZSResults");
-                Wait.Until(() => Text(host, "textBox_Commands_SpanDifference") == "-100000", 10000, "the results read");
-                Assert.Equal("900000", Text(host, "textBox_Commands_ZeroReference"));
-                Assert.Equal("50000", Text(host, "textBox_Commands_ZeroDifference"));
+                Wait.Until(() => host.Text("textBox_Commands_SpanDifference") == "-100000", 10000, "the results read");
+                Assert.Equal("900000", host.Text("textBox_Commands_ZeroReference"));
+                Assert.Equal("50000", host.Text("textBox_Commands_ZeroDifference"));
 
                 sim.ZeroSpanFails = true;
                 host.Click("button_Commands_ZeroSpanStart");
-                Wait.Until(() => sim.ZeroSpanFailed && Text(host, "label_Commands_ZeroSpanRunning") == "Failed" && Shown(host, "label_Warning_E2"), 15000, "the check shown failed");
-                Assert.Equal("E2: Zero/Span error", Text(host, "label_Warning_E2"));
+                Wait.Until(() => sim.ZeroSpanFailed && host.Text("label_Commands_ZeroSpanRunning") == "Failed" && host.Shown("label_Warning_E2"), 15000, "the check shown failed");
+                Assert.Equal("E2: Zero/Span error", host.Text("label_Warning_E2"));
             }
         }
 
@@ -146,10 +143,10 @@ namespace DustToolTest.Tests
 
                 host.Click("button_Commands_AutoSetupRun");
                 Wait.Until(() => !Enabled(host, "button_Commands_AutoSetupRun") && Enabled(host, "button_Commands_AutoSetupStop")
-                    && Text(host, "label_Commands_AutoSetupRunning") == "AutoSetup running" && Shown(host, "label_Warning_AutoSetup")
-                    && host.Ui(f => host.Get<ProgressBar>("progressBar1").Value) > 0 && Text(host, "label_Commands_AutoSetupPercentage").EndsWith("%")
-                    && Text(host, "label_AutoSetupTime").StartsWith("~ "), 10000, "the run shown with its progress");
-                Wait.Until(() => Enabled(host, "button_Commands_AutoSetupRun") && !Shown(host, "label_Warning_AutoSetup")
+                    && host.Text("label_Commands_AutoSetupRunning") == "AutoSetup running" && host.Shown("label_Warning_AutoSetup")
+                    && host.Ui(f => host.Get<ProgressBar>("progressBar1").Value) > 0 && host.Text("label_Commands_AutoSetupPercentage").EndsWith("%")
+                    && host.Text("label_AutoSetupTime").StartsWith("~ "), 10000, "the run shown with its progress");
+                Wait.Until(() => Enabled(host, "button_Commands_AutoSetupRun") && !host.Shown("label_Warning_AutoSetup")
                     && sim.AlarmLevelA != alarmA && dev.AlarmALevel == sim.AlarmLevelA / 100f, 20000, "the end and its results read");
 
                 sim.AutoSetupDurationSeconds = 60;
@@ -158,17 +155,17 @@ namespace DustToolTest.Tests
                 host.Click("button_Commands_AutoSetupStop");
                 Wait.Until(() => Logged(line, "auto-setup stopped") == 1 && !sim.AutoSetupRunning && Enabled(host, "button_Commands_AutoSetupRun"), 10000, "the run stopped");
 
-                Type(host, "textBox_Commands_FactorLimitA", 6.5f.ToString());
-                Type(host, "textBox_Commands_FactorLimitB", "22");
-                Type(host, "textBox_Commands_FactormA", 18.25f.ToString());
+                host.Set("textBox_Commands_FactorLimitA", 6.5f.ToString());
+                host.Set("textBox_Commands_FactorLimitB", "22");
+                host.Set("textBox_Commands_FactormA", 18.25f.ToString());
                 host.Click("button_Commands_AutoSetupSave");
                 Wait.Until(() => sim.AutoSetupFactorA == 6.5f && sim.AutoSetupFactorB == 22f && sim.AutoSetupMAHigh == 18.25f, 10000, "the factors stored");
 
                 sim.SetF32Pair(0xCA, 4f, 16f);
                 sim.SetF32Pair(0xCB, 4.5f, 17.5f);
                 host.Click("button_Commands_AutoSetupRead");
-                Wait.Until(() => Text(host, "textBox_Commands_FactorLimitA") == 4f.ToString("N2") && Text(host, "textBox_Commands_FactorLimitB") == 16f.ToString("N2")
-                    && Text(host, "textBox_Commands_FactormA") == 17.5f.ToString("N2"), 10000, "the factors read");
+                Wait.Until(() => host.Text("textBox_Commands_FactorLimitA") == 4f.ToString("N2") && host.Text("textBox_Commands_FactorLimitB") == 16f.ToString("N2")
+                    && host.Text("textBox_Commands_FactormA") == 17.5f.ToString("N2"), 10000, "the factors read");
             }
         }
 

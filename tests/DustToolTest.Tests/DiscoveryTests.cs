@@ -12,7 +12,6 @@ namespace DustToolTest.Tests
     {
         private static TableLayoutPanel Rows(FormHost host) => host.Get<TableLayoutPanel>("tableLayoutPanel_Devices");
 
-        private static bool Visible(FormHost host, string control) => host.Ui(f => host.Get<Control>(control).Visible);
 
         private static readonly string[] Warnings = { "label_Warning_E1", "label_Warning_E2", "label_Warning_E3", "label_Warning_E4", "label_Warning_E5", "label_Warning_E6" };
 
@@ -57,12 +56,12 @@ namespace DustToolTest.Tests
             using (var line = Line.Single(d => d.Alarms = AlarmBits.Fan))
             using (var host = new FormHost())
             {
-                Wait.Until(() => Visible(host, "label_Warning_E6") && Visible(host, "panel_InfoBox"), 30000, "the instrument with its fan warning");
+                Wait.Until(() => host.Shown("label_Warning_E6") && host.Shown("panel_InfoBox"), 30000, "the instrument with its fan warning");
                 line.Sim.Stop();    // the instrument falls silent; its port stays
                 Wait.Until(() => host.Ui(f => Rows(host).Controls.Count) == 0, 15000, "its row to go");
                 host.Settle();
                 foreach (string c in new[] { "button_Parameters", "button_Measurement", "button_Calibration", "button_Commands", "button_Properties", "panel_InfoBox" }.Concat(Warnings))
-                    Assert.False(Visible(host, c), c + " still shown");
+                    Assert.False(host.Shown(c), c + " still shown");
                 Assert.Null(host.Get<Device>("_selectedDevice"));
             }
         }
@@ -76,7 +75,7 @@ namespace DustToolTest.Tests
                 Wait.Until(() => host.Get<Device>("_selectedDevice") != null, 30000, "the instrument to be selected");
                 line.Dispose();     // socat ends: the port name is gone
                 Wait.Until(() => host.Ui(f => Rows(host).Controls.Count) == 0, 15000, "its row to go");
-                Assert.False(Visible(host, "button_Measurement"));
+                Assert.False(host.Shown("button_Measurement"));
             }
         }
 
@@ -96,11 +95,11 @@ namespace DustToolTest.Tests
                 Assert.Equal(host.Get<Color>("_zenvetroBlue"), host.Ui(f => row.BackColor));
                 Assert.Equal(Color.LightGray, host.Ui(f => rows.Controls[0].BackColor));
                 foreach (string b in new[] { "button_Parameters", "button_Calibration", "button_Properties", "button_Commands", "button_Measurement" })
-                    Assert.True(Visible(host, b), b);
-                Assert.False(Visible(host, "button_Network"));
+                    Assert.True(host.Shown(b), b);
+                Assert.False(host.Shown("button_Network"));
                 Assert.Equal("Measurement", host.Get<string>("_selectedTab"));
-                Assert.True(Visible(host, "panel_Measurement"));
-                Assert.True(Visible(host, "panel_InfoBox"));
+                Assert.True(host.Shown("panel_Measurement"));
+                Assert.True(host.Shown("panel_InfoBox"));
                 Assert.Equal("S203", host.Ui(f => host.Get<Label>("label_FamilyName").Text));
                 Assert.NotNull(host.Ui(f => host.Get<PictureBox>("pictureBox_DeviceImage").Image));
                 Assert.Equal("SIM7100-2", host.Ui(f => host.Get<Label>("label_SecureLink").Text));
@@ -116,9 +115,9 @@ namespace DustToolTest.Tests
                 Wait.Until(() => host.Get<Device>("_selectedDevice") != null, 30000, "the instrument to be selected");
                 SimDevice d = line.Sim.Instruments[0];
                 lock (line.Sim.Sync) { d.Alarms = AlarmBits.ADC | AlarmBits.Zero | AlarmBits.GasFlow | AlarmBits.Fan; d.Status = StatusBits.AutoSetupAlarm | StatusBits.BootCheck; }
-                Wait.Until(() => Warnings.All(w => Visible(host, w)), 15000, "E1..E6 to show");
+                Wait.Until(() => Warnings.All(w => host.Shown(w)), 15000, "E1..E6 to show");
                 lock (line.Sim.Sync) { d.Alarms = AlarmBits.None; d.Status = StatusBits.None; }
-                Wait.Until(() => Warnings.All(w => !Visible(host, w)), 15000, "E1..E6 to clear");
+                Wait.Until(() => Warnings.All(w => !host.Shown(w)), 15000, "E1..E6 to clear");
             }
         }
 

@@ -128,6 +128,15 @@ namespace DustToolTest.Tests
         /// <summary>Clicks a button of the form as a user does.</summary>
         public void Click(string button) => Ui(f => ((Button)typeof(MainWindowForm).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick());
 
+        /// <summary>The text of a control of the form, and typing into it.</summary>
+        public string Text(string control) => Ui(f => Get<Control>(control).Text);
+        public void Set(string control, string text) => Ui(f => Get<Control>(control).Text = text);
+
+        public bool Shown(string control) => Ui(f => Get<Control>(control).Visible);
+
+        /// <summary>Ticks or clears a check box, or picks a radio button, as a user does.</summary>
+        public void Check(string control, bool on) => Ui(f => { var c = Get<Control>(control); if (c is CheckBox b) b.Checked = on; else ((RadioButton)c).Checked = on; });
+
         /// <summary>Clicks any control (a device row, a network node, a label) as a user does: its Click event.</summary>
         public void ClickControl(Control c) => Ui(f => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty }));
 

@@ -33,7 +33,6 @@ namespace DustToolTest.Tests
         private static Axis X(Chart chart) => chart.ChartAreas[0].AxisX;
         private static Axis Y(Chart chart) => chart.ChartAreas[0].AxisY;
         private static Axis Y2(Chart chart) => chart.ChartAreas[0].AxisY2;
-        private static bool Shown(FormHost host, string control) => host.Ui(f => host.Get<Control>(control).Visible);
         private static double Now => DateTime.Now.ToOADate();
         private const double Second = 1.0 / 86400;
 
@@ -114,20 +113,20 @@ namespace DustToolTest.Tests
                 Assert.Equal(AxisEnabled.True, host.Ui(f => Y2(chart).Enabled));
                 Assert.Equal(dev.GetmAValue(20), host.Ui(f => Y2(chart).Maximum), 9);
                 Assert.Equal(dev.GetmAValue(host.Ui(f => Y(chart).Minimum)), host.Ui(f => Y2(chart).Minimum), 9);
-                Assert.True(Shown(host, "button_Measurement_ResetY") && Shown(host, "button_Measurement_Y_to_mA"));
+                Assert.True(host.Shown("button_Measurement_ResetY") && host.Shown("button_Measurement_Y_to_mA"));
                 Mouse(host, "OnMouseWheel", MouseButtons.None, 300, 120);
                 Assert.Equal(24, host.Ui(f => Y(chart).Maximum), 9);
 
                 Assert.True(host.Ui(f => { host.Click("button_Measurement_ResetY"); return double.IsNaN(Y(chart).Maximum); }));
                 host.Settle();
-                Assert.False(Shown(host, "button_Measurement_ResetY"));
+                Assert.False(host.Shown("button_Measurement_ResetY"));
 
                 host.Click("button_Measurement_Y_to_mA");
                 host.Settle();
                 Assert.Equal(dev.GetMeasurementAt_mA_value(20) * 1.1f, host.Ui(f => Y(chart).Maximum), 9);
                 Assert.Equal(dev.GetmAValue(Y(chart).Maximum), host.Ui(f => Y2(chart).Maximum), 9);
-                Assert.True(Shown(host, "button_Measurement_ResetY"));
-                Assert.False(Shown(host, "button_Measurement_Y_to_mA"));
+                Assert.True(host.Shown("button_Measurement_ResetY"));
+                Assert.False(host.Shown("button_Measurement_Y_to_mA"));
                 // Zoomed out to 150 the mA axis reaches 28 mA; chart1_FormatNumber (picked by the axis' "mAAxis" format)
                 // leaves the labels above 20 mA blank.
                 Mouse(host, "OnMouseWheel", MouseButtons.None, 300, 120);
@@ -153,7 +152,7 @@ namespace DustToolTest.Tests
                 // The tick may have moved the window by up to 0.1 s before the mouse-down.
                 Assert.InRange(max - (before[1] - before[2]), -0.01 * Second, 0.5 * Second);
                 Assert.Equal(before[1] - before[0], max - host.Ui(f => X(chart).Minimum), 9);
-                Assert.True(Shown(host, "button_Measurement_ResetX"));
+                Assert.True(host.Shown("button_Measurement_ResetX"));
                 Thread.Sleep(500);
                 Assert.Equal(max, host.Ui(f => X(chart).Maximum));
 
@@ -161,7 +160,7 @@ namespace DustToolTest.Tests
                 host.Settle();
                 Assert.InRange(host.Ui(f => X(chart).Maximum) - (Now + Second), -0.3 * Second, 0.3 * Second);
                 Assert.Equal(before[1] - before[0], host.Ui(f => X(chart).Maximum - X(chart).Minimum), 9);
-                Assert.False(Shown(host, "button_Measurement_ResetX"));
+                Assert.False(host.Shown("button_Measurement_ResetX"));
             }
         }
 
@@ -177,12 +176,12 @@ namespace DustToolTest.Tests
                 int x = host.Ui(f => (int)Math.Round(X(chart).ValueToPixelPosition(time)));
                 Mouse(host, "OnMouseMove", MouseButtons.None, x);
                 host.Settle();
-                Assert.True(Shown(host, "label_CursorTitle"));
+                Assert.True(host.Shown("label_CursorTitle"));
                 Assert.Matches(@"^\d\d:\d\d:\d\d {14}" + Regex.Escape(20.0.ToString("N2")) + "$", host.Get<Label>("label_CursorValue").Text);
                 Assert.InRange(host.Ui(f => X(chart).StripLines[0].IntervalOffset), time - 2 * Second, time + 2 * Second);
 
                 host.Ui(f => typeof(Control).GetMethod("OnMouseLeave", Any).Invoke(chart, new object[] { EventArgs.Empty }));
-                Assert.False(Shown(host, "label_CursorTitle"));
+                Assert.False(host.Shown("label_CursorTitle"));
                 Assert.Equal("", host.Get<Label>("label_CursorValue").Text);
                 Assert.Equal(DateTime.MinValue.ToOADate(), host.Ui(f => X(chart).StripLines[0].IntervalOffset));
             }

@@ -32,9 +32,6 @@ namespace DustToolTest.Tests
             return host.Get<Device>("_selectedDevice");
         }
 
-        internal static void Set(FormHost host, string control, string text) { var c = host.Get<Control>(control); host.Ui(f => c.Text = text); }
-        internal static string Text(FormHost host, string control) { var c = host.Get<Control>(control); return host.Ui(f => c.Text); }
-        private static void Check(FormHost host, string control, bool on) { var c = host.Get<Control>(control); host.Ui(f => { if (c is CheckBox b) b.Checked = on; else ((RadioButton)c).Checked = on; }); }
         private static bool Checked(FormHost host, string control) { var c = host.Get<Control>(control); return host.Ui(f => c is CheckBox b ? b.Checked : ((RadioButton)c).Checked); }
         private static void AtInstrument(Line line, Action<SimDevice> change) { lock (line.Sim.Sync) change(line.Sim.Instruments[0]); }
 
@@ -43,14 +40,14 @@ namespace DustToolTest.Tests
         private static void SaveAndRead(Line line, FormHost host, string box, string text, string row, Func<SimDevice, bool> stored, Action<SimDevice> change, string shown)
         {
             var sim = line.Sim.Instruments[0];
-            Set(host, box, text);
+            host.Set(box, text);
             host.Click("button_" + row + "Save");
             Wait.Until(() => stored(sim), 15000, row + " stored at the instrument");
             // The read queued after the save clears the yellow "changed" mark.
             Wait.Until(() => host.Ui(f => host.Get<TextBox>(box).BackColor) != Color.Yellow, 15000, row + " read after the save");
             AtInstrument(line, change);
             host.Click("button_" + row + "Read");
-            Wait.Until(() => Text(host, box) == shown, 15000, row + " read back");
+            Wait.Until(() => host.Text(box) == shown, 15000, row + " read back");
         }
 
         [Fact]
@@ -72,8 +69,8 @@ namespace DustToolTest.Tests
             {
                 Open(host, "Parameters");
                 SaveAndRead(line, host, "textBox_AveragingTime", "12.5", "AveragingTime", s => s.AveragingTimeTenths == 125, s => s.AveragingTimeTenths = 303, "30.3");
-                Set(host, "textBox_AveragingTime", "30.4");
-                Set(host, "textBox_AveragingTime", "30.3");              // the instrument's value again: not marked
+                host.Set("textBox_AveragingTime", "30.4");
+                host.Set("textBox_AveragingTime", "30.3");              // the instrument's value again: not marked
                 Assert.NotEqual(Color.Yellow, host.Ui(f => host.Get<TextBox>("textBox_AveragingTime").BackColor));
             }
         }
@@ -97,18 +94,18 @@ namespace DustToolTest.Tests
             {
                 Open(host, "Parameters");
                 var sim = line.Sim.Instruments[0];
-                Check(host, "radioButton_Relay1On", true);
-                Check(host, "radioButton_Relay2Auto", true);
-                Check(host, "radioButton_mAFixed", true);
-                Set(host, "textBox_mAFixedValue", "4.1");
+                host.Check("radioButton_Relay1On", true);
+                host.Check("radioButton_Relay2Auto", true);
+                host.Check("radioButton_mAFixed", true);
+                host.Set("textBox_mAFixedValue", "4.1");
                 host.Click("button_RelaysSave");
                 // 4.10 mA goes out as 410 hundredths (a truncating cast sent 409).
                 Wait.Until(() => sim.MAFixed && sim.MAFixedX100 == 410 && sim.RelayManual(0) && sim.RelayOutput[0] && !sim.RelayManual(1), 15000, "relays and mA at the instrument");
-                Wait.Until(() => Text(host, "textBox_mAFixedValue") == "4.10" && host.Ui(f => host.Get<RadioButton>("radioButton_Relay1On").ForeColor) == Color.White, 15000, "the relay read queued after the save");
+                Wait.Until(() => host.Text("textBox_mAFixedValue") == "4.10" && host.Ui(f => host.Get<RadioButton>("radioButton_Relay1On").ForeColor) == Color.White, 15000, "the relay read queued after the save");
 
                 AtInstrument(line, s => { s.RelayOutput[0] = false; s.MAFixedX100 = 1234; });
                 host.Click("button_RelaysRead");
-                Wait.Until(() => Checked(host, "radioButton_Relay1Off") && Text(host, "textBox_mAFixedValue") == "12.34", 15000, "relay 1 off and 12.34 mA read back");
+                Wait.Until(() => Checked(host, "radioButton_Relay1Off") && host.Text("textBox_mAFixedValue") == "12.34", 15000, "relay 1 off and 12.34 mA read back");
                 Assert.True(Checked(host, "radioButton_Relay2Auto"));
                 Assert.True(Checked(host, "radioButton_mAFixed"));
             }
@@ -125,18 +122,18 @@ namespace DustToolTest.Tests
                 int writes = 0;
                 line.Sim.RequestReceived += (d, f, r) => { if (f.Type == 0x14 && f.Payload[0] == 0x0B) writes++; };
 
-                Set(host, "textBox_AlarmA", "90");          // the alarm level is 80: the warning must be below it
+                host.Set("textBox_AlarmA", "90");          // the alarm level is 80: the warning must be below it
                 host.Click("button_AlarmsSave");
-                Set(host, "textBox_AlarmA", "2.3");
-                Set(host, "textBox_AlarmB", "4.1");
+                host.Set("textBox_AlarmA", "2.3");
+                host.Set("textBox_AlarmB", "4.1");
                 host.Click("button_AlarmsSave");
                 Wait.Until(() => sim.AlarmLevelA == 230 && sim.AlarmLevelB == 410, 15000, "the levels in hundredths at the instrument");
                 Assert.Equal(1, writes);
-                Wait.Until(() => dev.AlarmALevel == 2.3 && Text(host, "textBox_AlarmA") == "2.3" && Text(host, "textBox_AlarmB") == "4.1", 15000, "the levels read back");
+                Wait.Until(() => dev.AlarmALevel == 2.3 && host.Text("textBox_AlarmA") == "2.3" && host.Text("textBox_AlarmB") == "4.1", 15000, "the levels read back");
 
                 AtInstrument(line, s => s.AlarmLevelA = 1550);
                 host.Click("button_AlarmsRead");
-                Wait.Until(() => Text(host, "textBox_AlarmA") == "15.5", 15000, "the warning level read back");
+                Wait.Until(() => host.Text("textBox_AlarmA") == "15.5", 15000, "the warning level read back");
                 host.Click("button_Measurement");
                 host.Settle();
                 var strips = host.Ui(f => host.Get<Chart>("chart1").ChartAreas[0].AxisY.StripLines.Take(2).Select(s => s.IntervalOffset).ToArray());
@@ -152,17 +149,17 @@ namespace DustToolTest.Tests
             {
                 Open(host, "Parameters");
                 var sim = line.Sim.Instruments[0];
-                Check(host, "checkBox_FlowEnabled", false);
-                Set(host, "textBox_FlowSpeed4mA", "4.25");
-                Set(host, "textBox_FlowSpeed20", "15.5");
+                host.Check("checkBox_FlowEnabled", false);
+                host.Set("textBox_FlowSpeed4mA", "4.25");
+                host.Set("textBox_FlowSpeed20", "15.5");
                 host.Click("button_FlowSave");
                 Wait.Until(() => !sim.GetFlag(0x35) && sim.FlowAt4mA == 4.25f && sim.FlowAt20mA == 15.5f, 15000, "flow settings at the instrument");
                 Wait.Until(() => host.Ui(f => host.Get<TextBox>("textBox_FlowSpeed20").BackColor) != Color.Yellow, 15000, "the read after the save");
 
                 AtInstrument(line, s => { s.SetFlag(0x35, true); s.FlowAt20mA = 18f; });
                 host.Click("button_FlowRead");
-                Wait.Until(() => Checked(host, "checkBox_FlowEnabled") && Text(host, "textBox_FlowSpeed20") == "18", 15000, "flow settings read back");
-                Assert.Equal("4.25", Text(host, "textBox_FlowSpeed4mA"));
+                Wait.Until(() => Checked(host, "checkBox_FlowEnabled") && host.Text("textBox_FlowSpeed20") == "18", 15000, "flow settings read back");
+                Assert.Equal("4.25", host.Text("textBox_FlowSpeed4mA"));
             }
         }
 
@@ -174,13 +171,13 @@ namespace DustToolTest.Tests
             {
                 Open(host, "Parameters");
                 var sim = line.Sim.Instruments[0];
-                Set(host, "textBox_DeviceName", "Kiln north");
-                Set(host, "textBox_AveragingTime", "20");
-                Check(host, "radioButton_Relay2On", true);
-                Set(host, "textBox_AlarmDelay", "3");
-                Set(host, "textBox_AlarmA", "30");
-                Set(host, "textBox_AlarmB", "60");
-                Set(host, "textBox_FlowSpeed20", "18");
+                host.Set("textBox_DeviceName", "Kiln north");
+                host.Set("textBox_AveragingTime", "20");
+                host.Check("radioButton_Relay2On", true);
+                host.Set("textBox_AlarmDelay", "3");
+                host.Set("textBox_AlarmA", "30");
+                host.Set("textBox_AlarmB", "60");
+                host.Set("textBox_FlowSpeed20", "18");
                 host.Click("button_ParametersSaveAll");
                 Wait.Until(() => sim.Name == "Kiln north" && sim.AveragingTimeTenths == 200 && sim.RelayManual(1) && sim.RelayOutput[1] && sim.AlarmDelay == 3
                     && sim.AlarmLevelA == 3000 && sim.AlarmLevelB == 6000 && sim.FlowAt20mA == 18f, 20000, "every changed row at the instrument");
@@ -188,8 +185,8 @@ namespace DustToolTest.Tests
 
                 AtInstrument(line, s => { s.Name = "Kiln south"; s.AveragingTimeTenths = 50; s.AlarmDelay = 9; s.AlarmLevelB = 7000; s.FlowAt4mA = 2f; });
                 host.Click("button_ParametersReadAll");
-                Wait.Until(() => Text(host, "textBox_DeviceName") == "Kiln south" && Text(host, "textBox_AveragingTime") == "5.0" && Text(host, "textBox_AlarmDelay") == "9"
-                    && Text(host, "textBox_AlarmB") == "70" && Text(host, "textBox_FlowSpeed4mA") == "2", 20000, "every row read back");
+                Wait.Until(() => host.Text("textBox_DeviceName") == "Kiln south" && host.Text("textBox_AveragingTime") == "5.0" && host.Text("textBox_AlarmDelay") == "9"
+                    && host.Text("textBox_AlarmB") == "70" && host.Text("textBox_FlowSpeed4mA") == "2", 20000, "every row read back");
                 Assert.True(Checked(host, "radioButton_Relay2On"));
             }
         }
@@ -208,14 +205,14 @@ namespace DustToolTest.Tests
                 Assert.All(new[] { 8, 9, 15, 16, 17, 18 }, i => Assert.Equal(0f, heights[i]));
                 Assert.True(heights[5] > 0 && heights[19] > 0);
 
-                Set(host, "textBox_AlarmDelay", "1a-2");
-                Assert.Equal("12", Text(host, "textBox_AlarmDelay"));
+                host.Set("textBox_AlarmDelay", "1a-2");
+                Assert.Equal("12", host.Text("textBox_AlarmDelay"));
                 Assert.Equal(Color.Yellow, host.Ui(f => host.Get<TextBox>("textBox_AlarmDelay").BackColor));
-                Set(host, "textBox_AlarmDelay", "5");               // the instrument's value again
+                host.Set("textBox_AlarmDelay", "5");               // the instrument's value again
                 Assert.Equal(SystemColors.Window, host.Ui(f => host.Get<TextBox>("textBox_AlarmDelay").BackColor));
-                Set(host, "textBox_AveragingTime", "3a.x5");
-                Assert.Equal("3.5", Text(host, "textBox_AveragingTime"));
-                Check(host, "radioButton_Relay2On", true);
+                host.Set("textBox_AveragingTime", "3a.x5");
+                Assert.Equal("3.5", host.Text("textBox_AveragingTime"));
+                host.Check("radioButton_Relay2On", true);
                 Assert.Equal(Color.Yellow, host.Ui(f => host.Get<RadioButton>("radioButton_Relay2On").ForeColor));
             }
         }

@@ -28,10 +28,6 @@ namespace DustToolTest.Tests
             return host.Get<Device>("_selectedDevice");
         }
 
-        private static void Set(FormHost host, string control, string text) { var c = host.Get<Control>(control); host.Ui(f => c.Text = text); }
-        private static string Text(FormHost host, string control) { var c = host.Get<Control>(control); return host.Ui(f => c.Text); }
-        private static bool Shown(FormHost host, string control) { var c = host.Get<Control>(control); return host.Ui(f => c.Visible); }
-        private static void Check(FormHost host, string control, bool on) { var c = host.Get<Control>(control); host.Ui(f => { if (c is CheckBox b) b.Checked = on; else ((RadioButton)c).Checked = on; }); }
 
         /// <summary>Clicks later on the UI thread, so the test can answer the MessageBox the click opens.</summary>
         private static void ClickLater(FormHost host, string button) { var b = host.Get<Button>(button); host.Ui(f => f.BeginInvoke(new Action(b.PerformClick))); }
@@ -44,35 +40,35 @@ namespace DustToolTest.Tests
             {
                 Device dev = Open(host);
                 SimDevice sim = line.Sim.Instruments[0];
-                Assert.False(Shown(host, "groupBox_Features"));
+                Assert.False(host.Shown("groupBox_Features"));
 
-                Set(host, "textBox_PropertiesZenvetroPassword", "1234");
+                host.Set("textBox_PropertiesZenvetroPassword", "1234");
                 host.Click("button_PropertiesZenvetroLock");
                 Form box = host.Dialog();
                 Assert.Equal("Access denied!", FormHost.MessageText(box));
                 box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
                 Assert.True(sim.Locked2);
 
-                Set(host, "textBox_PropertiesZenvetroPassword", "0000");
+                host.Set("textBox_PropertiesZenvetroPassword", "0000");
                 host.Click("button_PropertiesZenvetroLock");
-                Wait.Until(() => dev.AccessLevel2 && Shown(host, "groupBox_Features"), 10000, "the SNT level to open");
+                Wait.Until(() => dev.AccessLevel2 && host.Shown("groupBox_Features"), 10000, "the SNT level to open");
                 Assert.False(sim.Locked2);
-                Assert.Equal("LOCK", Text(host, "button_PropertiesZenvetroLock"));
-                Set(host, "textBox_PropertiesZenvetroPassword", "sn2");
-                Set(host, "textBox_PropertiesZenvetroPasswordUpdate", "sn2");
+                Assert.Equal("LOCK", host.Text("button_PropertiesZenvetroLock"));
+                host.Set("textBox_PropertiesZenvetroPassword", "sn2");
+                host.Set("textBox_PropertiesZenvetroPasswordUpdate", "sn2");
                 host.Click("button_PropertiesZenvetroChange");
                 Wait.Until(() => sim.Password2 == "sn2", 10000, "the new SNT password");
 
-                Set(host, "textBox_PropertiesLockPassword", "dev1");
+                host.Set("textBox_PropertiesLockPassword", "dev1");
                 host.Click("button_PropertiesLock");
-                Wait.Until(() => !dev.AccessLevel1 && Text(host, "button_PropertiesLock") == "UNLOCK", 10000, "the device lock");
+                Wait.Until(() => !dev.AccessLevel1 && host.Text("button_PropertiesLock") == "UNLOCK", 10000, "the device lock");
                 Assert.True(sim.Locked1);
-                Assert.False(Shown(host, "button_PropertiesLockChange"));
-                Set(host, "textBox_PropertiesLockPassword", "dev1");
+                Assert.False(host.Shown("button_PropertiesLockChange"));
+                host.Set("textBox_PropertiesLockPassword", "dev1");
                 host.Click("button_PropertiesLock");
-                Wait.Until(() => dev.AccessLevel1 && Shown(host, "button_PropertiesLockChange"), 10000, "the device to open");
-                Set(host, "textBox_PropertiesLockPassword", "dev2");
-                Set(host, "textBox_PropertiesLockPasswordUpdate", "dev2");
+                Wait.Until(() => dev.AccessLevel1 && host.Shown("button_PropertiesLockChange"), 10000, "the device to open");
+                host.Set("textBox_PropertiesLockPassword", "dev2");
+                host.Set("textBox_PropertiesLockPasswordUpdate", "dev2");
                 host.Click("button_PropertiesLockChange");
                 Wait.Until(() => sim.Password1 == "dev2", 10000, "the new device password");
             }
@@ -85,12 +81,12 @@ namespace DustToolTest.Tests
             using (var host = new FormHost())
             {
                 Device dev = Open(host);
-                Set(host, "textBox_PropertiesID", "7200");
+                host.Set("textBox_PropertiesID", "7200");
                 host.Click("button_PropertiesIDSave");
                 Wait.Until(() => line.Sim.Instruments[0].AppId == 7200, 10000, "the AppId write");
                 line.Sim.Instruments[0].AppId = 7300;
                 host.Click("button_PropertiesIDRead");
-                Wait.Until(() => dev.AppId == 7300 && Text(host, "textBox_PropertiesID") == "7300", 10000, "the AppId read");
+                Wait.Until(() => dev.AppId == 7300 && host.Text("textBox_PropertiesID") == "7300", 10000, "the AppId read");
             }
         }
 
@@ -103,7 +99,7 @@ namespace DustToolTest.Tests
                 Device dev = Open(host);
                 host.Ui(f => dev.Address = 99);
                 host.Click("button_PropertiesAddressRead");
-                Wait.Until(() => dev.Address == 16 && Text(host, "textBox_PropertiesDeviceAddress") == "16", 10000, "the address reply");
+                Wait.Until(() => dev.Address == 16 && host.Text("textBox_PropertiesDeviceAddress") == "16", 10000, "the address reply");
             }
         }
 
@@ -116,7 +112,7 @@ namespace DustToolTest.Tests
                 Device dev = Open(host);
                 line.Sim.Instruments[0].SerialNumber = "4712";
                 host.Click("button_PropertiesSerialRead");
-                Wait.Until(() => Text(host, "textBox_PropertiesSerialNumber") == "4712", 10000, "the serial read");
+                Wait.Until(() => host.Text("textBox_PropertiesSerialNumber") == "4712", 10000, "the serial read");
             }
         }
 
@@ -143,12 +139,12 @@ namespace DustToolTest.Tests
             using (var host = new FormHost())
             {
                 Open(host);
-                Set(host, "textBox_PropertiesSensitivityFactor", "200");
+                host.Set("textBox_PropertiesSensitivityFactor", "200");
                 host.Click("button_PropertiesSensitivitySave");
                 Wait.Until(() => line.Sim.Instruments[0].Sensitivity == 200, 10000, "the sensitivity write");
                 line.Sim.Instruments[0].Sensitivity = 201;
                 host.Click("button_PropertiesSensitivityRead");
-                Wait.Until(() => Text(host, "textBox_PropertiesSensitivityFactor") == "201", 10000, "the sensitivity read");
+                Wait.Until(() => host.Text("textBox_PropertiesSensitivityFactor") == "201", 10000, "the sensitivity read");
             }
         }
 
@@ -160,8 +156,8 @@ namespace DustToolTest.Tests
             {
                 Device dev = Open(host);
                 Assert.Equal(DevType.TB_WIRELESS_HOST, dev.Type);
-                Check(host, "checkBox_Features_mAControl", false);
-                Check(host, "checkBox_Features_ModbusInterface", false);
+                host.Check("checkBox_Features_mAControl", false);
+                host.Check("checkBox_Features_ModbusInterface", false);
                 var period = host.Get<NumericUpDown>("numericUpDown_Features_PollPeriod");
                 var count = host.Get<NumericUpDown>("numericUpDown_Features_NumberOfPolls");
                 host.Ui(f => { period.Value = 25; count.Value = 5; });
@@ -189,13 +185,13 @@ namespace DustToolTest.Tests
                 SimDevice sim = line.Sim.Instruments[0];
                 var baud = host.Get<ComboBox>("comboBox_RS485_1_BaudRate");
                 var parity = host.Get<ComboBox>("comboBox_RS485_1_Parity");
-                Check(host, "radioButton_RS485_1_SNTMaster", true);
+                host.Check("radioButton_RS485_1_SNTMaster", true);
                 host.Settle();
                 Assert.Equal(new object[] { "38400", false, 2, false }, host.Ui(f => new object[] { baud.Text, baud.Enabled, parity.SelectedIndex, parity.Enabled }));
                 host.Click("button_Properties_RS485_1_Save");
-                Check(host, "radioButton_RS485_0_SNTProtocol", true);
+                host.Check("radioButton_RS485_0_SNTProtocol", true);
                 host.Click("button_Properties_RS485_0_Save");
-                Check(host, "radioButton_USB_TextProtocol", true);
+                host.Check("radioButton_USB_TextProtocol", true);
                 host.Click("button_Properties_USBSave");
                 Wait.Until(() => sim.GetFlag(0x19), 20000, "the USB text protocol");
                 Assert.True(sim.GetFlag(0x0B) && sim.GetFlag(0x0C) && !sim.GetFlag(0x0D));   // USART1 SNT master
@@ -219,7 +215,7 @@ namespace DustToolTest.Tests
                 host.Click("button_PropertiesReadAll");
                 Wait.Until(() => dev.ModbusSlaveID == 9, 15000, "the last reply of read all");
                 host.Settle();
-                Assert.Equal(new[] { "77", "7400", "16", "4711" }, new[] { "textBox_PropertiesSensitivityFactor", "textBox_PropertiesID", "textBox_PropertiesDeviceAddress", "textBox_PropertiesSerialNumber" }.Select(c => Text(host, c)));
+                Assert.Equal(new[] { "77", "7400", "16", "4711" }, new[] { "textBox_PropertiesSensitivityFactor", "textBox_PropertiesID", "textBox_PropertiesDeviceAddress", "textBox_PropertiesSerialNumber" }.Select(c => host.Text(c)));
             }
         }
 
