@@ -101,7 +101,7 @@ namespace DustToolTest.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            ready.WaitOne();
+            Assert.True(ready.WaitOne(30000), "the UI thread did not start");
         }
 
         public FormHost()
@@ -119,8 +119,25 @@ namespace DustToolTest.Tests
             Assert.Null(Crash);
         }
 
-        public T Ui<T>(Func<MainWindowForm, T> f) => (T)Form.Invoke(new Func<T>(() => f(Form)));
-        public void Ui(Action<MainWindowForm> f) => Form.Invoke(new Action(() => f(Form)));
+        /// <summary>
+        /// Runs f on the UI thread. A call that a dialog (or a stuck handler) keeps from returning fails the test
+        /// with the dialog's text, and the dialog is closed, instead of hanging the run.
+        /// </summary>
+        public T Ui<T>(Func<MainWindowForm, T> f)
+        {
+            if (!Form.InvokeRequired)
+                return f(Form);
+            IAsyncResult call = Form.BeginInvoke(new Func<T>(() => f(Form)));
+            if (!call.AsyncWaitHandle.WaitOne(60000))
+            {
+                var open = Application.OpenForms.Cast<Form>().Where(d => d != Form).ToList();
+                foreach (Form d in open)
+                    d.BeginInvoke(new Action(() => d.DialogResult = DialogResult.Cancel));
+                Assert.Fail("the UI thread did not answer within 60 s; open: " + string.Join(" | ", open.Select(d => MessageText(d) ?? d.Text)));
+            }
+            return (T)Form.EndInvoke(call);
+        }
+        public void Ui(Action<MainWindowForm> f) => Ui(g => { f(g); return 0; });
 
         /// <summary>A private member of the form (a control or a field).</summary>
         public T Get<T>(string name) => Ui(f => (T)typeof(MainWindowForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
