@@ -481,6 +481,11 @@ namespace DustToolTest
 
         private void closeToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // The connection is shut only once the close is confirmed; answered No, the window keeps it.
+            Close();
+            if (!IsDisposed)
+                return;
+
             _connectionHandler.Exit();
 
             // Each handler is detached before the handler reference is dropped, so no event
@@ -496,11 +501,7 @@ namespace DustToolTest
             _connectionHandler.MessageFromDevice -= _connectionHandler_MessageFromDevice;
             _connectionHandler.ComChannelUpdate -= _connectionHandler_ComChannelUpdate;
             
-            // After this, any code that uses _connectionHandler would throw until a new handler is
-            // assigned.
             _connectionHandler = null;
-
-            Close();
         }
 
         private void saveDeviceParametersToFileToolStripMenuItem_Click(object sender, EventArgs e)

@@ -255,10 +255,18 @@ namespace DustToolTest.Tests
                     .Select(c => Field<System.IO.Ports.SerialPort>(c, "port")).ToList();
                 Assert.True(ports.Count == 1 && ports[0].IsOpen);
 
+                // Answered No, the window keeps its connection: a command still reaches the instrument.
                 host.ClickMenu("closeToolStripMenuItem");
                 Form box = host.Dialog();
                 Assert.Equal("Are you sure you want to close DustTool?", FormHost.MessageText(box));
-                host.Answer(box, DialogResult.Yes);
+                host.Answer(box, DialogResult.No);
+                host.Click("button_Commands");
+                host.Click("button_Commands_Identify");
+                Wait.Until(() => line.Sim.Instruments[0].IdentifyCount == 1, 15000, "3C 32 at the instrument");
+                Assert.True(ports[0].IsOpen);
+
+                host.ClickMenu("closeToolStripMenuItem");
+                host.Answer(host.Dialog(), DialogResult.Yes);
                 Wait.Until(() => host.Form.IsDisposed, 10000, "the main window to close");
                 Assert.False(ports[0].IsOpen);
             }
