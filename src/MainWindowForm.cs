@@ -861,7 +861,8 @@ namespace DustToolTest
 
 			Console.WriteLine("CHecking dictionary for " + port);
 			// A new search (0x04, routing table cleared) gives the port a new Network object, which replaces the old one.
-			if(!NetworkDictionary.ContainsKey(port) || NetworkDictionary[port] != _connectionHandler.GetNetwork(port))
+			bool newNetwork = !NetworkDictionary.ContainsKey(port) || NetworkDictionary[port] != _connectionHandler.GetNetwork(port);
+			if(newNetwork)
 			{
 				Console.WriteLine(port + " not found in dictionary, adding...");
 				NetworkDictionary[port] = _connectionHandler.GetNetwork(port);
@@ -911,7 +912,8 @@ namespace DustToolTest
 					if(parent == "root")
 					{
 						// A root entry is created per port, and made again when the port's network is
-						// searched anew, so devices no longer in it are dropped. Non-root devices need
+						// searched anew, so devices no longer in it are dropped; a root that announces
+						// again in the same network keeps the port's devices. Non-root devices need
 						// the port's root to exist already, and if it does not, the indexer throws and
 						// the exception is only logged.
 						if(!_rootDictionary.ContainsKey(port))
@@ -920,9 +922,13 @@ namespace DustToolTest
 							_rootDictionary.Add(port, sd);
 							_rootDictionary[port].Add(dev.Address, dev);
 						}
-						else
+						else if(newNetwork)
 						{
 							_rootDictionary[port] = new SortedDictionary<int, Device> { { dev.Address, dev } };
+						}
+						else
+						{
+							_rootDictionary[port][dev.Address] = dev;
 						}
 						Console.WriteLine("parent is root");
 					}

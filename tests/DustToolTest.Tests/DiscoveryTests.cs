@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using HarmonyLib;
 using Instrument;
 using Xunit;
@@ -47,6 +50,30 @@ namespace DustToolTest.Tests
                 Assert.Equal((line.Port + ": Stand-in Router (SIM9000-1)", 0, 2), cells[0]);
                 Assert.Equal(("2: Stand-in 7100 (SIM7100-2)", 1, 1), cells[1]);
                 Assert.Equal(("3: Stand-in 6100 (SIM6100-3)", 1, 1), cells[2]);
+            }
+        }
+
+        [Fact]
+        public void RouterThatAnnouncesAgainKeepsItsInstruments()
+        {
+            using (var line = Line.Router(2))
+            using (var host = new FormHost())
+            {
+                var rows = Rows(host);
+                Wait.Until(() => host.Ui(f => rows.Controls.Count) == 3, 60000, "the router and two instruments to be listed");
+                var handler = host.Get<ConnectionHandler>("_connectionHandler");
+                var connection = ((Dictionary<string, Connection>)typeof(ConnectionHandler).GetField("zenvetroDeviceDictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(handler))[line.Port];
+                Device before = handler.GetNetwork(line.Port).FirstDevice;
+                line.Sim.Reannounce();
+                // The same network reads its router again and reports it as the port's root once more.
+                Wait.Until(() => handler.GetNetwork(line.Port).FirstDevice != before && connection.State == State.Ready, 60000, "the router to be read again");
+                host.Settle();
+                Assert.Equal(3, host.Ui(f => rows.Controls.Count));
+                host.ClickControl(host.Ui(f => rows.Controls[2].Controls.OfType<Label>().Single()));
+                Wait.Until(() => host.Get<Device>("_selectedDevice").Address == 3, 10000, "instrument 3 to be selected");
+                host.Click("button_Measurement");
+                var chart = host.Get<Chart>("chart1");
+                Wait.Until(() => host.Ui(f => chart.Series[1].Points.Count) >= 2, 20000, "its live measurement");
             }
         }
 

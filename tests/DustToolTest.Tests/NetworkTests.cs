@@ -91,7 +91,7 @@ namespace DustToolTest.Tests
                 host.Click("button_Network_ClearRoutingTable");
                 Wait.Until(() => line.Sim.RowsInUse == 0, 10000, "the router to empty its table");
                 WaitForRows(host, 1);
-                Assert.Equal(new[] { "1: Stand-in Router (SIM9000-1)" }, Labels(host, "tableLayoutPanel_Network"));
+                Wait.Until(() => Labels(host, "tableLayoutPanel_Network").SequenceEqual(new[] { "1: Stand-in Router (SIM9000-1)" }), 10000, "the router alone on the Network tab");
             }
         }
 
