@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using HarmonyLib;
@@ -62,7 +61,7 @@ namespace DustToolTest.Tests
                 var rows = Rows(host);
                 Wait.Until(() => host.Ui(f => rows.Controls.Count) == 3, 60000, "the router and two instruments to be listed");
                 var handler = host.Get<ConnectionHandler>("_connectionHandler");
-                var connection = ((Dictionary<string, Connection>)typeof(ConnectionHandler).GetField("zenvetroDeviceDictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(handler))[line.Port];
+                var connection = FormHost.Field<Dictionary<string, Connection>>(handler, "zenvetroDeviceDictionary")[line.Port];
                 Device before = handler.GetNetwork(line.Port).FirstDevice;
                 line.Sim.Reannounce();
                 // The same network reads its router again and reports it as the port's root once more.

@@ -168,6 +168,13 @@ namespace DustToolTest.Tests
             return found;
         }
 
+        /// <summary>A private field of any object (a dialog's control, the handler's connections), looked up through its base types.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) is FieldInfo f) return (T)f.GetValue(o);
+        }
+
         /// <summary>The text of a MessageBox (Mono draws it; it is no control).</summary>
         public static string MessageText(Form box) => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box);
 

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Instrument;
 using Xunit;
+using static DustToolTest.Tests.FormHost;
 
 namespace DustToolTest.Tests
 {
@@ -14,11 +15,6 @@ namespace DustToolTest.Tests
     public class MenuTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        private static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) is FieldInfo f) return (T)f.GetValue(o);
-        }
 
         /// <summary>An instrument of the multipoint family (AppId 6300..6499), so every row of the import dialog is filled.</summary>
         private static Line Instrument() => Line.Single(d => { d.AppId = 6400; d.Name = "Stack 2"; });
