@@ -73,13 +73,14 @@ namespace DustToolTest
                             firstDeviceInList = d;
                         }
 
-                        if(temp != null)
+                        if(_selectedDevice != null)
                         {
                             // IDs are compared by their string form. A match means the previously
-                            // selected device is still present.
-                            if (temp.ID.ToString().Equals(d.ID.ToString()))
+                            // selected device is still present, and it stays the selection.
+                            if (_selectedDevice.ID.ToString().Equals(d.ID.ToString()))
                             {
                                 deviceSelected = false;
+                                temp = d;
                             }
                         }
 
@@ -166,7 +167,7 @@ namespace DustToolTest
                         // On the first build, the first device is taken as the selection. On later
                         // builds, temp falls back to the first device in the list while
                         // deviceSelected stays true, that is, until the old selection has been
-                        // seen.
+                        // seen; from then on it stays on the old selection.
                         if(selected)
                         {
                             _selectedPanel = p;

@@ -63,13 +63,16 @@ namespace DustToolTest.Tests
                 var handler = host.Get<ConnectionHandler>("_connectionHandler");
                 var connection = FormHost.Field<Dictionary<string, Connection>>(handler, "zenvetroDeviceDictionary")[line.Port];
                 Device before = handler.GetNetwork(line.Port).FirstDevice;
+                host.ClickControl(host.Ui(f => rows.Controls[2].Controls.OfType<Label>().Single()));
+                Wait.Until(() => host.Get<Device>("_selectedDevice").Address == 3, 10000, "instrument 3 to be selected");
                 line.Sim.Reannounce();
                 // The same network reads its router again and reports it as the port's root once more.
                 Wait.Until(() => handler.GetNetwork(line.Port).FirstDevice != before && connection.State == State.Ready, 60000, "the router to be read again");
                 host.Settle();
                 Assert.Equal(3, host.Ui(f => rows.Controls.Count));
-                host.ClickControl(host.Ui(f => rows.Controls[2].Controls.OfType<Label>().Single()));
-                Wait.Until(() => host.Get<Device>("_selectedDevice").Address == 3, 10000, "instrument 3 to be selected");
+                // The list was built again and instrument 3 is still the selection, highlighted.
+                Assert.Equal(3, host.Get<Device>("_selectedDevice").Address);
+                Assert.Equal("panel_" + line.Port + ":3", host.Get<Panel>("_selectedPanel").Name);
                 host.Click("button_Measurement");
                 var chart = host.Get<Chart>("chart1");
                 Wait.Until(() => host.Ui(f => chart.Series[1].Points.Count) >= 2, 20000, "its live measurement");
