@@ -163,7 +163,7 @@ namespace DustToolTest
 
                     case "RegressionA":
                         textBox_5_RegressionA.Visible = hasMutiPoint;
-                        textBox_5_RegressionAFile.Enabled = hasMutiPoint;
+                        textBox_5_RegressionAFile.Visible = hasMutiPoint;
                         if (hasMutiPoint)
                         {
                             // Provisional only; the RegressionB case sets the final checked and
@@ -370,10 +370,10 @@ namespace DustToolTest
                             // A negative value on either side shows as "N/A", so any two negative
                             // values compare equal. Both sides are rounded with "N0" before
                             // comparing, so differences below one unit are not flagged: device 60
-                            // and file "60.4" both show "60". double.Parse follows the current
-                            // culture and throws on text that is not a number, which stops the
-                            // form from being built.
-                            textBox_9_AveragingTimeFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : double.Parse(kvp.Value).ToString("N0");
+                            // and file "60.4" both show "60". double.TryParse follows the current
+                            // culture; text that is not a number is shown as it stands, so the row
+                            // differs.
+                            textBox_9_AveragingTimeFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : double.TryParse(kvp.Value, out double averagingTime) ? averagingTime.ToString("N0") : kvp.Value;
                         }
 
                         greenBackground = !isRouter && !textBox_9_AveragingTime.Text.Equals(textBox_9_AveragingTimeFile.Text);
@@ -489,7 +489,7 @@ namespace DustToolTest
                         if (!isRouter)
                         {
                             textBox_13_AlarmDelay.Text = (dev.AlarmDelay < 0) ? "N/A" : dev.AlarmDelay.ToString("N0");
-                            textBox_13_AlarmDelayFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : double.Parse(kvp.Value).ToString("N0");
+                            textBox_13_AlarmDelayFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : double.TryParse(kvp.Value, out double alarmDelay) ? alarmDelay.ToString("N0") : kvp.Value;
                         }
 
                         greenBackground = !isRouter && !textBox_13_AlarmDelay.Text.Equals(textBox_13_AlarmDelayFile.Text);
@@ -515,7 +515,7 @@ namespace DustToolTest
                             // is empty. A level of 12.345 shows "12.35" with "N2" and "12" with
                             // "N0", so if the two sides pick different formats, equal values look
                             // different.
-                            textBox_14_WarningFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : double.Parse(kvp.Value).ToString(textBox_2_MultipointEnabled.Text.ToLower().Equals("true") ? "N2" : "N0");
+                            textBox_14_WarningFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : double.TryParse(kvp.Value, out double warning) ? warning.ToString(textBox_2_MultipointEnabled.Text.ToLower().Equals("true") ? "N2" : "N0") : kvp.Value;
 
                             checkBox_14_Warning.Enabled = (!DifCalib && !textBox_14_Warning.Text.Equals(textBox_14_WarningFile.Text));
                             checkBox_14_Warning.Checked = checkBox_14_Warning.Enabled;
@@ -540,7 +540,7 @@ namespace DustToolTest
                             textBox_15_AlarmFile.Visible = !DifCalib;
                             textBox_15_Alarm.Text = dev.AlarmBLevel.ToString(dev.MultiCalibration ? "N2" : "N0");
                             textBox_15_AlarmFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : 
-                                double.Parse(kvp.Value).ToString(textBox_2_MultipointEnabled.Text.ToLower().Equals("true") ? "N2" : "N0");
+                                double.TryParse(kvp.Value, out double alarm) ? alarm.ToString(textBox_2_MultipointEnabled.Text.ToLower().Equals("true") ? "N2" : "N0") : kvp.Value;
 
                             checkBox_15_Alarm.Enabled = (!DifCalib && !textBox_15_Alarm.Text.Equals(textBox_15_AlarmFile.Text));
                             checkBox_15_Alarm.Checked = checkBox_15_Alarm.Enabled;
@@ -585,7 +585,7 @@ namespace DustToolTest
                         {
                             textBox_17_Flow4mA.Text = (dev.FlowSpeedAt4mA < 0) ? "N/A" : dev.FlowSpeedAt4mA.ToString("N0");
                             textBox_17_Flow4mAFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" : 
-                                double.Parse(kvp.Value).ToString("N0");
+                                double.TryParse(kvp.Value, out double flow4mA) ? flow4mA.ToString("N0") : kvp.Value;
                         }
 
                         greenBackground = !isRouter && isDumoPro && !textBox_17_Flow4mA.Text.Equals(textBox_17_Flow4mAFile.Text);
@@ -604,7 +604,7 @@ namespace DustToolTest
                         {
                             textBox_18_Flow20mA.Text = (dev.FlowSpeedAt20mA < 0) ? "N/A" : dev.FlowSpeedAt20mA.ToString("N0");
                             textBox_18_Flow20mAFile.Text = (kvp.Value.StartsWith("-")) ? "N/A" :
-                                double.Parse(kvp.Value).ToString("N0");
+                                double.TryParse(kvp.Value, out double flow20mA) ? flow20mA.ToString("N0") : kvp.Value;
                         }
 
                         greenBackground = !isRouter && isDumoPro && !textBox_18_Flow20mA.Text.Equals(textBox_18_Flow20mAFile.Text);
@@ -846,7 +846,7 @@ namespace DustToolTest
         {
             if (checkBox_2_CalibrationEnabled.Checked)
             {
-                if (textBox_2_MultipointEnabled.Text.ToLower().Equals(textBox_2_MultipointEnabledFile.Text.ToLower()))
+                if (!textBox_2_MultipointEnabled.Text.ToLower().Equals(textBox_2_MultipointEnabledFile.Text.ToLower()))
                 {
                     DifCalib = true;
                 }

@@ -47,8 +47,10 @@ namespace DustToolTest.Tests
             return path;
         }
 
+        private static bool _warningShown;
+
         /// <summary>Saves the instrument's file, changes the given lines, imports it and returns the ticked rows
-        /// before pressing "Save Values to Device".</summary>
+        /// (and whether the warning row shows) before pressing "Save Values to Device".</summary>
         private static string[] Import(FormHost host, params string[] lines)
         {
             string path = SaveFile(host);
@@ -62,6 +64,7 @@ namespace DustToolTest.Tests
             var dsf = (DeviceSettingsForm)host.Dialog(d => d is DeviceSettingsForm);
             string[] ticked = host.Ui(f => typeof(DeviceSettingsForm).GetFields(Any).Where(x => x.FieldType == typeof(CheckBox))
                 .Where(x => ((CheckBox)x.GetValue(dsf)).Checked).Select(x => x.Name).OrderBy(n => n).ToArray());
+            _warningShown = host.Ui(f => Field<TextBox>(dsf, "textBox_14_Warning").Visible);
             host.Ui(f => Field<Button>(dsf, "button1").PerformClick());
             return ticked;
         }
@@ -97,10 +100,14 @@ namespace DustToolTest.Tests
             {
                 Device dev = ReadInstrument(host);
                 Assert.Equal(new[] { "checkBox_8_Name" }, Import(host, "Name: Stack 3"));
+                Assert.True(_warningShown);
                 SimDevice sim = line.Sim.Instruments[0];
                 Wait.Until(() => sim.Name == "Stack 3", 20000, "the name on the instrument");
                 Wait.Until(() => dev.Name == "Stack 3", 20000, "the name read back");
                 Assert.True(sim.FlashSaveCount > 0);
+                // A file of the other calibration mode hides the warning row; an averaging time that is no number shows as written.
+                Assert.Equal(new[] { "checkBox_2_CalibrationEnabled", "checkBox_9_AveragingTime" }, Import(host, "MultiCalibration: False", "AveragingTime: ten"));
+                Assert.False(_warningShown);
             }
         }
 
