@@ -576,10 +576,11 @@ namespace DustToolTest {
                                     values[10] = (int)Math.Round(avTime * 10);
                                     break;
                                 case "SignalControlSource":
+                                    if (pair.Value == "") continue;
                                     var signalsources = pair.Value.Split('-');
                                     // Unlike the fixed ten-entry arrays, this takes as many bytes
-                                    // as the file lists. An empty value gives one empty entry, and
-                                    // byte.Parse throws on it.
+                                    // as the file lists. An empty value (saved while the source
+                                    // was unknown) leaves the source unchanged.
                                     var ss = new byte[signalsources.Length];
                                     for (int i = 0; i < signalsources.Length; i++)
                                         ss[i] = byte.Parse(signalsources[i]);
@@ -734,15 +735,16 @@ namespace DustToolTest {
         }
 
         /// <summary>
-        /// Inverse of GetmAValue: mA back to measurement. Below 2 mA the result is MinValue. The
-        /// exact-match scan runs over all ten slots, not just the first mACount.
+        /// Inverse of GetmAValue: mA back to measurement. Below 2 mA, or with fewer than two
+        /// points, the result is MinValue. The exact-match scan runs over all ten slots, not just
+        /// the first mACount.
         /// </summary>
         public double GetMeasurementAt_mA_value(double mA) {
             // y = mx + b
             double m = double.MinValue; ;
             double b = double.MinValue; ;
 
-            if (mA < 2.0)
+            if (mA < 2.0 || mACount < 2)
                 return double.MinValue;
 
             // An unused slot holds Y 0 and is never matched, because mA < 2 was rejected above.

@@ -146,7 +146,7 @@ namespace DustToolTest
 
             // Between the last two points, blend the last quadratic into a linear fit, mirroring
             // the lower end.
-            if (x < xv[size - 1])
+            if (x < xv[size - 1] && size > 2)
             {
                 double[] numArray1 = new double[3] { xv[size - 3], xv[size - 2], xv[size - 1] };
                 double[] numArray2 = new double[3] { yv[size - 3], yv[size - 2], yv[size - 1] };
@@ -159,7 +159,8 @@ namespace DustToolTest
                 return (1.0 - num) * dNeville(x, numArray1, numArray2, 3) + num * dNeville(x, numArray3, numArray4, 2);
             }
 
-            // At or above the last point, extrapolate linearly from the last two points.
+            // At or above the last point, or between the only two points, go linearly through the
+            // last two points.
             double[] yv3 = new double[2] { xv[size - 2], xv[size - 1] };
             double[] yv4 = new double[2] { yv[size - 2], yv[size - 1] };
             values[0] = dNeville(x, yv3, yv4, 2);

@@ -126,6 +126,8 @@ namespace DustToolTest.Tests
                 Assert.Equal(y[i], Neville.Neville_(x, y, x[i]), 9);
             Assert.Equal(7.25, Neville.Neville_(x, y, 2.5), 9);
             Assert.Equal(26.0, Neville.Neville_(x, y, 5), 9);
+            // A table of two points is the line through them.
+            Assert.Equal(10.0, new Neville().SntCalib(5, new double[] { 0, 10 }, new double[] { 0, 20 }, 2, new double[3]), 9);
         }
 
         [Fact]

@@ -286,6 +286,8 @@ namespace DustToolTest.Tests
                 Assert.Equal(mA, dev.GetmAValue(value), 9);
                 Assert.Equal(value, dev.GetMeasurementAt_mA_value(mA), 9);
             }
+            dev.mACount = 1;
+            Assert.Equal(double.MinValue, dev.GetMeasurementAt_mA_value(12));
         }
     }
 }
