@@ -255,6 +255,7 @@ namespace DustToolTest
                     foreach (string entry in removeList)
                     {
                         RemoveEvents(portDictionary[entry]);
+                        portDictionary[entry].Disconnect();
                         portDictionary.Remove(entry);
                         Console.WriteLine("Removed " + entry + " from portDictionary");
                         AddDataToConsole?.Invoke(entry + " removed.");

@@ -98,6 +98,18 @@ namespace DustToolTest.Tests
         [Fact]
         public void InstrumentWhosePortVanishesIsDropped()
         {
+            using (var host = new FormHost())
+            {
+                // A port still being probed (nothing answers on it) that vanishes is closed.
+                var probing = FormHost.Field<Dictionary<string, Connection>>(host.Get<ConnectionHandler>("_connectionHandler"), "portDictionary");
+                var silent = Line.Single();
+                silent.Sim.Stop();
+                Wait.Until(() => host.Ui(f => probing.ContainsKey(silent.Port)), 10000, "the silent port probed");
+                var port = host.Ui(f => FormHost.Field<System.IO.Ports.SerialPort>(probing[silent.Port], "port"));
+                silent.Dispose();
+                Wait.Until(() => host.Ui(f => !probing.ContainsKey(silent.Port)), 5000, "the port dropped");
+                Assert.False(port.IsOpen);
+            }
             using (var line = Line.Single())
             using (var host = new FormHost())
             {
