@@ -85,7 +85,7 @@ namespace DustToolTest
 
             this.State = State.None;
 
-            this.Network = new Network(_portName);
+            this.Network = new Network(portName);
             this.outboundMessageList = new List<QueueMessage>();
             this.commandList = new List<Command>();
             this._dataTimer = new Timer();
@@ -175,6 +175,7 @@ namespace DustToolTest
         public void Disconnect()
         {
             this.port.DataReceived -= Port_DataReceived;
+            this._dataTimer.Stop();
             this.port.Close();
             this.port.Dispose();            
         }
@@ -951,8 +952,8 @@ namespace DustToolTest
                 int feature4 = msg.Data[9];
 
                 int whoType = msg.Data[10];
+                DeviceUpdated?.Invoke(updateDev.ID.ToString(), "Properties");
             }
-            DeviceUpdated?.Invoke(updateDev.ID.ToString(), "Properties");
         }
 
         /// <summary>
@@ -2366,7 +2367,8 @@ namespace DustToolTest
                                     // source to change only the manual/auto bits. If it is not
                                     // known yet, a read is queued and the command is put back
                                     // second in the list. It runs again after the read reply has
-                                    // arrived.
+                                    // arrived; the entries written above are cleared first, so
+                                    // their writes are not queued twice.
                                     if (dev.SignalControlSource == null)
                                     {
                                         if (dev.Type == DevType.TB_CURVE || dev.Type == DevType.TB_MONITOR)
@@ -2381,6 +2383,7 @@ namespace DustToolTest
                                             msg = new QueueMessage(targetBoard, 0x15, data);
                                             this.outboundMessageList.Add(msg);
                                         }
+                                        Array.Clear(cmd.Data, 0, 11);
                                         if (commandList.Count > 1)
                                             this.commandList.Insert(1, cmd);
                                         else

@@ -27,9 +27,8 @@ namespace DustToolTest
         // extracts the message from a data stream
         public Message(byte[] data)
         {
-            // A frame that is too short or badly formed is only logged. The properties read before
-            // the failure keep their values and the rest stay at their defaults, so the caller
-            // gets a partly filled Message.
+            // A frame that is too short or badly formed is logged and the exception passed on, so
+            // the caller never gets a partly filled Message.
             try
             {
                 MessageData = data;
@@ -59,6 +58,7 @@ namespace DustToolTest
             catch (Exception e)
             {
                 Console.WriteLine("Message Exception: " + e.Message);
+                throw;
             }
         }
 
