@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Linq;
@@ -74,8 +75,10 @@ namespace DustToolTest
                 return;
 
             Console.WriteLine("first: " + x + " second: " + y);
-            double newX = Double.Parse(x);
-            double newY = Double.Parse(y);
+            // Nothing is added either unless both fields hold a number; a field such as "-" holds none.
+            double newX, newY;
+            if (!Double.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out newX) || !Double.TryParse(y, NumberStyles.Float, CultureInfo.InvariantCulture, out newY))
+                return;
             Console.WriteLine("newX: " + newX.ToString() + " newY: " + newY.ToString());
             bool xPos = newX >= 0;
             bool yPos = newY >= 0;
@@ -472,7 +475,7 @@ namespace DustToolTest
             // Removes the 7-character "button_" prefix, so "button_NameSave" becomes "NameSave".
             string buttonName = ((Button)sender).Name.Substring(7);
             double avgTime = Double.MinValue;
-            Double.TryParse(this.textBox_AveragingTime.Text, out avgTime);
+            if (!Double.TryParse(this.textBox_AveragingTime.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out avgTime)) avgTime = Double.MinValue;
 
             // Each relay is 2 for auto, 1 for on and 0 for off. int.MinValue marks that no radio
             // button is checked.
@@ -480,20 +483,20 @@ namespace DustToolTest
             int relay_2 = this.radioButton_Relay2Auto.Checked ? 2 : this.radioButton_Relay2On.Checked ? 1 : this.radioButton_Relay2Off.Checked ? 0 : int.MinValue;
             int ma = this.radioButton_mAAuto.Checked ? 2 : this.radioButton_mAFixed.Checked ? 0 : int.MinValue;
             double mA_level = Double.MinValue;
-            Double.TryParse(this.textBox_mAFixedValue.Text, out mA_level);
+            if (!Double.TryParse(this.textBox_mAFixedValue.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out mA_level)) mA_level = Double.MinValue;
             Console.WriteLine("Relay1: " + relay_1 + "Relay2: " + relay_2 + " mA:" + ma + " mAValue: " + mA_level);
             int alarmDelay = Int32.MinValue;
-            Int32.TryParse(this.textBox_AlarmDelay.Text, out alarmDelay);
+            if (!Int32.TryParse(this.textBox_AlarmDelay.Text, out alarmDelay)) alarmDelay = Int32.MinValue;
             double alarm_A = Double.MinValue;
             double alarm_B = Double.MinValue;
-            Double.TryParse(this.textBox_AlarmA.Text, out alarm_A);
-            Double.TryParse(this.textBox_AlarmB.Text, out alarm_B);
+            if (!Double.TryParse(this.textBox_AlarmA.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out alarm_A)) alarm_A = Double.MinValue;
+            if (!Double.TryParse(this.textBox_AlarmB.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out alarm_B)) alarm_B = Double.MinValue;
             //Flow
             bool flowEnabled = this.checkBox_FlowEnabled.Checked;
             double flowSpeedAt4mA = Double.MinValue;
             double flowSpeedAt20mA = Double.MinValue;
-            Double.TryParse(this.textBox_FlowSpeed4mA.Text, out flowSpeedAt4mA);
-            Double.TryParse(this.textBox_FlowSpeed20.Text, out flowSpeedAt20mA);
+            if (!Double.TryParse(this.textBox_FlowSpeed4mA.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flowSpeedAt4mA)) flowSpeedAt4mA = Double.MinValue;
+            if (!Double.TryParse(this.textBox_FlowSpeed20.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flowSpeedAt20mA)) flowSpeedAt20mA = Double.MinValue;
 
             Command newCommand = null;
             object[] parameters = null;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.Win32;
@@ -116,10 +117,11 @@ namespace DustToolTest
             }
             else
             {
-                // In decimal mode the text is split at every '.'. The part before the first dot
+                // In decimal mode a comma (the decimal separator the form writes in some cultures) is
+                // taken as a '.', and the text is split at every '.'. The part before the first dot
                 // gets the same sign and digit rules as integer mode.
                 bool allowMinus_loc = false;
-                str = box.Text;
+                str = box.Text.Replace(',', '.');
                 selectionStart = box.SelectionStart;
                 // If the text has no '.', Split returns the whole text as parts[0], so the rest of
                 // the method works without a special case.
@@ -297,11 +299,11 @@ namespace DustToolTest
 
         private void button_Commands_AutoSetupSave_Click(object sender, EventArgs e)
         {
-            // An empty field falls back to the factor the device already has. float.Parse throws
-            // on text it cannot read, and it uses the current culture's decimal separator.
-            float a = textBox_Commands_FactorLimitA.Text.Length > 0 ? float.Parse(textBox_Commands_FactorLimitA.Text) : _selectedDevice.AutoSetupFactorA;
-            float b = textBox_Commands_FactorLimitB.Text.Length > 0 ? float.Parse(textBox_Commands_FactorLimitB.Text) : _selectedDevice.AutoSetupFactorB;
-            float mA = textBox_Commands_FactormA.Text.Length > 0 ? float.Parse(textBox_Commands_FactormA.Text) : _selectedDevice.AutoSetupFactor_mAH;
+            // An empty field, or one that holds no number (such as "."), falls back to the factor the
+            // device already has. The fields hold a decimal point whatever the culture.
+            float a = textBox_Commands_FactorLimitA.Text.Length > 0 && float.TryParse(textBox_Commands_FactorLimitA.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out a) ? a : _selectedDevice.AutoSetupFactorA;
+            float b = textBox_Commands_FactorLimitB.Text.Length > 0 && float.TryParse(textBox_Commands_FactorLimitB.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out b) ? b : _selectedDevice.AutoSetupFactorB;
+            float mA = textBox_Commands_FactormA.Text.Length > 0 && float.TryParse(textBox_Commands_FactormA.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out mA) ? mA : _selectedDevice.AutoSetupFactor_mAH;
             // The order of these elements is the order in which the values are sent. Keep a, b, mA
             // as they are.
             object[] data = { a, b, mA };
@@ -343,9 +345,9 @@ namespace DustToolTest
 
         private void button_Commands_ZeroSpanSave_Click(object sender, EventArgs e)
         {
-            // ushort.Parse throws on an empty field or on a value above 65535.
-            ushort zeroSpanTime = ushort.Parse(textBox_Commands_ZeroSpanTime.Text);
-            if (zeroSpanTime >= 0)
+            // An empty field or a value above 65535 saves nothing.
+            ushort zeroSpanTime;
+            if (ushort.TryParse(textBox_Commands_ZeroSpanTime.Text, out zeroSpanTime) && zeroSpanTime >= 0)
             {
                 object[] data = { zeroSpanTime };
                 _connectionHandler.SendCommand(_selectedDevice.Root, new Command(_selectedDevice.ID.ToString(), CommandType.SaveZeroSpan, data, true));
@@ -706,12 +708,12 @@ namespace DustToolTest
             {
                 // If TryParse fails, it sets the out value to 0, so bad text sends 0 for that
                 // coefficient. An empty field also leaves it at 0.
-                float.TryParse(textBox_Calibration_RegressionA.Text, out a);
+                float.TryParse(textBox_Calibration_RegressionA.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out a);
             }
             Console.WriteLine("RegA: " + a.ToString());
             if (textBox_Calibration_RegressionB.Text.Length > 0)
             {
-                float.TryParse(textBox_Calibration_RegressionB.Text, out b);
+                float.TryParse(textBox_Calibration_RegressionB.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out b);
             }
             Console.WriteLine("RegB: " + b.ToString());
             // The coefficients are sent in the order a, then b.

@@ -35,8 +35,11 @@ namespace DustToolTest.Tests
                 var sim = line.Sim.Instruments[0];
                 host.Set("textBox_Calibration_MultipointMg", "1x.1a5");            // the filter keeps "1.15"
                 Assert.Equal("1.15", host.Text("textBox_Calibration_MultipointMg"));
+                host.Set("textBox_Calibration_MultipointMg", "1,15");             // a decimal comma is taken as the point
+                Assert.Equal("1.15", host.Text("textBox_Calibration_MultipointMg"));
                 Add(host, "textBox_Calibration_MultipointValue", "5000", "textBox_Calibration_MultipointMg", "1.15", "button_MultipointAdd");
                 Add(host, "textBox_Calibration_MultipointValue", "15000", "textBox_Calibration_MultipointMg", "80", "button_MultipointAdd");
+                Add(host, "textBox_Calibration_MultipointValue", "-", "textBox_Calibration_MultipointMg", "2", "button_MultipointAdd");   // no number: nothing added
                 Assert.Equal(new[] { "0", "5 000", "10 000", "15 000", "20 000" }, Items(host, "listBox_CalibrationIEU"));
                 host.Ui(f => host.Get<ListBox>("listBox_CalibrationIEU").SelectedIndex = 3);
                 Assert.Equal("80.00", host.Text("textBox_Calibration_MultipointMg"));
@@ -102,9 +105,12 @@ namespace DustToolTest.Tests
                 Open(host, "Calibration");
                 var sim = line.Sim.Instruments[0];
                 Assert.True(host.Ui(f => host.Get<GroupBox>("groupBox_Regression").Visible));
-                host.Set("textBox_Calibration_RegressionA", "0.8");
-                host.Set("textBox_Calibration_RegressionB", "3");
-                host.Click("button_CalculateByRegression");
+                FormHost.InCulture("de-DE", () =>                     // a decimal-comma Language: A still reads 0.8
+                {
+                    host.Set("textBox_Calibration_RegressionA", "0.8");
+                    host.Set("textBox_Calibration_RegressionB", "3");
+                    host.Click("button_CalculateByRegression");
+                });
                 Wait.Until(() => sim.RegressionA == 0.8f && sim.RegressionB == 3f && sim.CommandLog.Any(c => c.StartsWith("regression applied")), 15000, "A, B and 3C 38 at the instrument");
                 // The stand-in's regression table: 0 → B, the top X → A·x/1000 + B.
                 Wait.Until(() => Items(host, "listBox_CalibrationMG").SequenceEqual(new[] { "3.00", "19.00" }), 15000, "the regression points read back");

@@ -100,6 +100,8 @@ namespace DustToolTest.Tests
                 OpenCommands(host);
                 Assert.True(host.Shown("groupBox_ZeroSpan"));
 
+                host.Set("textBox_Commands_ZeroSpanTime", "");            // an empty interval saves nothing
+                host.Click("button_Commands_ZeroSpanSave");
                 host.Set("textBox_Commands_ZeroSpanTime", "36");
                 host.Click("button_Commands_ZeroSpanSave");
                 Wait.Until(() => sim.ZeroSpanIntervalHours == 36 && sim.FlashSaveCount == 2, 10000, "the interval stored and saved");
@@ -155,10 +157,13 @@ namespace DustToolTest.Tests
                 host.Click("button_Commands_AutoSetupStop");
                 Wait.Until(() => Logged(line, "auto-setup stopped") == 1 && !sim.AutoSetupRunning && Enabled(host, "button_Commands_AutoSetupRun"), 10000, "the run stopped");
 
-                host.Set("textBox_Commands_FactorLimitA", 6.5f.ToString());
-                host.Set("textBox_Commands_FactorLimitB", "22");
-                host.Set("textBox_Commands_FactormA", 18.25f.ToString());
-                host.Click("button_Commands_AutoSetupSave");
+                FormHost.InCulture("de-DE", () =>                     // a decimal-comma Language: the fields still hold a point
+                {
+                    host.Set("textBox_Commands_FactorLimitA", "6.5");
+                    host.Set("textBox_Commands_FactorLimitB", "22");
+                    host.Set("textBox_Commands_FactormA", "18.25");
+                    host.Click("button_Commands_AutoSetupSave");
+                });
                 Wait.Until(() => sim.AutoSetupFactorA == 6.5f && sim.AutoSetupFactorB == 22f && sim.AutoSetupMAHigh == 18.25f, 10000, "the factors stored");
 
                 sim.SetF32Pair(0xCA, 4f, 16f);

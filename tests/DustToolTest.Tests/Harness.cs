@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -148,6 +149,9 @@ namespace DustToolTest.Tests
         /// <summary>The text of a control of the form, and typing into it.</summary>
         public string Text(string control) => Ui(f => Get<Control>(control).Text);
         public void Set(string control, string text) => Ui(f => Get<Control>(control).Text = text);
+
+        /// <summary>Runs a in a culture, as Program.Main sets one from the Language setting; the UI calls made in a carry it.</summary>
+        public static void InCulture(string name, Action a) { var was = CultureInfo.CurrentCulture; CultureInfo.CurrentCulture = new CultureInfo(name); try { a(); } finally { CultureInfo.CurrentCulture = was; } }
 
         public bool Shown(string control) => Ui(f => Get<Control>(control).Visible);
 

@@ -188,6 +188,17 @@ namespace DustToolTest.Tests
                 Wait.Until(() => host.Text("textBox_DeviceName") == "Kiln south" && host.Text("textBox_AveragingTime") == "5.0" && host.Text("textBox_AlarmDelay") == "9"
                     && host.Text("textBox_AlarmB") == "70" && host.Text("textBox_FlowSpeed4mA") == "2", 20000, "every row read back");
                 Assert.True(Checked(host, "radioButton_Relay2On"));
+
+                // Emptied fields are left out of each save and of save all, not sent as 0.
+                foreach (string box in new[] { "textBox_AveragingTime", "textBox_AlarmDelay", "textBox_AlarmA", "textBox_FlowSpeed4mA" })
+                    host.Set(box, "");
+                foreach (string button in new[] { "button_AveragingTimeSave", "button_AlarmDelaySave", "button_AlarmsSave", "button_FlowSave", "button_ParametersSaveAll" })
+                    host.Click(button);
+                host.Set("textBox_DeviceName", "Kiln end");          // a save queued behind them
+                host.Click("button_NameSave");
+                Wait.Until(() => sim.Name == "Kiln end", 20000, "the saves done");
+                Assert.Equal(new[] { 50, 9, 3000 }, new[] { sim.AveragingTimeTenths, sim.AlarmDelay, sim.AlarmLevelA });
+                Assert.Equal(2f, sim.FlowAt4mA);
             }
         }
 
