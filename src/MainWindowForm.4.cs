@@ -31,7 +31,7 @@ namespace DustToolTest
             // highlighted and all others are reset.
             foreach (Control c in this.tableLayoutPanel_Network.Controls)
                 if (c.Name.EndsWith("_panel"))
-                    c.BackColor = (c.Name.StartsWith(selectedDeviceID)) ? Color.LightBlue : SystemColors.Window;
+                    c.BackColor = (c.Name.StartsWith(selectedDeviceID + "_")) ? Color.LightBlue : SystemColors.Window;
 
             // Selecting the current device itself shows the router panel; selecting any other node
             // shows the device panel.
@@ -357,9 +357,9 @@ namespace DustToolTest
                         // The Y range grows to contain the curve. Because of this, the interval
                         // and zero-alignment are recomputed on every sample below.
                         if (yValue > yAxis.Maximum)
-                            yAxis.Maximum = multiPoint ? Math.Ceiling((1.1f) * yValue) : Math.Round(yValue, 0);
+                            yAxis.Maximum = multiPoint ? Math.Ceiling((yValue < 0 ? 0.9f : 1.1f) * yValue) : Math.Round(yValue, 0);
                         if (yValue < yAxis.Minimum)
-                            yAxis.Minimum = multiPoint ? Math.Floor((0.9f) * yValue) : Math.Round(yValue, 0);
+                            yAxis.Minimum = multiPoint ? Math.Floor((yValue < 0 ? 1.1f : 0.9f) * yValue) : Math.Round(yValue, 0);
                         chart.Series[1].Points.AddXY(xValue, yValue);
 
                         double axisinadiusY = (yAxis.Maximum - yAxis.Minimum) / Math.Pow(10, Math.Floor(Math.Log10(yAxis.Maximum - yAxis.Minimum)));

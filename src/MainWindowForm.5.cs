@@ -585,14 +585,14 @@ namespace DustToolTest
         private void button_PropertiesSensitivitySave_Click(object sender, EventArgs e)
         {
             int temp = 0;
-            // An empty field is treated as 0 and shown as "0". Int32.Parse throws on any other
-            // text that is not a number.
+            // An empty field is treated as 0 and shown as "0". Text that is no int, such as a
+            // number too large for one, sends nothing.
             if (textBox_PropertiesSensitivityFactor.Text.Length == 0)
             {
                 textBox_PropertiesSensitivityFactor.Text = 0.ToString() ?? "";                
             }
-            else { 
-                temp = Int32.Parse(textBox_PropertiesSensitivityFactor.Text);
+            else if (!Int32.TryParse(textBox_PropertiesSensitivityFactor.Text, out temp)) {
+                return;
             }
             // The value sent is clamped to 0 to 255. A negative value also resets the field to
             // "0". A value above 255, such as 300, is sent as 255 while the field keeps showing
