@@ -696,6 +696,7 @@ namespace DustToolTest
                         // The clipboard is set here on the UI thread, because clipboard access
                         // needs the form's STA thread and not the worker started below.
                         Clipboard.SetText(avg.ToString(cal ? "N3" : "N1"));
+                        StripLine firstMarker = ax.StripLines[1];
 
 
                         // The message box runs on a background thread so the chart stays live. The
@@ -709,10 +710,10 @@ namespace DustToolTest
                            this.BeginInvoke(new Action(() =>
                            {
                                Axis axis = chart1.ChartAreas[0].AxisX;
-                               // Index 2 is removed before index 1 so the second index still
-                               // points at the other marker.
-                               axis.StripLines.RemoveAt(2);
-                               axis.StripLines.RemoveAt(1);
+                               // These two markers are removed by reference, so markers that a
+                               // click has removed or placed anew while the box was open are safe.
+                               axis.StripLines.Remove(stripLine);
+                               axis.StripLines.Remove(firstMarker);
                            }));
                            return;
                        })
@@ -737,6 +738,10 @@ namespace DustToolTest
 
         private void chart1_MouseUp(object sender, MouseEventArgs e)
         {
+            if (_selectedDevice == null)
+            {
+                return;
+            }
             Axis ax = chart1.ChartAreas[0].AxisX;
 
             double dbMax;
@@ -744,8 +749,8 @@ namespace DustToolTest
             lock (_selectedDevice.Measurement)
             {
                 // The time in the first column of the last Measurement row is taken as the right
-                // edge of the data.
-                dbMax = ((DateTime)_selectedDevice.Measurement.Rows[_selectedDevice.Measurement.Rows.Count - 1][0]).ToOADate();
+                // edge of the data; with no row yet, the view's own right edge is.
+                dbMax = _selectedDevice.Measurement.Rows.Count == 0 ? ax.Maximum : ((DateTime)_selectedDevice.Measurement.Rows[_selectedDevice.Measurement.Rows.Count - 1][0]).ToOADate();
             }
 
             var diff = ax.Maximum - ax.Minimum;

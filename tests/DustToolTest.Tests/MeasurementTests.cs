@@ -30,6 +30,12 @@ namespace DustToolTest.Tests
         private static void Mouse(FormHost host, string on, MouseButtons button, int x, int delta = 0) => host.Ui(f =>
             typeof(Control).GetMethod(on, Any).Invoke(host.Get<Chart>("chart1"), new object[] { new MouseEventArgs(button, 1, x, 200, delta) }));
 
+        private static void RightClick(FormHost host, int x)
+        {
+            Mouse(host, "OnMouseDown", MouseButtons.Right, x);
+            Mouse(host, "OnMouseUp", MouseButtons.Right, x);
+        }
+
         private static Axis X(Chart chart) => chart.ChartAreas[0].AxisX;
         private static Axis Y(Chart chart) => chart.ChartAreas[0].AxisY;
         private static Axis Y2(Chart chart) => chart.ChartAreas[0].AxisY2;
@@ -140,27 +146,38 @@ namespace DustToolTest.Tests
         public void DragPansAwayFromNowAndNowReturns()
         {
             using (var line = Line.Single())
-            using (var host = new FormHost())
             {
-                Chart chart = Live(host, 2);
-                double[] before = host.Ui(f => new[] { X(chart).Minimum, X(chart).Maximum, X(chart).PixelPositionToValue(500) - X(chart).PixelPositionToValue(300) });
-                Mouse(host, "OnMouseDown", MouseButtons.Left, 300);
-                Mouse(host, "OnMouseMove", MouseButtons.Left, 500);
-                Mouse(host, "OnMouseUp", MouseButtons.Left, 500);
-                host.Settle();
-                double max = host.Ui(f => X(chart).Maximum);
-                // The tick may have moved the window by up to 0.1 s before the mouse-down.
-                Assert.InRange(max - (before[1] - before[2]), -0.01 * Second, 0.5 * Second);
-                Assert.Equal(before[1] - before[0], max - host.Ui(f => X(chart).Minimum), 9);
-                Assert.True(host.Shown("button_Measurement_ResetX"));
-                Thread.Sleep(500);
-                Assert.Equal(max, host.Ui(f => X(chart).Maximum));
+                // A drag before the first sample leaves the view where it is, with the way back to now.
+                line.Sim.Head.SendMeasurements = false;
+                using (var host = new FormHost())
+                {
+                    Wait.Until(() => host.Get<Device>("_selectedDevice") != null, 60000, "the instrument to be selected");
+                    Mouse(host, "OnMouseDown", MouseButtons.Left, 300);
+                    Mouse(host, "OnMouseUp", MouseButtons.Left, 300);
+                    host.Settle();
+                    Assert.True(host.Shown("button_Measurement_ResetX"));
+                    host.Click("button_Measurement_ResetX");
+                    line.Sim.Head.SendMeasurements = true;
+                    Chart chart = Live(host, 2);
+                    double[] before = host.Ui(f => new[] { X(chart).Minimum, X(chart).Maximum, X(chart).PixelPositionToValue(500) - X(chart).PixelPositionToValue(300) });
+                    Mouse(host, "OnMouseDown", MouseButtons.Left, 300);
+                    Mouse(host, "OnMouseMove", MouseButtons.Left, 500);
+                    Mouse(host, "OnMouseUp", MouseButtons.Left, 500);
+                    host.Settle();
+                    double max = host.Ui(f => X(chart).Maximum);
+                    // The tick may have moved the window by up to 0.1 s before the mouse-down.
+                    Assert.InRange(max - (before[1] - before[2]), -0.01 * Second, 0.5 * Second);
+                    Assert.Equal(before[1] - before[0], max - host.Ui(f => X(chart).Minimum), 9);
+                    Assert.True(host.Shown("button_Measurement_ResetX"));
+                    Thread.Sleep(500);
+                    Assert.Equal(max, host.Ui(f => X(chart).Maximum));
 
-                host.Click("button_Measurement_ResetX");
-                host.Settle();
-                Assert.InRange(host.Ui(f => X(chart).Maximum) - (Now + Second), -0.3 * Second, 0.3 * Second);
-                Assert.Equal(before[1] - before[0], host.Ui(f => X(chart).Maximum - X(chart).Minimum), 9);
-                Assert.False(host.Shown("button_Measurement_ResetX"));
+                    host.Click("button_Measurement_ResetX");
+                    host.Settle();
+                    Assert.InRange(host.Ui(f => X(chart).Maximum) - (Now + Second), -0.3 * Second, 0.3 * Second);
+                    Assert.Equal(before[1] - before[0], host.Ui(f => X(chart).Maximum - X(chart).Minimum), 9);
+                    Assert.False(host.Shown("button_Measurement_ResetX"));
+                }
             }
         }
 
@@ -197,10 +214,7 @@ namespace DustToolTest.Tests
                 Device dev = host.Get<Device>("_selectedDevice");
                 int last = host.Ui(f => (int)X(chart).ValueToPixelPosition(chart.Series[1].Points.Last().XValue));
                 foreach (int x in new[] { last, 20 })
-                {
-                    Mouse(host, "OnMouseDown", MouseButtons.Right, x);
-                    Mouse(host, "OnMouseUp", MouseButtons.Right, x);
-                }
+                    RightClick(host, x);
                 Form box = host.Dialog(d => FormHost.MessageText(d)?.StartsWith("Striplines") == true);
                 Assert.Equal(3, host.Ui(f => X(chart).StripLines.Count));
                 DateTime lower = DateTime.FromOADate(host.Ui(f => X(chart).StripLines[2].IntervalOffset));
@@ -217,6 +231,20 @@ namespace DustToolTest.Tests
                 // The box runs on a thread of its own; it is answered there.
                 box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
                 Wait.Until(() => host.Ui(f => X(chart).StripLines.Count) == 1, 5000, "the markers to be removed");
+
+                // Markers placed anew while the box is open stay when it closes.
+                foreach (int x in new[] { last, 20 })
+                    RightClick(host, x);
+                box = host.Dialog(d => FormHost.MessageText(d)?.StartsWith("Striplines") == true);
+                foreach (int x in new[] { 20, last, 20 })
+                    RightClick(host, x);
+                Form second = host.Dialog(d => d != box && FormHost.MessageText(d)?.StartsWith("Striplines") == true);
+                box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
+                Thread.Sleep(500);
+                host.Settle();
+                Assert.Equal(3, host.Ui(f => X(chart).StripLines.Count));
+                second.Invoke(new Action(() => second.DialogResult = DialogResult.OK));
+                Wait.Until(() => host.Ui(f => X(chart).StripLines.Count) == 1, 5000, "the new markers to be removed");
             }
         }
 
