@@ -714,9 +714,13 @@ namespace DustToolTest
                                     }
                                     Console.WriteLine("Parent count: " + connections.Keys.Count);
 
-                                    // All row controls are discarded before the panels are
-                                    // rebuilt. One 40-pixel row is inserted after the first row
-                                    // for each device.
+                                    // All row controls are disposed and discarded before the
+                                    // panels are rebuilt. One 40-pixel row is inserted after the
+                                    // first row for each device.
+                                    foreach (Control c in tableLayoutPanel_Network.Controls.Cast<Control>().ToList())
+                                    {
+                                        c.Dispose();
+                                    }
                                     tableLayoutPanel_Network.Controls.Clear();
                                     for (int i = 0; i < devs.Count; i++)
                                     {
@@ -746,10 +750,9 @@ namespace DustToolTest
                                             // in the grouping must come from devs.
                                             Device ch = devs.Where((Device d) => { return d.ID.ToString().Equals(parent.Value[i]); }).First();
                                             // Inserting keeps the children grouped directly under
-                                            // their parent. When the insert position is at or
-                                            // beyond the last entry, the child is appended
-                                            // instead.
-                                            if (tree.Count > index + 1)
+                                            // their parent. When the insert position is beyond
+                                            // the last entry, the child is appended instead.
+                                            if (tree.Count > index)
                                             {
                                                 tree.Insert(index, ch);
                                             }

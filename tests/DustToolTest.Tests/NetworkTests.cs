@@ -52,6 +52,10 @@ namespace DustToolTest.Tests
                 Wait.Until(() => host.Ui(f => net.Controls.Count) == 3, 10000, "three nodes");
                 var nodes = host.Ui(f => net.Controls.Cast<Control>().Select(c => (c.Controls.OfType<Label>().Single().Text, net.GetColumn(c))).ToList());
                 Assert.Equal(new[] { ("1: Stand-in Router (SIM9000-1)", 1), ("2: Stand-in 7100 (SIM7100-2)", 2), ("3: Stand-in 6100 (SIM6100-3)", 2) }, nodes);
+                // Built again, the tab lets go of the old nodes.
+                Control old = host.Ui(f => net.Controls[0]);
+                host.Click("button_Network");
+                Wait.Until(() => old.IsDisposed, 10000, "the old node to be disposed");
 
                 ClickNode(host, "3:");
                 Assert.True(host.Ui(f => host.Get<Panel>("panel_Network_Device").Visible && !host.Get<Panel>("panel_Network_Router").Visible));
