@@ -104,10 +104,10 @@ namespace DustToolTest
                             yAxis.StripLines[4].IntervalOffset = value;
                             // Multi-calibration values are shown with three decimals and the mg
                             // unit text. Raw values are shown as whole numbers with " IEU".
-                            yAxis.StripLines[4].Text = "Average: " + value.ToString(_selectedDevice.MultiCalibration ? "N3" : "N0") + (_selectedDevice.MultiCalibration ? " " + mg : " IEU");
+                            yAxis.StripLines[4].Text = "Average: " + value.ToString(dev.MultiCalibration ? "N3" : "N0") + (dev.MultiCalibration ? " " + mg : " IEU");
                             yAxis.StripLines[4].ToolTip = yAxis.StripLines[4].Text;
 
-                            label_AverageValue.Text = value.ToString(_selectedDevice.MultiCalibration ? "N3" : "N0") + (_selectedDevice.MultiCalibration ? " " + mg : " IEU");
+                            label_AverageValue.Text = value.ToString(dev.MultiCalibration ? "N3" : "N0") + (dev.MultiCalibration ? " " + mg : " IEU");
                         }
                     }
                 });
@@ -120,7 +120,10 @@ namespace DustToolTest
         /// </summary>
         private void GetGraphValues()
         {
-            if (_selectedDevice != null)
+            // Copied to a local once, as in GetAverage, so the queued delegate locks and reads the
+            // device that passed the null check.
+            Device dev = _selectedDevice;
+            if (dev != null)
             {
                 this.BeginInvoke((Action)delegate
                 {
@@ -128,7 +131,7 @@ namespace DustToolTest
                     // The locks are always taken in the same order: device, then chart, then
                     // measurement table, then plot table. Any other code that takes more than one
                     // of these locks must use the same order to avoid deadlock.
-                    lock (_selectedDevice)
+                    lock (dev)
                     {
                         lock (chart1)
                         {
@@ -140,15 +143,15 @@ namespace DustToolTest
                             DateTime start = DateTime.FromOADate(xAxis.Minimum).AddMinutes(-_graphScale);
                             DateTime end = DateTime.FromOADate(xAxis.Maximum).AddMinutes(_graphScale);
 
-                            lock (_selectedDevice.Measurement)
+                            lock (dev.Measurement)
                             {
                                 // If that padded range holds no rows, the method returns before
                                 // the table is cleared, so the chart keeps what it last showed.
-                                if (_selectedDevice.Measurement.AsEnumerable().Where(row => row.Field<DateTime>("time") >= start && row.Field<DateTime>("time") <= end).Count() == 0)
+                                if (dev.Measurement.AsEnumerable().Where(row => row.Field<DateTime>("time") >= start && row.Field<DateTime>("time") <= end).Count() == 0)
                                 {
                                     return;
                                 }
-                                rowList = _selectedDevice.Measurement.AsEnumerable().Where(row => row.Field<DateTime>("time") >= start && row.Field<DateTime>("time") <= end).ToList();
+                                rowList = dev.Measurement.AsEnumerable().Where(row => row.Field<DateTime>("time") >= start && row.Field<DateTime>("time") <= end).ToList();
                             }
 
                             lock (table)
@@ -166,7 +169,7 @@ namespace DustToolTest
                                     DateTime rowTime = rowList[i].Field<DateTime>("time");
                                     // The column plotted is the same one GetAverage uses: calib in
                                     // multi-calibration mode, otherwise tc.
-                                    double value = rowList[i].Field<double>(_selectedDevice.MultiCalibration ? "calib" : "tc");
+                                    double value = rowList[i].Field<double>(dev.MultiCalibration ? "calib" : "tc");
 
                                     if (i == 0)
                                     {
@@ -218,7 +221,10 @@ namespace DustToolTest
                             // average line is not refreshed on that pass.
                             try
                             {
-                                this.chart1.DataBind();
+                                lock (table)
+                                {
+                                    this.chart1.DataBind();
+                                }
                                 this.chart1.Invalidate();
                             }
                             catch (Exception ex)

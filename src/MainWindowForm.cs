@@ -609,7 +609,10 @@ namespace DustToolTest
 								}
 								BeginInvoke(new Action(() =>
 								{
-									chart1.DataBind();
+									lock(table)
+									{
+										chart1.DataBind();
+									}
 									GetAverage();
 								}));
 							}
