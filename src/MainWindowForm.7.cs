@@ -476,6 +476,7 @@ namespace DustToolTest
             g.DrawString(itemText, listBox.Font, Brushes.Black, e.Bounds, rightAlignment);
 
             backgroundBrush.Dispose();
+            rightAlignment.Dispose();
         }
 
         /// <summary>

@@ -495,9 +495,9 @@ namespace DustToolTest
             request.ContentType = "application/x-www-form-urlencoded";
             try
             {
-                WebResponse response = request.GetResponse();
+                using WebResponse response = request.GetResponse();
 
-                StreamReader reader = new StreamReader(response.GetResponseStream());
+                using StreamReader reader = new StreamReader(response.GetResponseStream());
 
                 var webText = reader.ReadToEnd();
                 Console.WriteLine(webText);

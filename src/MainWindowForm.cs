@@ -618,7 +618,7 @@ namespace DustToolTest
 							}
 						BeginInvoke(new Action(() =>
 						{
-							label_CurrentValue.Text = dev.MultiCalibration ? calib.ToString("N2") + " " + mg : tc.ToString("N0") + " IEU\n" + now.ToString("HH:mm:ss");
+							label_CurrentValue.Text = (dev.MultiCalibration ? calib.ToString("N2") + " " + mg : tc.ToString("N0") + " IEU") + "\n" + now.ToString("HH:mm:ss");
 							// The Y axis only grows on its own when a new value goes above the
 							// current maximum. It is never shrunk here.
 							if(chart1.ChartAreas[0].AxisY.Maximum < (dev.MultiCalibration ? calib : tc))
