@@ -2836,10 +2836,10 @@ namespace DustToolTest
                                     QueueMessage msg2 = new QueueMessage(targetBoard, 0x3C, data);
                                     this.outboundMessageList.Add(msg2);
                                 }
-                                else if (new3 == 0)
+                                else if (new3 == 0 && (double)cmd.Data[3] != double.MinValue)
                                 {
                                     // The fixed mA value is in hundredths. Example: 12.0 becomes
-                                    // 1200, sent as 0x04 0xB0.
+                                    // 1200, sent as 0x04 0xB0. An unset level sends nothing.
                                     int newVal = (int)Math.Round((double)cmd.Data[3] * 100);
                                     byte[] data = new byte[4];
                                     data[0] = 0x1F;
@@ -3057,7 +3057,7 @@ namespace DustToolTest
                                         QueueMessage msg2 = new QueueMessage(targetBoard, 0x3C, data);
                                         this.outboundMessageList.Add(msg2);
                                     }
-                                    else if (new3 == 0)
+                                    else if (new3 == 0 && newVal != int.MinValue)
                                     {
                                         byte[] data = new byte[4];
                                         data[0] = 0x1F;

@@ -108,6 +108,15 @@ namespace DustToolTest.Tests
                 Wait.Until(() => Checked(host, "radioButton_Relay1Off") && host.Text("textBox_mAFixedValue") == "12.34", 15000, "relay 1 off and 12.34 mA read back");
                 Assert.True(Checked(host, "radioButton_Relay2Auto"));
                 Assert.True(Checked(host, "radioButton_mAFixed"));
+
+                // An emptied level is left as the instrument has it, in the row's save and in save all.
+                host.Set("textBox_mAFixedValue", "");
+                host.Click("button_RelaysSave");
+                host.Click("button_ParametersSaveAll");
+                host.Set("textBox_DeviceName", "Kiln end");          // a save queued behind them
+                host.Click("button_NameSave");
+                Wait.Until(() => sim.Name == "Kiln end", 20000, "the saves done");
+                Assert.Equal(1234, sim.MAFixedX100);
             }
         }
 
