@@ -436,8 +436,6 @@ namespace DustToolTest
                 data[13 + i] = guid[i];
             data[28] = 0x03;
 
-            BigInteger id = new BigInteger(guid);
-
             Message replyMsg = new Message(0x02, data, msg);
             this.SendMessage(replyMsg);
         }
@@ -578,9 +576,6 @@ namespace DustToolTest
                 return;
             // Data[0] and Data[1] are header bytes, and Data[1] is the parameter number. The
             // parameter value starts at Data[2].
-            byte[] combi = new byte[msg.Data.Length - 2];
-            Array.Copy(msg.Data, 2, combi, 0, combi.Length);
-
             switch (msg.Data[1])
             {
                 case 0x01: //Averaging time
@@ -629,14 +624,12 @@ namespace DustToolTest
                 case 0x07: //Calibration enabled
                     par = "Calibration Enabled";
                     if (updateDev.PropertiesToSearch.Contains("Calibration")) updateDev.PropertiesToSearch.Remove("Calibration");
-                    var multical = msg.Data[2]>0 ? true : false;
-                    updateDev.MultiCalibration = multical;
+                    updateDev.MultiCalibration = msg.Data[2]>0 ? true : false;
                     break;
                 case 0x08: //Multipoint count
                     par = "Multipoint Count";
                     if (updateDev.PropertiesToSearch.Contains("Multipoint_Count")) updateDev.PropertiesToSearch.Remove("Multipoint_Count");
-                    int multiCount = msg.Data[2];
-                    updateDev.MultipointCount = multiCount;
+                    updateDev.MultipointCount = msg.Data[2];
                     break;
                 case 0x09: //Multipoint X-values
                     par = "Multipoint X-Values";
@@ -656,7 +649,7 @@ namespace DustToolTest
                     {
                         int mpy = (msg.Data[2 + (i * 4)] << 24) + (msg.Data[2 + (i * 4) + 1] << 16) + (msg.Data[2 + (i * 4) + 2] << 8) + msg.Data[2 + (i * 4) + 3];
                         // Y values are sent in hundredths. Example: 1250 gives 12.50.
-                        updateDev.MultipointYValues[i] = (float)mpy / 100f;
+                        updateDev.MultipointYValues[i] = mpy / 100f;
                     }
                     updateDev.CalculateSlope();
                     break;
@@ -675,8 +668,7 @@ namespace DustToolTest
                 case 0x0C: //mA count
                     par = "mA Count";
                     if (updateDev.PropertiesToSearch.Contains("mA_Count")) updateDev.PropertiesToSearch.Remove("mA_Count");
-                    int mAc = msg.Data[2];
-                    updateDev.mACount = mAc;
+                    updateDev.mACount = msg.Data[2];
                     break;
                 case 0x0D: //mA X-values
                     par = "mA X-Values";
@@ -685,7 +677,7 @@ namespace DustToolTest
                     {
                         int mpx = (msg.Data[2 + (i * 4)] << 24) + (msg.Data[2 + (i * 4) + 1] << 16) + (msg.Data[2 + (i * 4) + 2] << 8) + msg.Data[2 + (i * 4) + 3];
                         // mA X values follow the same scaling rule as the alarm levels.
-                        updateDev.mAXValues[i] = (float)mpx / (updateDev.MultiCalibration ? 100f : 1f);
+                        updateDev.mAXValues[i] = mpx / (updateDev.MultiCalibration ? 100f : 1f);
                     }
                     break;
                 case 0x0E: //mA Y-values
@@ -693,15 +685,14 @@ namespace DustToolTest
                     if (updateDev.PropertiesToSearch.Contains("mA_Y")) updateDev.PropertiesToSearch.Remove("mA_Y");
                     for (int i = 0; i < 10; i++)
                     {
-                        int mpx = (msg.Data[2 + (i * 4)] << 24) + (msg.Data[2 + (i * 4) + 1] << 16) + (msg.Data[2 + (i * 4) + 2] << 8) + msg.Data[2 + (i * 4) + 3];
-                        updateDev.mAYValues[i] = (float)mpx / 100;
+                        int mpy = (msg.Data[2 + (i * 4)] << 24) + (msg.Data[2 + (i * 4) + 1] << 16) + (msg.Data[2 + (i * 4) + 2] << 8) + msg.Data[2 + (i * 4) + 3];
+                        updateDev.mAYValues[i] = (float)mpy / 100;
                     }
                     break;
                 case 0x14: //Alarm delay
                     par = "Alarm Delay";
                     if (updateDev.PropertiesToSearch.Contains("AlarmDelay")) updateDev.PropertiesToSearch.Remove("AlarmDelay");
-                    int alarmDelay = (msg.Data[2] << 8) + msg.Data[3];
-                    updateDev.AlarmDelay = alarmDelay;
+                    updateDev.AlarmDelay = (msg.Data[2] << 8) + msg.Data[3];
                     break;
                 case 0x16:
                     par = "Signal Control Source for TB_CURVE & TB_MONITOR";
@@ -741,20 +732,17 @@ namespace DustToolTest
                 case 0x77: //PollPeriod
                     par = "Poll Period";
                     if (updateDev.PropertiesToSearch.Contains("PollPeriod")) updateDev.PropertiesToSearch.Remove("PollPeriod");
-                    int pollPeriod = (msg.Data[2] << 8) + msg.Data[3];
-                    updateDev.PollPeriod = pollPeriod;
+                    updateDev.PollPeriod = (msg.Data[2] << 8) + msg.Data[3];
                     break;
                 case 0x78: //PollCount
                     par = "Poll Count";
                     if (updateDev.PropertiesToSearch.Contains("PollCount")) updateDev.PropertiesToSearch.Remove("PollCount");
-                    int pollCount = (msg.Data[2] << 8) + msg.Data[3];
-                    updateDev.PollNumber = pollCount;
+                    updateDev.PollNumber = (msg.Data[2] << 8) + msg.Data[3];
                     break;
                 case 0x9C: // Modbus slave id
                     if (updateDev.PropertiesToSearch.Contains("ModbusSlaveId")) updateDev.PropertiesToSearch.Remove("ModbusSlaveId");
                     par = "Modbus Slave Id";
-                    int modbusId = msg.Data[2];
-                    updateDev.ModbusSlaveID = modbusId;
+                    updateDev.ModbusSlaveID = msg.Data[2];
                     break;
                 case 0xA2: // USART Telegram 162
                     if (updateDev.PropertiesToSearch.Contains("Channels")) updateDev.PropertiesToSearch.Remove("Channels");
@@ -777,7 +765,7 @@ namespace DustToolTest
                     int usart2StopBits = msg.Data[24];
                     int reserved2 = msg.Data[25];
 
-                    updateDev.Usart0.BaudRate = Helpers.intToBBaud(usart0baud);
+                    updateDev.Usart0.BaudRate = Helpers.IntToBaud(usart0baud);
                     // Raw parity values 0 (even) and 1 (odd) map straight onto the enum. Anything higher
                     // is none: the save paths send 4 for it.
                     updateDev.Usart0.Parity = usart0Parity > 1 ? Parity.none : (Parity)usart0Parity;
@@ -785,13 +773,13 @@ namespace DustToolTest
 
                     Console.WriteLine("USART0 - Baud: " + usart0baud.ToString() + " Parity: " + usart0Parity.ToString() + " Stop: " + usart0StopBits.ToString());
 
-                    updateDev.Usart1.BaudRate = Helpers.intToBBaud(usart1baud);
+                    updateDev.Usart1.BaudRate = Helpers.IntToBaud(usart1baud);
                     updateDev.Usart1.Parity = usart1Parity > 1 ? Parity.none : (Parity)usart1Parity;
                     updateDev.Usart1.StopBits = (StopBits)usart1StopBits;
 
                     Console.WriteLine("USART1 - Baud: " + usart1baud.ToString() + " Parity: " + usart1Parity.ToString() + " Stop: " + usart1StopBits.ToString());
 
-                    updateDev.Usart2.BaudRate = Helpers.intToBBaud(usart2baud);
+                    updateDev.Usart2.BaudRate = Helpers.IntToBaud(usart2baud);
                     updateDev.Usart2.Parity = usart2Parity > 1 ? Parity.none : (Parity)usart2Parity;
                     updateDev.Usart2.StopBits = (StopBits)usart2StopBits;
 
@@ -814,8 +802,7 @@ namespace DustToolTest
                     // Floats are sent as big-endian IEEE 754 singles, so the four bytes are
                     // reversed before conversion.
                     Array.Reverse(dataRa);
-                    float RA = BitConverter.ToSingle(dataRa, 0);
-                    updateDev.RegressionA = RA;
+                    updateDev.RegressionA = BitConverter.ToSingle(dataRa, 0);
                     break;
                 case 0xA8:
                     par = "Regression B";
@@ -823,8 +810,7 @@ namespace DustToolTest
                     byte[] dataRb = new byte[4];
                     Array.Copy(msg.Data, 2, dataRb, 0, 4);
                     Array.Reverse(dataRb);
-                    float RB = BitConverter.ToSingle(dataRb, 0);
-                    updateDev.RegressionB = RB;
+                    updateDev.RegressionB = BitConverter.ToSingle(dataRb, 0);
                     break;
                 case 0xAE: //Flow speed at 4mA
                     par = "Flow At 4mA";
@@ -833,8 +819,7 @@ namespace DustToolTest
                     Array.Copy(msg.Data, 2, data4, 0, 4);
                     Array.Reverse(data4);
                     // Rounded to two decimals, half away from zero. Example: 3.145 becomes 3.15.
-                    double f4 = Math.Round(BitConverter.ToSingle(data4, 0), 2, MidpointRounding.AwayFromZero);
-                    updateDev.FlowSpeedAt4mA = f4;
+                    updateDev.FlowSpeedAt4mA = Math.Round(BitConverter.ToSingle(data4, 0), 2, MidpointRounding.AwayFromZero);
                     break;
                 case 0xAF: //Flow speed at 20mA
                     par = "Flow At 20mA";
@@ -842,8 +827,7 @@ namespace DustToolTest
                     byte[] data20 = new byte[4];
                     Array.Copy(msg.Data, 2, data20, 0, 4);
                     Array.Reverse(data20);
-                    double f20 = Math.Round(BitConverter.ToSingle(data20, 0), 2, MidpointRounding.AwayFromZero);
-                    updateDev.FlowSpeedAt20mA = f20;
+                    updateDev.FlowSpeedAt20mA = Math.Round(BitConverter.ToSingle(data20, 0), 2, MidpointRounding.AwayFromZero);
                     break;
                 case 0xCA: // AutoSetup AB Factor
                     par = "AutoSetup Factor AB";
@@ -933,12 +917,10 @@ namespace DustToolTest
                 updateDev.RF.Slave = ((rf & 0b00100000) > 0);
 
                 int feature0 = msg.Data[5];
-                bool mA = ((feature0 & 0b01000000) > 0);
-                updateDev.mAEnabled = mA;
+                updateDev.mAEnabled = ((feature0 & 0b01000000) > 0);
 
                 int feature1 = msg.Data[6];
-                bool flow = ((feature1 & 0b00100000) > 0);
-                updateDev.FlowEnabled = flow;
+                updateDev.FlowEnabled = ((feature1 & 0b00100000) > 0);
 
                 int feature2 = msg.Data[7];
 
@@ -1037,8 +1019,7 @@ namespace DustToolTest
                     break;
                 case 0x08: //Auto setup time
                     par = "Remaining Autosetup Time";
-                    int ast = (msg.Data[1] << 8) + msg.Data[2];
-                    updateDev.AutoSetupTimeRemaining = ast;
+                    updateDev.AutoSetupTimeRemaining = (msg.Data[1] << 8) + msg.Data[2];
                     break;
                 case 0x0C: //Used rows in device's routing table
                     par = "Routing Table Rows In Use";
@@ -1049,14 +1030,12 @@ namespace DustToolTest
                     break;
                 case 0x0F:
                     par = "Sensitivity";
-                    int value = msg.Data[1];
-                    updateDev.SensitivityFactor = value;
+                    updateDev.SensitivityFactor = msg.Data[1];
                     break;
                 case 0x10: // Application id
                     par = "AppId";
                     updateDev.PropertiesToSearch.Remove("AppId");
-                    int appId = (msg.Data[1] << 8) + msg.Data[2];
-                    updateDev.AppId = appId;
+                    updateDev.AppId = (msg.Data[1] << 8) + msg.Data[2];
                     break;
                 case 0x12: // Relay status
                     par = "Relays";
@@ -1110,8 +1089,7 @@ namespace DustToolTest
                 case 0x16: // Modbus Slave Id
                     if (updateDev.PropertiesToSearch.Contains("ModbusSlaveId")) updateDev.PropertiesToSearch.Remove("ModbusSlaveId");
                     par = "Modbus Address";
-                    int id2 = msg.Data[1];
-                    updateDev.ModbusSlaveID = id2;
+                    updateDev.ModbusSlaveID = msg.Data[1];
                     break;
                 case 0x1E: // ZeroSpan reference
                     par = "ZeroSpan Reference";
@@ -1149,18 +1127,18 @@ namespace DustToolTest
                         default: // Span
                             updateDev.PropertiesToSearch.Remove("SpanResult");
                             updateDev.ZeroSpanResults[3] = result;
-                            // Calculate ZeroSpanFail in percent of the full range
+                            // Calculate the zero deviation in percent of the full range
                             double range = 24000000.0;
                             // The deviation is a percentage of a 24,000,000 full range, rounded to
                             // three decimals, then times 100. Example: a difference of 240,000 is
                             // 1.000 %, stored as 100. The deviations are computed only when the
                             // span result arrives, so the zero values must already be in place.
-                            uint ZeroSpanFail = Convert.ToUInt32(Math.Round((double)(updateDev.ZeroSpanResults[0] > updateDev.ZeroSpanResults[1] ? updateDev.ZeroSpanResults[0] - updateDev.ZeroSpanResults[1] : updateDev.ZeroSpanResults[1] - updateDev.ZeroSpanResults[0]) / range * 100, 3) * 100);
-                            updateDev.ZeroSpanResults[4] = ZeroSpanFail;
+                            uint zeroDeviation = Convert.ToUInt32(Math.Round((updateDev.ZeroSpanResults[0] > updateDev.ZeroSpanResults[1] ? updateDev.ZeroSpanResults[0] - updateDev.ZeroSpanResults[1] : updateDev.ZeroSpanResults[1] - updateDev.ZeroSpanResults[0]) / range * 100, 3) * 100);
+                            updateDev.ZeroSpanResults[4] = zeroDeviation;
 
-                            // Calculate ZeroSpanFail in percent of the full range
-                            uint ZeroSpanFail2 = Convert.ToUInt32(Math.Round((double)(updateDev.ZeroSpanResults[2] > updateDev.ZeroSpanResults[3] ? updateDev.ZeroSpanResults[2] - updateDev.ZeroSpanResults[3] : updateDev.ZeroSpanResults[3] - updateDev.ZeroSpanResults[2]) / range * 100, 3) * 100);
-                            updateDev.ZeroSpanResults[5] = ZeroSpanFail2;
+                            // Calculate the span deviation in percent of the full range
+                            uint spanDeviation = Convert.ToUInt32(Math.Round((updateDev.ZeroSpanResults[2] > updateDev.ZeroSpanResults[3] ? updateDev.ZeroSpanResults[2] - updateDev.ZeroSpanResults[3] : updateDev.ZeroSpanResults[3] - updateDev.ZeroSpanResults[2]) / range * 100, 3) * 100);
+                            updateDev.ZeroSpanResults[5] = spanDeviation;
 
                             break;
                     }
@@ -1210,8 +1188,6 @@ namespace DustToolTest
         /// </summary>
         private void HandleMessage61_Poll(Message msg)
         {
-            int numCommands = commandList.Count;
-
             try
             {
                 Message returnMessage = null;
@@ -1241,7 +1217,7 @@ namespace DustToolTest
                             returnMessage.FrameId = msg.FrameId;
                             returnMessage.ToByteArray();
                         }
-                        catch (Exception ie)
+                        catch (Exception ex)
                         {
                             ;
                         }
@@ -1255,7 +1231,7 @@ namespace DustToolTest
                             _lastMessageSent = null;
                             _parameterRetryCounter = 0;
                         }
-                        catch(Exception ie)
+                        catch(Exception ex)
                         {
                             ;
                         }
@@ -1389,7 +1365,7 @@ namespace DustToolTest
                                     goto case State.RoutingTableSearch;
                                 }
                             }
-                            catch (Exception re)
+                            catch (Exception ex)
                             {
                                 ;
                             }
@@ -1413,7 +1389,7 @@ namespace DustToolTest
                                     Network.DeviceToSearch = Network.DeviceArray[Network.DevicesToSearch[0]];
                                 }
                             }
-                            catch (Exception ele)
+                            catch (Exception ex)
                             {
                                 ;
                             }
@@ -1715,7 +1691,7 @@ namespace DustToolTest
                                     returnMessage = HandleQueue(msg);                                    
                                 }
                             }
-                            catch (Exception ima)
+                            catch (Exception ex)
                             {
                                 ;
                             }
@@ -1736,7 +1712,7 @@ namespace DustToolTest
                         returnMessage = new Message(0xFF, data, msg);
                     }
                 }
-                catch (Exception ime)
+                catch (Exception ex)
                 {
                     ;
                 }
@@ -1745,12 +1721,12 @@ namespace DustToolTest
                 {
                     SendMessage(returnMessage);
                 }
-                catch (Exception ime)
+                catch (Exception ex)
                 {
                     ;
                 }
             }
-            catch (Exception poll)
+            catch (Exception ex)
             {
                 ;
             }
@@ -1761,10 +1737,8 @@ namespace DustToolTest
         /// </summary>
         private Message HandleQueue(Message inMsg)
         {
-            Message returnMessage = null;
-            QueueMessage msgFromQueue = null;
-            msgFromQueue = outboundMessageList[0];
-            returnMessage = new Message(msgFromQueue.MessageType, msgFromQueue.Data, inMsg);
+            QueueMessage msgFromQueue = outboundMessageList[0];
+            Message returnMessage = new Message(msgFromQueue.MessageType, msgFromQueue.Data, inMsg);
 
             try
             {
@@ -1776,7 +1750,7 @@ namespace DustToolTest
                 if (msgFromQueue.MessageType == 0x09) NewNetwork();
                 return returnMessage;
             }
-            catch (Exception oi) { ;}
+            catch (Exception ex) { ;}
             return returnMessage;
         }
 
@@ -1833,8 +1807,7 @@ namespace DustToolTest
 
         private Message PropRead(int target, Message oldMsg)
         {
-            byte[] data = null;
-            Message returnMessage = new Message(0x18, data, oldMsg);
+            Message returnMessage = new Message(0x18, null, oldMsg);
             returnMessage.TargetAddress = target;
             returnMessage.ReceiverAddress = this.Network.FirstDevice.Address;
             returnMessage.ToByteArray();
@@ -1885,7 +1858,7 @@ namespace DustToolTest
                     }
                     this.Measurement?.Invoke(dev.ID.ToString(), time, tcLSB, tcCalibLSB >= 0 ? tcCalibLSB / 100f : double.NaN);
                 }
-                catch(Exception mysqlup)
+                catch(Exception ex)
                 {
                     ;
                 }
@@ -1939,14 +1912,14 @@ namespace DustToolTest
             dev.AlarmDictionary["Span"] = (alarms & 0b100000000000000000000) > 0;
             dev.AlarmDictionary["GasFlow"] = (alarms & 0b1000000000000000000000) > 0;
 
-            bool gas = (state1High & 0b10) != 0;
+            bool rfLink = (state1High & 0b10) != 0;
 
             // Once, for a device whose channel is still unknown, bit 1 of state1High decides RF or
             // USB.
             if (dev.ComChannel == Channel.Unknown)
             {
-                dev.ComChannel = gas ? Channel.RF : Channel.USB;
-                this.ComChannelUpdate?.Invoke(this._portName, dev.ID.ToString(), gas ? Channel.RF : Channel.USB);
+                dev.ComChannel = rfLink ? Channel.RF : Channel.USB;
+                this.ComChannelUpdate?.Invoke(this._portName, dev.ID.ToString(), rfLink ? Channel.RF : Channel.USB);
                 Console.WriteLine("Comchannelupdated");
             }
 
@@ -2013,7 +1986,7 @@ namespace DustToolTest
                     this.Network.FirstDevice.DeviceParents[ownAddress] = parentOrigin.ToString() + "^^^^" + ownAddress.ToString() + ": " + innerDev.Name + " (" + innerDev.Serial + ")";
                 }
             }
-            catch (Exception rtpe)
+            catch (Exception ex)
             {
                 throw;
             }
@@ -2138,7 +2111,6 @@ namespace DustToolTest
                 // Sending anything other than a general response records it as waiting for a
                 // reply, which turns on the retry logic in the poll handler.
                 _lastMessageSent = msg.Type == 0xFF ? null : msg;
-                int msgType = msg.Type;
 
             }
             catch (Exception ex)
@@ -2220,17 +2192,17 @@ namespace DustToolTest
                                     byte[] outData = new byte[5];
                                     outData[0] = 0xA7;
 
-                                    byte[] message = BitConverter.GetBytes(min);
-                                    Array.Reverse(message);
-                                    Array.Copy(message, 0, outData, 1, 4);
+                                    byte[] valueBytes = BitConverter.GetBytes(min);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
 
                                     outData = new byte[5];
                                     outData[0] = 0xA8;
-                                    message = BitConverter.GetBytes(max);
-                                    Array.Reverse(message);
-                                    Array.Copy(message, 0, outData, 1, 4);
+                                    valueBytes = BitConverter.GetBytes(max);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                     // Command 0x38 follows only when a positive minimum was
@@ -2267,11 +2239,11 @@ namespace DustToolTest
                                     int[] multiX = (int[])(cmd.Data[4] ?? dev.MultipointXValues);
                                     for (int i = 0; i < (int)(cmd.Data[3] ?? dev.MultipointCount); i++)
                                     {
-                                        int second = (1 + (4 * i));
-                                        outData[second] = (byte)(multiX[i] >> 24);
-                                        outData[second + 1] = (byte)(multiX[i] >> 16);
-                                        outData[second + 2] = (byte)(multiX[i] >> 8);
-                                        outData[second + 3] = (byte)(multiX[i] & 0xFF);
+                                        int datIndex = (1 + (4 * i));
+                                        outData[datIndex] = (byte)(multiX[i] >> 24);
+                                        outData[datIndex + 1] = (byte)(multiX[i] >> 16);
+                                        outData[datIndex + 2] = (byte)(multiX[i] >> 8);
+                                        outData[datIndex + 3] = (byte)(multiX[i] & 0xFF);
                                     }
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
@@ -2282,10 +2254,10 @@ namespace DustToolTest
                                     int[] multiY = (int[])(cmd.Data[5] ?? Array.ConvertAll(dev.MultipointYValues, v => (int)Math.Round(v * 100)));
                                     for (int i = 0; i < (int)(cmd.Data[3] ?? dev.MultipointCount); i++)
                                     {
-                                        byte[] temp = BitConverter.GetBytes(multiY[i]);
-                                        Array.Reverse(temp);
-                                        int second = (1 + (4 * i));
-                                        Array.Copy(temp, 0, outData, second, 4);
+                                        byte[] valueBytes = BitConverter.GetBytes(multiY[i]);
+                                        Array.Reverse(valueBytes);
+                                        int datIndex = (1 + (4 * i));
+                                        Array.Copy(valueBytes, 0, outData, datIndex, 4);
                                     }
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
@@ -2338,9 +2310,9 @@ namespace DustToolTest
 
                                 if (cmd.Data[9] != null)
                                 {
-                                    byte[] temp = new byte[32];
-                                    Array.Copy(Encoding.ASCII.GetBytes((string)cmd.Data[9]), 0, temp, 0, ((string)cmd.Data[9]).Length);
-                                    msg = new QueueMessage(targetBoard, 0x11, temp);
+                                    byte[] dataSaveName = new byte[32];
+                                    Array.Copy(Encoding.ASCII.GetBytes((string)cmd.Data[9]), 0, dataSaveName, 0, ((string)cmd.Data[9]).Length);
+                                    msg = new QueueMessage(targetBoard, 0x11, dataSaveName);
                                     this.outboundMessageList.Add(msg);
                                 }
 
@@ -2357,11 +2329,11 @@ namespace DustToolTest
                                 }
                                 if (cmd.Data[14] != null || cmd.Data[17] != null || cmd.Data[18] != null || cmd.Data[19] != null)
                                 {
-                                    int new1 = (int)(cmd.Data[14] ?? dev.Relay1Status);
-                                    int new3 = (int)(cmd.Data[17] ?? dev.Relay2Status);
-                                    // new4 is 2 to run auto setup, 0 for a fixed mA output, and
+                                    int relay1 = (int)(cmd.Data[14] ?? dev.Relay1Status);
+                                    int relay2 = (int)(cmd.Data[17] ?? dev.Relay2Status);
+                                    // mAMode is 2 to run auto setup, 0 for a fixed mA output, and
                                     // int.MinValue for no change.
-                                    int new4 = (bool)(cmd.Data[19] ?? false) ? 2 : ((bool)(cmd.Data[18] ?? false) ? 0 : int.MinValue);
+                                    int mAMode = (bool)(cmd.Data[19] ?? false) ? 2 : ((bool)(cmd.Data[18] ?? false) ? 0 : int.MinValue);
 
                                     // Relay changes need the device's current signal control
                                     // source to change only the manual/auto bits. If it is not
@@ -2391,7 +2363,7 @@ namespace DustToolTest
                                         break;
                                     }
 
-                                    if (new1 != int.MinValue)
+                                    if (relay1 != int.MinValue)
                                     {
                                         byte[] data = new byte[dev.SignalControlSource.Length + 1];
                                         Array.Copy(dev.SignalControlSource, 0, data, 1, dev.SignalControlSource.Length);
@@ -2404,12 +2376,12 @@ namespace DustToolTest
                                             // the flags are at offsets 2 and 4 because each source
                                             // is two bytes wide and data[0] is the parameter
                                             // number.
-                                            if (new1 == 2)
+                                            if (relay1 == 2)
                                                 data[2] = (Byte)(data[2] & 0b00000111);
                                             else
                                                 data[2] = (Byte)(data[2] | 0b00001000);
 
-                                            if (new3 == 2)
+                                            if (relay2 == 2)
                                                 data[4] = (Byte)(data[4] & 0b00000111);
                                             else
                                                 data[4] = (Byte)(data[4] | 0b00001000);
@@ -2417,12 +2389,12 @@ namespace DustToolTest
                                         else
                                         {
                                             data[0] = 0x03;
-                                            if (new1 == 2)
+                                            if (relay1 == 2)
                                                 data[1] = (Byte)(data[1] & 0b00000111);
                                             else
                                                 data[1] = (Byte)(data[1] | 0b00001000);
 
-                                            if (new3 == 2)
+                                            if (relay2 == 2)
                                                 data[2] = (Byte)(data[2] & 0b00000111);
                                             else
                                                 data[2] = (Byte)(data[2] | 0b00001000);
@@ -2432,29 +2404,29 @@ namespace DustToolTest
                                         this.outboundMessageList.Add(msg);
 
                                         // Make sure that the devices are connected to each other.
-                                        if (new1 < 2 && new1 > -1)
+                                        if (relay1 < 2 && relay1 > -1)
                                         {
                                             data = new byte[4];
                                             data[0] = 0x1E;
                                             data[1] = 0x01;
-                                            data[2] = (byte)new1;
+                                            data[2] = (byte)relay1;
 
                                             msg = new QueueMessage(targetBoard, 0x3C, data);
                                             this.outboundMessageList.Add(msg);
                                         }
-                                        if(new3 < 2 && new3 > -1)
+                                        if(relay2 < 2 && relay2 > -1)
                                         {
                                             data = new byte[4];
                                             data[0] = 0x1E;
                                             data[1] = 0x02;
-                                            data[2] = (byte)new3;
+                                            data[2] = (byte)relay2;
 
                                             msg = new QueueMessage(targetBoard, 0x3C, data);
                                             this.outboundMessageList.Add(msg);
                                         }
                                     }
 
-                                    if (new4 == 2)
+                                    if (mAMode == 2)
                                     {
                                         // run Autosetup
                                         byte[] data = new byte[4];
@@ -2462,15 +2434,15 @@ namespace DustToolTest
                                         QueueMessage msg2 = new QueueMessage(targetBoard, 0x3C, data);
                                         this.outboundMessageList.Add(msg2);
                                     }
-                                    else if (new4 == 0) // Set to fixed. New mA value
+                                    else if (mAMode == 0) // Set to fixed. New mA value
                                     {
-                                        int highLimit = 400;
+                                        int mALevel = 400;
                                         byte[] data = new byte[4];
                                         data[0] = 0x1F;
                                         // The fixed mA value is in hundredths. Here 400 is 4.00
                                         // mA, big-endian.
-                                        data[1] = (byte)(highLimit >> 8);
-                                        data[2] = (byte)(highLimit & 0xFF);
+                                        data[1] = (byte)(mALevel >> 8);
+                                        data[2] = (byte)(mALevel & 0xFF);
                                         data[3] = 0;
                                         QueueMessage msg2 = new QueueMessage(targetBoard, 0x3C, data);
                                         this.outboundMessageList.Add(msg2);
@@ -2512,18 +2484,18 @@ namespace DustToolTest
                                     bool multiCalib = cmd.Data[2] != null ? (bool)cmd.Data[2] : this._selectedDevice.MultiCalibration;
                                     outData[0] = 0x0B;
 
-                                    byte[] B;
+                                    byte[] levelBytes;
 
                                     // In multipoint mode the level is written in hundredths, for
                                     // example 12.5 becomes 1250. Otherwise the raw count is
                                     // written. This mirrors the read-side scaling.
-                                    B = BitConverter.GetBytes(multiCalib ? (int)Math.Round((double)(cmd.Data[22] ?? dev.AlarmACalib) * 100) : (int)(double)(cmd.Data[23] ?? dev.AlarmAIEU));
-                                    Array.Reverse(B);
-                                    Array.Copy(B, 0, outData, 1, 4);
+                                    levelBytes = BitConverter.GetBytes(multiCalib ? (int)Math.Round((double)(cmd.Data[22] ?? dev.AlarmACalib) * 100) : (int)(double)(cmd.Data[23] ?? dev.AlarmAIEU));
+                                    Array.Reverse(levelBytes);
+                                    Array.Copy(levelBytes, 0, outData, 1, 4);
 
-                                    B = BitConverter.GetBytes(multiCalib ? (int)Math.Round((double)(cmd.Data[25] ?? dev.AlarmBCalib) * 100) : (int)(double)(cmd.Data[26] ?? dev.AlarmBIEU));
-                                    Array.Reverse(B);
-                                    Array.Copy(B, 0, outData, 5, 4);
+                                    levelBytes = BitConverter.GetBytes(multiCalib ? (int)Math.Round((double)(cmd.Data[25] ?? dev.AlarmBCalib) * 100) : (int)(double)(cmd.Data[26] ?? dev.AlarmBIEU));
+                                    Array.Reverse(levelBytes);
+                                    Array.Copy(levelBytes, 0, outData, 5, 4);
 
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
@@ -2538,23 +2510,23 @@ namespace DustToolTest
 
                                     if (!Single.IsNaN((float)(cmd.Data[28] ?? float.NaN)))
                                     {
-                                        float newVar = (float)cmd.Data[28];
+                                        float flowSpeedAt4mA = (float)cmd.Data[28];
                                         byte[] outData = new byte[5];
                                         outData[0] = 0xAE;
-                                        byte[] numArray = BitConverter.GetBytes(newVar);
-                                        Array.Reverse(numArray);
-                                        Array.Copy(numArray, 0, outData, 1, 4);
+                                        byte[] valueBytes = BitConverter.GetBytes(flowSpeedAt4mA);
+                                        Array.Reverse(valueBytes);
+                                        Array.Copy(valueBytes, 0, outData, 1, 4);
                                         msg = new QueueMessage(targetBoard, 0x14, outData);
                                         this.outboundMessageList.Add(msg);
                                     }
                                     if (!Single.IsNaN((float)(cmd.Data[29] ?? float.NaN)))
                                     {
-                                        float newVar = (float)cmd.Data[29];
+                                        float flowSpeedAt20mA = (float)cmd.Data[29];
                                         byte[] outData = new byte[5];
                                         outData[0] = 0xAF;
-                                        byte[] numArray = BitConverter.GetBytes(newVar);
-                                        Array.Reverse(numArray);
-                                        Array.Copy(numArray, 0, outData, 1, 4);
+                                        byte[] valueBytes = BitConverter.GetBytes(flowSpeedAt20mA);
+                                        Array.Reverse(valueBytes);
+                                        Array.Copy(valueBytes, 0, outData, 1, 4);
                                         msg = new QueueMessage(targetBoard, 0x14, outData);
                                         this.outboundMessageList.Add(msg);
                                     }
@@ -2563,30 +2535,30 @@ namespace DustToolTest
                                 // Autosetup factor 1 and 2
                                 if (cmd.Data[30] != null && cmd.Data[31] != null && cmd.Data[32] != null && cmd.Data[33] != null)
                                 {
-                                    float newVar = (float)cmd.Data[30];
-                                    float newVar2 = (float)cmd.Data[31];
-                                    float newVar3 = (float)cmd.Data[32];
+                                    float autoSetupFactorA = (float)cmd.Data[30];
+                                    float autoSetupFactorB = (float)cmd.Data[31];
+                                    float autoSetupFactormAH = (float)cmd.Data[32];
 
                                     byte[] outData = new byte[9];
                                     outData[0] = 0xCA;
-                                    byte[] numArray = BitConverter.GetBytes(newVar);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 1, 4);
-                                    numArray = BitConverter.GetBytes(newVar2);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 5, 4);
+                                    byte[] valueBytes = BitConverter.GetBytes(autoSetupFactorA);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
+                                    valueBytes = BitConverter.GetBytes(autoSetupFactorB);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 5, 4);
 
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
 
                                     outData = new byte[9];
                                     outData[0] = 0xCB;
-                                    numArray = BitConverter.GetBytes((float)cmd.Data[33]);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 1, 4);
-                                    numArray = BitConverter.GetBytes(newVar3);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 5, 4);
+                                    valueBytes = BitConverter.GetBytes((float)cmd.Data[33]);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
+                                    valueBytes = BitConverter.GetBytes(autoSetupFactormAH);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 5, 4);
 
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
@@ -2744,9 +2716,9 @@ namespace DustToolTest
                             }
                         case CommandType.SaveRelays: // SaveRelays
                             {
-                                int new1 = (int)cmd.Data[0];
-                                int new2 = (int)cmd.Data[1];
-                                int new3 = (int)cmd.Data[2];
+                                int relay1 = (int)cmd.Data[0];
+                                int relay2 = (int)cmd.Data[1];
+                                int mAMode = (int)cmd.Data[2];
 
                                 if (dev.SignalControlSource == null)
                                 {
@@ -2769,19 +2741,19 @@ namespace DustToolTest
                                     break;
                                 }
 
-                                if (new1 != int.MinValue)
+                                if (relay1 != int.MinValue)
                                 {
                                     byte[] data = new byte[dev.SignalControlSource.Length + 1];
                                     Array.Copy(dev.SignalControlSource, 0, data, 1, dev.SignalControlSource.Length);
                                     if (dev.Type == DevType.TB_CURVE || dev.Type == DevType.TB_MONITOR)
                                     {
                                         data[0] = 0x16;
-                                        if (new1 == 2)
+                                        if (relay1 == 2)
                                             data[2] = (Byte)(data[2] & 0b00000111);
                                         else
                                             data[2] = (Byte)(data[2] | 0b00001000);
 
-                                        if (new2 == 2)
+                                        if (relay2 == 2)
                                             data[4] = (Byte)(data[4] & 0b00000111);
                                         else
                                             data[4] = (Byte)(data[4] | 0b00001000);
@@ -2789,12 +2761,12 @@ namespace DustToolTest
                                     else
                                     {
                                         data[0] = 0x03;
-                                        if (new1 == 2)
+                                        if (relay1 == 2)
                                             data[1] = (Byte)(data[1] & 0b00000111);
                                         else
                                             data[1] = (Byte)(data[1] | 0b00001000);
 
-                                        if (new2 == 2)
+                                        if (relay2 == 2)
                                             data[2] = (Byte)(data[2] & 0b00000111);
                                         else
                                             data[2] = (Byte)(data[2] | 0b00001000);
@@ -2804,22 +2776,22 @@ namespace DustToolTest
                                     this.outboundMessageList.Add(msg);
 
                                     // connect control source devices
-                                    if (new1 < 2 && new1 > -1)
+                                    if (relay1 < 2 && relay1 > -1)
                                     {
                                         data = new byte[4];
                                         data[0] = 0x1E;
                                         data[1] = 0x01;
-                                        data[2] = (byte)new1;
+                                        data[2] = (byte)relay1;
 
                                         msg = new QueueMessage(targetBoard, 0x3C, data);
                                         this.outboundMessageList.Add(msg);
                                     }
-                                    if (new2 < 2 && new2 > -1)
+                                    if (relay2 < 2 && relay2 > -1)
                                     {
                                         data = new byte[4];
                                         data[0] = 0x1E;
                                         data[1] = 0x02;
-                                        data[2] = (byte)new2;
+                                        data[2] = (byte)relay2;
 
                                         msg = new QueueMessage(targetBoard, 0x3C, data);
                                         this.outboundMessageList.Add(msg);
@@ -2828,7 +2800,7 @@ namespace DustToolTest
 
 
 
-                                if (new3 == 2)
+                                if (mAMode == 2)
                                 {
                                     // run AutoSetup
                                     byte[] data = new byte[4];
@@ -2836,7 +2808,7 @@ namespace DustToolTest
                                     QueueMessage msg2 = new QueueMessage(targetBoard, 0x3C, data);
                                     this.outboundMessageList.Add(msg2);
                                 }
-                                else if (new3 == 0 && (double)cmd.Data[3] != double.MinValue)
+                                else if (mAMode == 0 && (double)cmd.Data[3] != double.MinValue)
                                 {
                                     // The fixed mA value is in hundredths. Example: 12.0 becomes
                                     // 1200, sent as 0x04 0xB0. An unset level sends nothing.
@@ -2854,28 +2826,28 @@ namespace DustToolTest
 
                                 // A relay read is queued second so the GUI shows the state the
                                 // device ended up with.
-                                Command cmdtemp = new Command(cmd.Target, CommandType.ReadRelays, null, cmd.SaveToFlash);
+                                Command readRelays = new Command(cmd.Target, CommandType.ReadRelays, null, cmd.SaveToFlash);
                                 if (commandList.Count > 1)
-                                    this.commandList.Insert(1, cmdtemp);
+                                    this.commandList.Insert(1, readRelays);
                                 else
-                                    commandList.Add(cmdtemp);
+                                    commandList.Add(readRelays);
                                 break;
                             }
                         case CommandType.SaveAlarmDelay: //SaveAlarmDelay
                             {
-                                int new1 = (int)cmd.Data[0];
+                                int alarmDelay = (int)cmd.Data[0];
                                 byte[] data = new byte[3];
                                 data[0] = 0x14;
-                                data[1] = (byte)(new1 >> 8);
-                                data[2] = (byte)(new1 & 0xFF); ;
+                                data[1] = (byte)(alarmDelay >> 8);
+                                data[2] = (byte)(alarmDelay & 0xFF); ;
                                 msg = new QueueMessage(targetBoard, 0x14, data);
                                 this.outboundMessageList.Add(msg);
 
                                 // ALARM 2
                                 data = new byte[3];
                                 data[0] = 0x15;
-                                data[1] = (byte)(new1 >> 8);
-                                data[2] = (byte)(new1 & 0xFF);
+                                data[1] = (byte)(alarmDelay >> 8);
+                                data[2] = (byte)(alarmDelay & 0xFF);
                                 msg = new QueueMessage(targetBoard, 0x14, data);
                                 this.outboundMessageList.Add(msg);
                                 if (cmd.SaveToFlash)
@@ -2917,23 +2889,21 @@ namespace DustToolTest
 
                                 if (!float.IsNaN(flowData.At4mA))
                                 {
-                                    float newVar = flowData.At4mA;
                                     byte[] outData = new byte[5];
                                     outData[0] = 0xAE;
-                                    byte[] numArray = BitConverter.GetBytes(newVar);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 1, 4);
+                                    byte[] valueBytes = BitConverter.GetBytes(flowData.At4mA);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                 }
                                 if (!float.IsNaN(flowData.At20mA))
                                 {
-                                    float newVar = flowData.At20mA;
                                     byte[] outData = new byte[5];
                                     outData[0] = 0xAF;
-                                    byte[] numArray = BitConverter.GetBytes(newVar);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 1, 4);
+                                    byte[] valueBytes = BitConverter.GetBytes(flowData.At20mA);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                 }
@@ -2967,9 +2937,9 @@ namespace DustToolTest
                                 if (cmd.Data[2] != null)
                                 {
                                     object[] relData = (object[])cmd.Data[2];
-                                    int new1 = relData[0] != null ? (int)relData[0] : int.MinValue;
-                                    int new2 = relData[1] != null ? (int)relData[1] : int.MinValue;
-                                    int new3 = relData[2] != null ? (int)relData[2] : int.MinValue;
+                                    int relay1 = relData[0] != null ? (int)relData[0] : int.MinValue;
+                                    int relay2 = relData[1] != null ? (int)relData[1] : int.MinValue;
+                                    int mAMode = relData[2] != null ? (int)relData[2] : int.MinValue;
                                     int newVal = relData[3] != null ? (int)Math.Round((double)relData[3] * 100) : int.MinValue;
 
                                     if (dev.SignalControlSource == null)
@@ -2993,19 +2963,19 @@ namespace DustToolTest
                                         break;
                                     }
 
-                                    if (new1 != int.MinValue)
+                                    if (relay1 != int.MinValue)
                                     {
                                         byte[] data = new byte[dev.SignalControlSource.Length + 1];
                                         Array.Copy(dev.SignalControlSource, 0, data, 1, dev.SignalControlSource.Length);
                                         if (dev.Type == DevType.TB_CURVE || dev.Type == DevType.TB_MONITOR)
                                         {
                                             data[0] = 0x16;
-                                            if (new1 == 2)
+                                            if (relay1 == 2)
                                                 data[2] = (Byte)(data[2] & 0b00000111);
                                             else
                                                 data[2] = (Byte)(data[2] | 0b00001000);
 
-                                            if (new2 == 2)
+                                            if (relay2 == 2)
                                                 data[4] = (Byte)(data[4] & 0b00000111);
                                             else
                                                 data[4] = (Byte)(data[4] | 0b00001000);
@@ -3013,12 +2983,12 @@ namespace DustToolTest
                                         else
                                         {
                                             data[0] = 0x03;
-                                            if (new1 == 2)
+                                            if (relay1 == 2)
                                                 data[1] = (Byte)(data[1] & 0b00000111);
                                             else
                                                 data[1] = (Byte)(data[1] | 0b00001000);
 
-                                            if (new2 == 2)
+                                            if (relay2 == 2)
                                                 data[2] = (Byte)(data[2] & 0b00000111);
                                             else
                                                 data[2] = (Byte)(data[2] | 0b00001000);
@@ -3027,29 +2997,29 @@ namespace DustToolTest
                                         this.outboundMessageList.Add(msg);
 
                                         // connect control source devices
-                                        if (new1 < 2 && new1 > -1)
+                                        if (relay1 < 2 && relay1 > -1)
                                         {
                                             data = new byte[4];
                                             data[0] = 0x1E;
                                             data[1] = 0x01;
-                                            data[2] = (byte)new1;
+                                            data[2] = (byte)relay1;
 
                                             msg = new QueueMessage(targetBoard, 0x3C, data);
                                             this.outboundMessageList.Add(msg);
                                         }
-                                        if (new2 < 2 && new2 > -1)
+                                        if (relay2 < 2 && relay2 > -1)
                                         {
                                             data = new byte[4];
                                             data[0] = 0x1E;
                                             data[1] = 0x02;
-                                            data[2] = (byte)new2;
+                                            data[2] = (byte)relay2;
 
                                             msg = new QueueMessage(targetBoard, 0x3C, data);
                                             this.outboundMessageList.Add(msg);
                                         }
                                     }
 
-                                    if (new3 == 2)
+                                    if (mAMode == 2)
                                     {
                                         // run Autosetup
                                         byte[] data = new byte[4];
@@ -3057,7 +3027,7 @@ namespace DustToolTest
                                         QueueMessage msg2 = new QueueMessage(targetBoard, 0x3C, data);
                                         this.outboundMessageList.Add(msg2);
                                     }
-                                    else if (new3 == 0 && newVal != int.MinValue)
+                                    else if (mAMode == 0 && newVal != int.MinValue)
                                     {
                                         byte[] data = new byte[4];
                                         data[0] = 0x1F;
@@ -3072,19 +3042,19 @@ namespace DustToolTest
                                 // alarmdelay
                                 if((int)cmd.Data[3] != int.MinValue)
                                 {
-                                    int new1 = (int)cmd.Data[3];
+                                    int alarmDelay = (int)cmd.Data[3];
                                     byte[] data = new byte[3];
                                     data[0] = 0x14;
-                                    data[1] = (byte)(new1 >> 8);
-                                    data[2] = (byte)(new1 & 0xFF);
+                                    data[1] = (byte)(alarmDelay >> 8);
+                                    data[2] = (byte)(alarmDelay & 0xFF);
                                     msg = new QueueMessage(targetBoard, 0x14, data);
                                     this.outboundMessageList.Add(msg);
 
                                     // ALARM 2
                                     data = new byte[3];
                                     data[0] = 0x15;
-                                    data[1] = (byte)(new1 >> 8);
-                                    data[2] = (byte)(new1 & 0xFF);
+                                    data[1] = (byte)(alarmDelay >> 8);
+                                    data[2] = (byte)(alarmDelay & 0xFF);
                                     msg = new QueueMessage(targetBoard, 0x14, data);
                                     this.outboundMessageList.Add(msg);
                                 }
@@ -3126,23 +3096,21 @@ namespace DustToolTest
 
                                 if (!float.IsNaN(flowData.At4mA))
                                 {
-                                    float newVar = flowData.At4mA;
                                     byte[] outData = new byte[5];
                                     outData[0] = 0xAE;
-                                    byte[] numArray = BitConverter.GetBytes(newVar);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 1, 4);
+                                    byte[] valueBytes = BitConverter.GetBytes(flowData.At4mA);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                 }
                                 if (!float.IsNaN(flowData.At20mA))
                                 {
-                                    float newVar = flowData.At20mA;
                                     byte[] outData = new byte[5];
                                     outData[0] = 0xAF;
-                                    byte[] numArray = BitConverter.GetBytes(newVar);
-                                    Array.Reverse(numArray);
-                                    Array.Copy(numArray, 0, outData, 1, 4);
+                                    byte[] valueBytes = BitConverter.GetBytes(flowData.At20mA);
+                                    Array.Reverse(valueBytes);
+                                    Array.Copy(valueBytes, 0, outData, 1, 4);
                                     msg = new QueueMessage(targetBoard, 0x14, outData);
                                     this.outboundMessageList.Add(msg);
                                 }
@@ -3173,8 +3141,7 @@ namespace DustToolTest
                             }
                         case CommandType.ClearRoutingTable:
                             {
-                                byte[] data = null;
-                                msg = new QueueMessage(targetBoard, 0x09, data);
+                                msg = new QueueMessage(targetBoard, 0x09, null);
                                 this.outboundMessageList.Add(msg);
 
                                 this.Network.FirstDevice.PropertiesToSearch.Add("ConnectedDeviceCount");
@@ -3246,11 +3213,11 @@ namespace DustToolTest
                                 outData[0] = 0x09;
                                 for (int i = 0; i < calib.MultiPointCount; i++)
                                 {
-                                    int second = (1 + (4 * i));
-                                    outData[second] = (byte)(calib.MultiPointX[i] >> 24);
-                                    outData[second + 1] = (byte)(calib.MultiPointX[i] >> 16);
-                                    outData[second + 2] = (byte)(calib.MultiPointX[i] >> 8);
-                                    outData[second + 3] = (byte)(calib.MultiPointX[i] & 0xFF);
+                                    int datIndex = (1 + (4 * i));
+                                    outData[datIndex] = (byte)(calib.MultiPointX[i] >> 24);
+                                    outData[datIndex + 1] = (byte)(calib.MultiPointX[i] >> 16);
+                                    outData[datIndex + 2] = (byte)(calib.MultiPointX[i] >> 8);
+                                    outData[datIndex + 3] = (byte)(calib.MultiPointX[i] & 0xFF);
                                 }
                                 msg = new QueueMessage(targetBoard, 0x14, outData);
                                 this.outboundMessageList.Add(msg);
@@ -3260,11 +3227,11 @@ namespace DustToolTest
                                 outData[0] = 0x0A;
                                 for (int i = 0; i < calib.MultiPointCount; i++)
                                 {
-                                    int second = (1 + (4 * i));
-                                    outData[second] = (byte)(calib.MultiPointY[i] >> 24);
-                                    outData[second + 1] = (byte)(calib.MultiPointY[i] >> 16);
-                                    outData[second + 2] = (byte)(calib.MultiPointY[i] >> 8);
-                                    outData[second + 3] = (byte)(calib.MultiPointY[i] & 0xFF);
+                                    int datIndex = (1 + (4 * i));
+                                    outData[datIndex] = (byte)(calib.MultiPointY[i] >> 24);
+                                    outData[datIndex + 1] = (byte)(calib.MultiPointY[i] >> 16);
+                                    outData[datIndex + 2] = (byte)(calib.MultiPointY[i] >> 8);
+                                    outData[datIndex + 3] = (byte)(calib.MultiPointY[i] & 0xFF);
                                 }
                                 msg = new QueueMessage(targetBoard, 0x14, outData);
                                 this.outboundMessageList.Add(msg);
@@ -3295,17 +3262,17 @@ namespace DustToolTest
 
                                 byte[] outData = new byte[5];
                                 outData[0] = 0xA7;
-                                byte[] numArray = BitConverter.GetBytes(regressionA);
-                                Array.Reverse(numArray);
-                                Array.Copy(numArray, 0, outData, 1, 4);
+                                byte[] valueBytes = BitConverter.GetBytes(regressionA);
+                                Array.Reverse(valueBytes);
+                                Array.Copy(valueBytes, 0, outData, 1, 4);
                                 msg = new QueueMessage(targetBoard, 0x14, outData);
                                 this.outboundMessageList.Add(msg);
 
                                 outData = new byte[5];
                                 outData[0] = 0xA8;
-                                numArray = BitConverter.GetBytes(regressionB);
-                                Array.Reverse(numArray);
-                                Array.Copy(numArray, 0, outData, 1, 4);
+                                valueBytes = BitConverter.GetBytes(regressionB);
+                                Array.Reverse(valueBytes);
+                                Array.Copy(valueBytes, 0, outData, 1, 4);
                                 msg = new QueueMessage(targetBoard, 0x14, outData);
                                 this.outboundMessageList.Add(msg);
 
@@ -3475,12 +3442,12 @@ namespace DustToolTest
                             }
                         case CommandType.SaveUsart0:
                             {
-                                bool option0 = (bool)cmd.Data[0];
-                                bool option1 = (bool)cmd.Data[1];
-                                byte[] data = new byte[] { 0x01, (byte)(option1 ? 0x01 : 0x00) };
+                                bool snt = (bool)cmd.Data[0];
+                                bool text = (bool)cmd.Data[1];
+                                byte[] data = new byte[] { 0x01, (byte)(text ? 0x01 : 0x00) };
                                 msg = new QueueMessage(targetBoard, 0x17, data);
                                 this.outboundMessageList.Add(msg);
-                                data = new byte[] { 0x03, (byte)(option0 ? 0x01 : 0x00) };
+                                data = new byte[] { 0x03, (byte)(snt ? 0x01 : 0x00) };
                                 msg = new QueueMessage(targetBoard, 0x17, data);
                                 this.outboundMessageList.Add(msg);
                                 data = new byte[] { 0x04, 0x01 };
@@ -3815,8 +3782,7 @@ namespace DustToolTest
                             {
                                 // The ID is written big-endian.
                                 ushort id = (ushort)cmd.Data[0];
-                                byte[] data = new byte[2];
-                                data = BitConverter.GetBytes(id);
+                                byte[] data = BitConverter.GetBytes(id);
                                 Array.Reverse(data);
                                 msg = new QueueMessage(targetBoard, 0x0F, data);
                                 this.outboundMessageList.Add(msg);
@@ -3859,8 +3825,7 @@ namespace DustToolTest
                             }
                         case CommandType.SensitivitySave:
                             {
-                                Int32 value = (int)cmd.Data[0];
-                                msg = new QueueMessage(targetBoard, 0x0E, new byte[1] { Convert.ToByte(value)});
+                                msg = new QueueMessage(targetBoard, 0x0E, new byte[1] { Convert.ToByte((int)cmd.Data[0])});
                                 this.outboundMessageList.Add(msg);
                                 break;
                             }
@@ -3925,11 +3890,10 @@ namespace DustToolTest
                         case CommandType.SaveZeroSpan:
                             {
                                 UInt16 time = (UInt16)cmd.Data[0];
-                                byte[] temp = new byte[2];
-                                temp = BitConverter.GetBytes(time);
-                                Array.Reverse(temp);
+                                byte[] timeBytes = BitConverter.GetBytes(time);
+                                Array.Reverse(timeBytes);
                                 byte[] data = new byte[3] { 0xA3, 0, 0 };
-                                Array.Copy(temp, 0, data, 1, 2);
+                                Array.Copy(timeBytes, 0, data, 1, 2);
                                 msg = new QueueMessage(targetBoard, 0x14, data);
                                 this.outboundMessageList.Add(msg);
                                 if (cmd.SaveToFlash)
@@ -3967,23 +3931,23 @@ namespace DustToolTest
                                 float cmdmA = (float)cmd.Data[2];
                                 byte[] outData = new byte[9];
                                 outData[0] = 0xCA;
-                                byte[] numArray = BitConverter.GetBytes(cmdA);
-                                Array.Reverse(numArray);
-                                Array.Copy(numArray, 0, outData, 1, 4);
-                                byte[] numArray2 = BitConverter.GetBytes(cmdB);
-                                Array.Reverse(numArray2);
-                                Array.Copy(numArray2, 0, outData, 5, 4);
+                                byte[] valueBytes = BitConverter.GetBytes(cmdA);
+                                Array.Reverse(valueBytes);
+                                Array.Copy(valueBytes, 0, outData, 1, 4);
+                                byte[] secondValueBytes = BitConverter.GetBytes(cmdB);
+                                Array.Reverse(secondValueBytes);
+                                Array.Copy(secondValueBytes, 0, outData, 5, 4);
                                 msg = new QueueMessage(targetBoard, 0x14, outData);
                                 this.outboundMessageList.Add(msg);
 
                                 outData = new byte[9];
                                 outData[0] = 0xCB;
-                                numArray = BitConverter.GetBytes(dev.AutoSetupFactor_mAL);
-                                Array.Reverse(numArray);
-                                Array.Copy(numArray, 0, outData, 1, 4);
-                                numArray2 = BitConverter.GetBytes(cmdmA);
-                                Array.Reverse(numArray2);
-                                Array.Copy(numArray2, 0, outData, 5, 4);
+                                valueBytes = BitConverter.GetBytes(dev.AutoSetupFactor_mAL);
+                                Array.Reverse(valueBytes);
+                                Array.Copy(valueBytes, 0, outData, 1, 4);
+                                secondValueBytes = BitConverter.GetBytes(cmdmA);
+                                Array.Reverse(secondValueBytes);
+                                Array.Copy(secondValueBytes, 0, outData, 5, 4);
                                 msg = new QueueMessage(targetBoard, 0x14, outData);
                                 this.outboundMessageList.Add(msg);
 
@@ -3992,8 +3956,7 @@ namespace DustToolTest
                             }
                         case CommandType.ReadAutoSetup:
                             {
-                                byte[] data = new byte[0];
-                                data = new byte[2] { 0x01, 0xCA };
+                                byte[] data = new byte[2] { 0x01, 0xCA };
                                 msg = new QueueMessage(targetBoard, 0x15, data);
                                 this.outboundMessageList.Add(msg);
                                 data = new byte[2] { 0x01, 0xCB };

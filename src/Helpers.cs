@@ -6,7 +6,7 @@ namespace DustToolTest
         /// Maps a numeric baud rate to the Baud enum; any value not listed, including zero or
         /// negative, falls back to 38400.
         /// </summary>
-        public static Baud intToBBaud(int val)
+        public static Baud IntToBaud(int val)
         {
             switch (val)
             {
