@@ -30,14 +30,14 @@ namespace DustToolTest
                 binary = value;
                 // Bit layout: 1 enabled, 2 text, 4 Modbus, 8 SNT, 16 master, 32 slave, 64 PC
                 // connected, 128 raw protocol; e.g. 5 sets Enabled and Modbus only.
-                Enabled = (object)((value & 1) > 0);
-                Text = (object)((value & 2) > 0);
-                Modbus = (object)((value & 4) > 0);
-                SNT = (object)((value & 8) > 0);
-                Master = (object)((value & 16) > 0);
-                Slave = (object)((value & 32) > 0);
-                PCConnected = (object)((value & 64) > 0);
-                ProtocolRaw = (object)((value & 128) > 0);
+                Enabled = (value & 1) > 0;
+                Text = (value & 2) > 0;
+                Modbus = (value & 4) > 0;
+                SNT = (value & 8) > 0;
+                Master = (value & 16) > 0;
+                Slave = (value & 32) > 0;
+                PCConnected = (value & 64) > 0;
+                ProtocolRaw = (value & 128) > 0;
                 Console.WriteLine("Channel set up");
             }
         }
@@ -72,13 +72,13 @@ namespace DustToolTest
             // null; the other flags are then cleared to null explicitly.
             ChannelBinaryValue = 0;
             Type = channel;
-            Text = (object)null;
-            Modbus = (object)null;
-            SNT = (object)null;
-            Master = (object)null;
-            Slave = (object)null;
-            PCConnected = (object)null;
-            ProtocolRaw = (object)null;
+            Text = null;
+            Modbus = null;
+            SNT = null;
+            Master = null;
+            Slave = null;
+            PCConnected = null;
+            ProtocolRaw = null;
             BaudRate = Baud.b38400;
             Parity = Parity.none;
             StopBits = StopBits.one;

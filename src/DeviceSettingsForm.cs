@@ -120,11 +120,11 @@ namespace DustToolTest
 
             ParametersToReadDictionary = new Dictionary<string, string>();
 
-            // hasMutiPoint accepts either the "DumoPro" family name or an AppId from 6300 to 6499,
+            // hasMultiPoint accepts either the "DumoPro" family name or an AppId from 6300 to 6499,
             // while isDumoPro looks only at the AppId. A device named "DumoPro" with AppId 6500
             // therefore shows the multipoint rows but not the flow rows. Both name checks are
             // exact, case-sensitive matches.
-            bool hasMutiPoint = (dev.FamilyName == "DumoPro" || (dev.AppId >= 6300 && dev.AppId < 6500));
+            bool hasMultiPoint = (dev.FamilyName == "DumoPro" || (dev.AppId >= 6300 && dev.AppId < 6500));
             bool isDumoPro = (dev.AppId >= 6300 && dev.AppId < 6500);
             bool isRouter = (dev.FamilyName == "Router");
 
@@ -162,9 +162,9 @@ namespace DustToolTest
 
 
                     case "RegressionA":
-                        textBox_5_RegressionA.Visible = hasMutiPoint;
-                        textBox_5_RegressionAFile.Visible = hasMutiPoint;
-                        if (hasMutiPoint)
+                        textBox_5_RegressionA.Visible = hasMultiPoint;
+                        textBox_5_RegressionAFile.Visible = hasMultiPoint;
+                        if (hasMultiPoint)
                         {
                             // Provisional only; the RegressionB case sets the final checked and
                             // enabled state for the regression row.
@@ -181,9 +181,9 @@ namespace DustToolTest
                         
                         break;
                     case "RegressionB":
-                        textBox_5_RegressionB.Visible = hasMutiPoint;
-                        textBox_5_RegressionBFile.Visible = hasMutiPoint;
-                        if (hasMutiPoint)
+                        textBox_5_RegressionB.Visible = hasMultiPoint;
+                        textBox_5_RegressionBFile.Visible = hasMultiPoint;
+                        if (hasMultiPoint)
                         {
                             textBox_5_RegressionB.Text = "B: " + dev.RegressionB;
                             textBox_5_RegressionBFile.Text = "B: " + kvp.Value;
@@ -198,7 +198,7 @@ namespace DustToolTest
                         // decides. The device value goes through its default ToString while the
                         // file text is used verbatim, so one number written with different digits,
                         // such as "1.5" against "1.50", can count as a difference.
-                        greenBackground = hasMutiPoint && (!textBox_5_RegressionA.Text.Equals(textBox_5_RegressionAFile.Text) || !textBox_5_RegressionB.Text.Equals(textBox_5_RegressionBFile.Text));
+                        greenBackground = hasMultiPoint && (!textBox_5_RegressionA.Text.Equals(textBox_5_RegressionAFile.Text) || !textBox_5_RegressionB.Text.Equals(textBox_5_RegressionBFile.Text));
                         checkBox_5_Regression.Enabled = greenBackground;
                         // The handlers are already wired by InitializeComponent, so setting
                         // Checked here runs CheckedChanged, but only when the value actually
@@ -221,9 +221,9 @@ namespace DustToolTest
 
                     case "MultiCalibration":
 
-                        textBox_2_MultipointEnabled.Visible = hasMutiPoint;
-                        textBox_2_MultipointEnabledFile.Visible = hasMutiPoint;
-                        if (hasMutiPoint)
+                        textBox_2_MultipointEnabled.Visible = hasMultiPoint;
+                        textBox_2_MultipointEnabledFile.Visible = hasMultiPoint;
+                        if (hasMultiPoint)
                         {
                             textBox_2_MultipointEnabled.Text = dev.MultiCalibration.ToString().ToLower();
                             // Both sides are lowercased, so "True", "TRUE" and "true" in the file
@@ -236,7 +236,7 @@ namespace DustToolTest
                             textBox_2_MultipointEnabledFile.Text = "";
                         }
 
-                        greenBackground = hasMutiPoint && !textBox_2_MultipointEnabled.Text.Equals(textBox_2_MultipointEnabledFile.Text);
+                        greenBackground = hasMultiPoint && !textBox_2_MultipointEnabled.Text.Equals(textBox_2_MultipointEnabledFile.Text);
                         checkBox_2_CalibrationEnabled.Enabled = greenBackground;
                         checkBox_2_CalibrationEnabled.Checked = greenBackground;
                         textBox_2_MultipointEnabled.BackColor = greenBackground ? SystemColors.Window : Color.LightGreen;
@@ -246,9 +246,9 @@ namespace DustToolTest
 
                     case "MultiPointCount":
 
-                        textBox_3_MultipointCount.Visible = hasMutiPoint;
-                        textBox_3_MultipointCountFile.Visible = hasMutiPoint;
-                        if (hasMutiPoint)
+                        textBox_3_MultipointCount.Visible = hasMultiPoint;
+                        textBox_3_MultipointCountFile.Visible = hasMultiPoint;
+                        if (hasMultiPoint)
                         {
                             textBox_3_MultipointCount.Text = dev.MultipointCount.ToString();
                             // Shown but not compared here; it is written whenever the mg
@@ -264,9 +264,9 @@ namespace DustToolTest
 
                     case "MultiPointXValues":
 
-                        textBox_4_MultipointXValues.Visible = hasMutiPoint;
-                        textBox_4_MultipointXValuesFile.Visible = hasMutiPoint;
-                        if (hasMutiPoint)
+                        textBox_4_MultipointXValues.Visible = hasMultiPoint;
+                        textBox_4_MultipointXValuesFile.Visible = hasMultiPoint;
+                        if (hasMultiPoint)
                         {
                             // The device array is joined with "-" and compared to the file text
                             // as-is, so the file must hold the same hyphen-joined form with the
@@ -284,9 +284,9 @@ namespace DustToolTest
 
                     case "MultiPointYValues":
 
-                        textBox_4_MultipointYValues.Visible = hasMutiPoint;
-                        textBox_4_MultipointYValuesFile.Visible = hasMutiPoint;
-                        if (hasMutiPoint)
+                        textBox_4_MultipointYValues.Visible = hasMultiPoint;
+                        textBox_4_MultipointYValuesFile.Visible = hasMultiPoint;
+                        if (hasMultiPoint)
                         {
                             textBox_4_MultipointYValues.Text = string.Join("-", dev.MultipointYValues);
                             textBox_4_MultipointYValuesFile.Text = kvp.Value;
@@ -297,7 +297,7 @@ namespace DustToolTest
                             textBox_4_MultipointYValuesFile.Text = "";
                         }
 
-                        greenBackground = hasMutiPoint && 
+                        greenBackground = hasMultiPoint && 
                             (!textBox_4_MultipointXValues.Text.Equals(textBox_4_MultipointXValuesFile.Text) ||
                             !textBox_4_MultipointYValues.Text.Equals(textBox_4_MultipointYValuesFile.Text));
 

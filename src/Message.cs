@@ -41,9 +41,9 @@ namespace DustToolTest
                 NetworkId = data[7];        //           5            {0x05}
                 // The frame id is three bytes, most significant first. For example, bytes 0x01
                 // 0x02 0x03 give 0x010203, which is 66051.
-                FrameId = (int)(data[8] << 16) + (int)(data[9] << 8) + data[10];    // [8++]
+                FrameId = (data[8] << 16) + (data[9] << 8) + data[10];
                 Type = data[11];        //           70           {0x46}
-                Length = data[12];      //           88           {0x58}   // [13++]
+                Length = data[12];      //           88           {0x58}
                 Data = new byte[Length];
                 for (int i = 0; i < Length; i++)
                 {

@@ -114,16 +114,16 @@ namespace DustToolTest
         public List<Device> NetworkDeviceList()
         {
             // Get Network device list
-            List<Device> DeviceDictionaryNetworkToAdd = new List<Device>();
+            List<Device> devices = new List<Device>();
 
             // Only devices that have an ID entry are returned, in dictionary order. Two IDs that
             // point at one address give that device twice.
             for (int i = 0; i < DeviceList.Count; i++)
             {
-                DeviceDictionaryNetworkToAdd.Add(DeviceArray[DeviceList[i]]);
+                devices.Add(DeviceArray[DeviceList[i]]);
             }
 
-            return DeviceDictionaryNetworkToAdd;
+            return devices;
         }
     }
 }

@@ -34,16 +34,16 @@ namespace DustToolTest
         /// </summary>
         public static double Neville_(double[] x, double[] y, double xi)
         {
-            int num = x.Length;
-            double[,] numArray = new double[num, num];
-            for (int index = 0; index < num; ++index)
-                numArray[index, 0] = y[index];
-            for (int index1 = 1; index1 < num; ++index1)
+            int n = x.Length;
+            double[,] table = new double[n, n];
+            for (int index = 0; index < n; ++index)
+                table[index, 0] = y[index];
+            for (int col = 1; col < n; ++col)
             {
-                for (int index2 = index1; index2 < num; ++index2)
-                    numArray[index2, index1] = ((xi - x[index2 - index1]) * numArray[index2, index1 - 1] - (xi - x[index2]) * numArray[index2 - 1, index1 - 1]) / (x[index2] - x[index2 - index1]);
+                for (int row = col; row < n; ++row)
+                    table[row, col] = ((xi - x[row - col]) * table[row, col - 1] - (xi - x[row]) * table[row - 1, col - 1]) / (x[row] - x[row - col]);
             }
-            return numArray[num - 1, num - 1];
+            return table[n - 1, n - 1];
         }
 
         /// <summary>
@@ -52,25 +52,25 @@ namespace DustToolTest
         /// </summary>
         public double dNeville(double x, double[] xv, double[] yv, int size)
         {
-            double[][] numArray = new double[size][];
+            double[][] table = new double[size][];
             for (int index = 0; index < size; ++index)
             {
-                numArray[index] = new double[size];
-                numArray[index][0] = yv[index];
+                table[index] = new double[size];
+                table[index][0] = yv[index];
             }
 
-            for (int index1 = 1; index1 < size; ++index1)
+            for (int col = 1; col < size; ++col)
             {
-                for (int index2 = index1; index2 < size; ++index2)
+                for (int row = col; row < size; ++row)
                 {
-                    if (System.Math.Abs(xv[index2] - xv[index2 - index1]) < 0.001)
+                    if (System.Math.Abs(xv[row] - xv[row - col]) < 0.001)
                         return 0.0;
-                    numArray[index2][index1] = (x - xv[index2 - index1]) * numArray[index2][index1 - 1] - (x - xv[index2]) * numArray[index2 - 1][index1 - 1];
-                    numArray[index2][index1] = numArray[index2][index1] / (xv[index2] - xv[index2 - index1]);
+                    table[row][col] = (x - xv[row - col]) * table[row][col - 1] - (x - xv[row]) * table[row - 1][col - 1];
+                    table[row][col] = table[row][col] / (xv[row] - xv[row - col]);
                 }
             }
 
-            return numArray[size - 1][size - 1];
+            return table[size - 1][size - 1];
         }
 
         /// <summary>
@@ -93,23 +93,23 @@ namespace DustToolTest
             // (10,20) map 5 to 10.
             if (size == 1)
             {
-                double[] yv1 = new double[2] { 0.0, xv[0] };
-                double[] yv2 = new double[2] { 0.0, yv[0] };
-                values[0] = dNeville(x, yv1, yv2, 2);
-                values[1] = dNeville(x, yv1, yv2, 2);
-                values[2] = dNeville(x, yv1, yv2, 2);
-                return dNeville(x, yv1, yv2, 2);
+                double[] lineX = new double[2] { 0.0, xv[0] };
+                double[] lineY = new double[2] { 0.0, yv[0] };
+                values[0] = dNeville(x, lineX, lineY, 2);
+                values[1] = dNeville(x, lineX, lineY, 2);
+                values[2] = dNeville(x, lineX, lineY, 2);
+                return dNeville(x, lineX, lineY, 2);
             }
 
             // Below the first point, extrapolate linearly from the first two points.
             if (x < xv[0])
             {
-                double[] yv1 = new double[2] { xv[0], xv[1] };
-                double[] yv2 = new double[2] { yv[0], yv[1] };
-                values[0] = dNeville(x, yv1, yv2, 2);
-                values[1] = dNeville(x, yv1, yv2, 2);
-                values[2] = dNeville(x, yv1, yv2, 2);
-                return dNeville(x, yv1, yv2, 2);
+                double[] lineX = new double[2] { xv[0], xv[1] };
+                double[] lineY = new double[2] { yv[0], yv[1] };
+                values[0] = dNeville(x, lineX, lineY, 2);
+                values[1] = dNeville(x, lineX, lineY, 2);
+                values[2] = dNeville(x, lineX, lineY, 2);
+                return dNeville(x, lineX, lineY, 2);
             }
 
             // Between the first two points, blend a linear fit with a quadratic over the first
@@ -117,13 +117,13 @@ namespace DustToolTest
             // the quadratic.
             if (x < xv[1] && size > 2)
             {
-                double[] numArray1 = new double[3] { xv[0], xv[1], xv[2] };
-                double[] numArray2 = new double[3] { yv[0], yv[1], yv[2] };
-                double num = (x - xv[0]) / (xv[1] - xv[0]);
-                values[0] = (1.0 - num) * dNeville(x, numArray1, numArray2, 2) + num * dNeville(x, numArray1, numArray2, 3);
-                values[1] = dNeville(x, numArray1, numArray2, 2);
-                values[2] = dNeville(x, numArray1, numArray2, 3);
-                return (1.0 - num) * dNeville(x, numArray1, numArray2, 2) + num * dNeville(x, numArray1, numArray2, 3);
+                double[] windowX = new double[3] { xv[0], xv[1], xv[2] };
+                double[] windowY = new double[3] { yv[0], yv[1], yv[2] };
+                double weight = (x - xv[0]) / (xv[1] - xv[0]);
+                values[0] = (1.0 - weight) * dNeville(x, windowX, windowY, 2) + weight * dNeville(x, windowX, windowY, 3);
+                values[1] = dNeville(x, windowX, windowY, 2);
+                values[2] = dNeville(x, windowX, windowY, 3);
+                return (1.0 - weight) * dNeville(x, windowX, windowY, 2) + weight * dNeville(x, windowX, windowY, 3);
             }
 
             // In the middle, find the first point at or above x, then blend the quadratics ending
@@ -133,40 +133,40 @@ namespace DustToolTest
                 int index = 2;
                 while (x > xv[index])
                     ++index;
-                double[] numArray1 = new double[3] { xv[index - 2], xv[index - 1], xv[index] };
-                double[] numArray2 = new double[3] { yv[index - 2], yv[index - 1], yv[index] };
-                double[] numArray3 = new double[3] { xv[index - 1], xv[index], xv[index + 1] };
-                double[] numArray4 = new double[3] { yv[index - 1], yv[index], yv[index + 1] };
-                double num = (x - xv[index - 1]) / (xv[index] - xv[index - 1]);
-                values[0] = (1.0 - num) * dNeville(x, numArray1, numArray2, 3) + num * dNeville(x, numArray3, numArray4, 3);
-                values[1] = dNeville(x, numArray1, numArray2, 3);
-                values[2] = dNeville(x, numArray3, numArray4, 3);
-                return (1.0 - num) * dNeville(x, numArray1, numArray2, 3) + num * dNeville(x, numArray3, numArray4, 3);
+                double[] windowX = new double[3] { xv[index - 2], xv[index - 1], xv[index] };
+                double[] windowY = new double[3] { yv[index - 2], yv[index - 1], yv[index] };
+                double[] nextX = new double[3] { xv[index - 1], xv[index], xv[index + 1] };
+                double[] nextY = new double[3] { yv[index - 1], yv[index], yv[index + 1] };
+                double weight = (x - xv[index - 1]) / (xv[index] - xv[index - 1]);
+                values[0] = (1.0 - weight) * dNeville(x, windowX, windowY, 3) + weight * dNeville(x, nextX, nextY, 3);
+                values[1] = dNeville(x, windowX, windowY, 3);
+                values[2] = dNeville(x, nextX, nextY, 3);
+                return (1.0 - weight) * dNeville(x, windowX, windowY, 3) + weight * dNeville(x, nextX, nextY, 3);
             }
 
             // Between the last two points, blend the last quadratic into a linear fit, mirroring
             // the lower end.
             if (x < xv[size - 1] && size > 2)
             {
-                double[] numArray1 = new double[3] { xv[size - 3], xv[size - 2], xv[size - 1] };
-                double[] numArray2 = new double[3] { yv[size - 3], yv[size - 2], yv[size - 1] };
-                double[] numArray3 = new double[2] { xv[size - 2], xv[size - 1] };
-                double[] numArray4 = new double[2] { yv[size - 2], yv[size - 1] };
-                double num = (x - xv[size - 2]) / (xv[size - 1] - xv[size - 2]);
-                values[0] = (1.0 - num) * dNeville(x, numArray1, numArray2, 3) + num * dNeville(x, numArray3, numArray4, 2);
-                values[1] = dNeville(x, numArray1, numArray2, 3);
-                values[2] = dNeville(x, numArray3, numArray4, 2);
-                return (1.0 - num) * dNeville(x, numArray1, numArray2, 3) + num * dNeville(x, numArray3, numArray4, 2);
+                double[] windowX = new double[3] { xv[size - 3], xv[size - 2], xv[size - 1] };
+                double[] windowY = new double[3] { yv[size - 3], yv[size - 2], yv[size - 1] };
+                double[] lineX = new double[2] { xv[size - 2], xv[size - 1] };
+                double[] lineY = new double[2] { yv[size - 2], yv[size - 1] };
+                double weight = (x - xv[size - 2]) / (xv[size - 1] - xv[size - 2]);
+                values[0] = (1.0 - weight) * dNeville(x, windowX, windowY, 3) + weight * dNeville(x, lineX, lineY, 2);
+                values[1] = dNeville(x, windowX, windowY, 3);
+                values[2] = dNeville(x, lineX, lineY, 2);
+                return (1.0 - weight) * dNeville(x, windowX, windowY, 3) + weight * dNeville(x, lineX, lineY, 2);
             }
 
             // At or above the last point, or between the only two points, go linearly through the
             // last two points.
-            double[] yv3 = new double[2] { xv[size - 2], xv[size - 1] };
-            double[] yv4 = new double[2] { yv[size - 2], yv[size - 1] };
-            values[0] = dNeville(x, yv3, yv4, 2);
-            values[1] = dNeville(x, yv3, yv4, 2);
-            values[2] = dNeville(x, yv3, yv4, 2);
-            return dNeville(x, yv3, yv4, 2);
+            double[] lastX = new double[2] { xv[size - 2], xv[size - 1] };
+            double[] lastY = new double[2] { yv[size - 2], yv[size - 1] };
+            values[0] = dNeville(x, lastX, lastY, 2);
+            values[1] = dNeville(x, lastX, lastY, 2);
+            values[2] = dNeville(x, lastX, lastY, 2);
+            return dNeville(x, lastX, lastY, 2);
         }
 
         /// <summary>
@@ -176,22 +176,22 @@ namespace DustToolTest
         /// </summary>
         public void vSpline(double[] x, double[] y, int n, double[] y2)
         {
-            double[] numArray = new double[n - 1];
-            y2[0] = numArray[0] = 0.0;
+            double[] u = new double[n - 1];
+            y2[0] = u[0] = 0.0;
             for (int index = 1; index < n - 1; ++index)
             {
-                double num1 = (x[index] - x[index - 1]) / (x[index + 1] - x[index - 1]);
-                double num2 = num1 * y2[index - 1] + 2.0;
-                y2[index] = (num1 - 1.0) / num2;
-                numArray[index] = (y[index + 1] - y[index]) / (x[index + 1] - x[index]) - (y[index] - y[index - 1]) / (x[index] - x[index - 1]);
-                numArray[index] = (6.0 * numArray[index] / (x[index + 1] - x[index - 1]) - num1 * numArray[index - 1]) / num2;
+                double sig = (x[index] - x[index - 1]) / (x[index + 1] - x[index - 1]);
+                double p = sig * y2[index - 1] + 2.0;
+                y2[index] = (sig - 1.0) / p;
+                u[index] = (y[index + 1] - y[index]) / (x[index + 1] - x[index]) - (y[index] - y[index - 1]) / (x[index] - x[index - 1]);
+                u[index] = (6.0 * u[index] / (x[index + 1] - x[index - 1]) - sig * u[index - 1]) / p;
             }
 
-            double num3 = 0.0;
-            double num4 = 0.0;
-            y2[n - 1] = (num4 - num3 * numArray[n - 2]) / (num3 * y2[n - 2] + 1.0);
+            double qn = 0.0;
+            double un = 0.0;
+            y2[n - 1] = (un - qn * u[n - 2]) / (qn * y2[n - 2] + 1.0);
             for (int index = n - 2; index >= 0; --index)
-                y2[index] = y2[index] * y2[index + 1] + numArray[index];
+                y2[index] = y2[index] * y2[index + 1] + u[index];
         }
 
         /// <summary>
@@ -200,23 +200,23 @@ namespace DustToolTest
         /// </summary>
         public bool bSplint(double[] xa, double[] ya, double[] y2a, int n, double x)
         {
-            int index1 = 0;
-            int index2 = n - 1;
-            while (index2 - index1 > 1)
+            int klo = 0;
+            int khi = n - 1;
+            while (khi - klo > 1)
             {
-                int index3 = index2 + index1 >> 1;
-                if (xa[index3] > x)
-                    index2 = index3;
+                int k = khi + klo >> 1;
+                if (xa[k] > x)
+                    khi = k;
                 else
-                    index1 = index3;
+                    klo = k;
             }
 
-            double num1 = xa[index2] - xa[index1];
-            if (num1 < 0.001)
+            double h = xa[khi] - xa[klo];
+            if (h < 0.001)
                 return false;
-            double num2 = (xa[index2] - x) / num1;
-            double num3 = (x - xa[index1]) / num1;
-            Y = num2 * ya[index1] + num3 * ya[index2] + ((num2 * num2 * num2 - num2) * y2a[index1] + (num3 * num3 * num3 - num3) * y2a[index2]) * (num1 * num1) / 6.0;
+            double a = (xa[khi] - x) / h;
+            double b = (x - xa[klo]) / h;
+            Y = a * ya[klo] + b * ya[khi] + ((a * a * a - a) * y2a[klo] + (b * b * b - b) * y2a[khi]) * (h * h) / 6.0;
             return true;
         }
     }
