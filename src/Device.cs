@@ -379,12 +379,12 @@ namespace DustToolTest {
         }
 
         /// <summary>
-        /// Writes "Key: value" lines. ReadDeviceParametersFromCSV splits each line on the first ":
+        /// Writes "Key: value" lines. ReadDeviceParametersFromFile splits each line on the first ":
         /// " pair, so values must not contain ": ". Arrays are joined with '-', so a negative array
         /// entry would add a split point on reload. Numbers use the current culture, and the reader
         /// parses with the same culture.
         /// </summary>
-        public void SaveDeviceParametersToCSV() {
+        public void SaveDeviceParametersToFile() {
             StringBuilder sb = new StringBuilder("");
             sb.AppendLine("AppID: " + AppId.ToString());
             sb.AppendLine("DevType: " + Type.ToString());
@@ -451,7 +451,7 @@ namespace DustToolTest {
         /// "leave unchanged". Scaled entries are returned as ints: multipoint Y and mA Y values
         /// ×100, mA X values ×100 when multi-calibration applies, and averaging time ×10.
         /// </summary>
-        public object[] ReadDeviceParametersFromCSV() {
+        public object[] ReadDeviceParametersFromFile() {
             object[] values = new object[34] {
         null, null, null, null, null, null, null, null,
         null, null, null, null, null, null, null, null,
@@ -479,8 +479,8 @@ namespace DustToolTest {
                         {
                             // Only the text before the first ": " and the text between the first
                             // and second ": " are kept. Anything after a second ": " is dropped.
-                            string[] splitted = s.Split(new string[] { ": " }, StringSplitOptions.None);
-                            result_dict.Add(splitted[0], splitted[1]);   
+                            string[] parts = s.Split(new string[] { ": " }, StringSplitOptions.None);
+                            result_dict.Add(parts[0], parts[1]);   
                         }
                     }
 
@@ -686,8 +686,7 @@ namespace DustToolTest {
         }
 
         public void CalculateMAFunction() {
-            string result = "";
-            mAFunction = result;
+            mAFunction = "";
         }
 
         /// <summary>

@@ -60,8 +60,6 @@ namespace DustToolTest
         private void button_ListAdd_Click(object sender, EventArgs e)
         {
             bool multiPoint = ((Button)sender).Name == "button_MultipointAdd";
-            if (multiPoint) { _ = this.listBox_CalibrationIEU; }
-            else { _ = this.listBox_mACalibrationMeasurement; }
 
             TextBox textBoxX, textBoxY;
 
@@ -112,21 +110,21 @@ namespace DustToolTest
         private void CalibrationRemovePoint(bool multiPoint, int index)
         {
             TextBox X, Y;
-            ListBox list_1, list_2;
-            if (multiPoint) { list_1 = this.listBox_CalibrationIEU; list_2 = this.listBox_CalibrationMG; X = this.textBox_Calibration_MultipointValue; Y = this.textBox_Calibration_MultipointMg; }
-            else { list_1 = this.listBox_mACalibrationMeasurement; list_2 = this.listBox_mACalibrationMA; X = this.textBox_Calibration_mAMeasurement; Y = this.textBox_Calibration_mAValue; }
+            ListBox xList, yList;
+            if (multiPoint) { xList = this.listBox_CalibrationIEU; yList = this.listBox_CalibrationMG; X = this.textBox_Calibration_MultipointValue; Y = this.textBox_Calibration_MultipointMg; }
+            else { xList = this.listBox_mACalibrationMeasurement; yList = this.listBox_mACalibrationMA; X = this.textBox_Calibration_mAMeasurement; Y = this.textBox_Calibration_mAValue; }
             X.Text = ""; Y.Text = "";
             // An index of -1 (no selection) or one out of range removes nothing, but the label and
             // chart are still refreshed.
-            if (index >= 0 && index < list_1.Items.Count)
+            if (index >= 0 && index < xList.Items.Count)
             {
-                list_1.Items.RemoveAt(index);
+                xList.Items.RemoveAt(index);
                 // The two list boxes are parallel, so a point must be removed from both at the
                 // same index.
-                list_2.Items.RemoveAt(index);
+                yList.Items.RemoveAt(index);
 
             }
-            UpdateCalibrationLabel(multiPoint, list_1.Items.Count);
+            UpdateCalibrationLabel(multiPoint, xList.Items.Count);
             UpdateCalibrationGraph(multiPoint);
         }
 
@@ -147,22 +145,22 @@ namespace DustToolTest
         private void CalibrationAddPoint(bool multiPoint, string x, string y)
         {
             Console.WriteLine("X: " + x + "\nY: " + y);
-            ListBox list_1, list_2;
-            if (multiPoint) { list_1 = this.listBox_CalibrationIEU; list_2 = this.listBox_CalibrationMG; _ = this.textBox_Calibration_MultipointValue; _ = this.textBox_Calibration_MultipointMg; }
-            else { list_2 = this.listBox_mACalibrationMeasurement; list_1 = this.listBox_mACalibrationMA; _ = this.textBox_Calibration_mAMeasurement; _ = this.textBox_Calibration_mAValue; }
+            ListBox xList, yList;
+            if (multiPoint) { xList = this.listBox_CalibrationIEU; yList = this.listBox_CalibrationMG; }
+            else { yList = this.listBox_mACalibrationMeasurement; xList = this.listBox_mACalibrationMA; }
 
-            String[] current_listmA = new String[list_1.Items.Count]; String[] current_listmg = new String[list_2.Items.Count];
-            list_1.Items.CopyTo(current_listmA, 0); list_2.Items.CopyTo(current_listmg, 0);
+            String[] xItems = new String[xList.Items.Count]; String[] yItems = new String[yList.Items.Count];
+            xList.Items.CopyTo(xItems, 0); yList.Items.CopyTo(yItems, 0);
 
             // Duplicates are found by comparing the formatted text. An existing X only has its
             // paired value replaced, and only after the user confirms.
-            if (current_listmA.Contains(x))
+            if (xItems.Contains(x))
             {
-                for (int i = 0; i < current_listmA.Length; i++)
-                    if (current_listmA[i].Equals(x))
+                for (int i = 0; i < xItems.Length; i++)
+                    if (xItems[i].Equals(x))
                     {
-                        if (MessageBox.Show("Point already exists. \n\nUpdate point " + (i + 1) + " value from " + current_listmg[i].ToString() + " to " + y + "?", "Update point " + (i + 1).ToString() + "?", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                        { list_2.Items[i] = y; list_1.SelectedIndex = -1; }
+                        if (MessageBox.Show("Point already exists. \n\nUpdate point " + (i + 1) + " value from " + yItems[i].ToString() + " to " + y + "?", "Update point " + (i + 1).ToString() + "?", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                        { yList.Items[i] = y; xList.SelectedIndex = -1; }
                         break;
                     }
             }
@@ -172,23 +170,23 @@ namespace DustToolTest
                 // and highest are handled first, and the loop below finds the gap between
                 // neighbours.
                 double numX = Double.Parse(x.Replace(" ", ""));
-                if (current_listmA.Length == 0) { list_1.Items.Add(x); list_2.Items.Add(y); } //No points
-                else if (numX < Double.Parse(current_listmA[0].Replace(" ", ""))) { list_1.Items.Insert(0, x); list_2.Items.Insert(0, y); } //new lowest point
-                else if (numX > Double.Parse(current_listmA.Last().Replace(" ", ""))) { list_1.Items.Add(x); list_2.Items.Add(y); } //new highest point
-                else for (int i = 1; i < current_listmA.Length; i++)
-                        if (numX > Double.Parse(current_listmA[i - 1].Replace(" ", "")) && numX < Double.Parse(current_listmA[i].Replace(" ", ""))) //new middle point
+                if (xItems.Length == 0) { xList.Items.Add(x); yList.Items.Add(y); } //No points
+                else if (numX < Double.Parse(xItems[0].Replace(" ", ""))) { xList.Items.Insert(0, x); yList.Items.Insert(0, y); } //new lowest point
+                else if (numX > Double.Parse(xItems.Last().Replace(" ", ""))) { xList.Items.Add(x); yList.Items.Add(y); } //new highest point
+                else for (int i = 1; i < xItems.Length; i++)
+                        if (numX > Double.Parse(xItems[i - 1].Replace(" ", "")) && numX < Double.Parse(xItems[i].Replace(" ", ""))) //new middle point
                         {
-                            list_1.Items.Insert(i, x); list_2.Items.Insert(i, y); list_1.SelectedIndex = -1;
+                            xList.Items.Insert(i, x); yList.Items.Insert(i, y); xList.SelectedIndex = -1;
                             break;
                         }
             }
-            UpdateCalibrationLabel(multiPoint, list_1.Items.Count);
+            UpdateCalibrationLabel(multiPoint, xList.Items.Count);
             UpdateCalibrationGraph(multiPoint);
         }
 
         private void UpdateCalibrationGraph(bool multiPoint)
         {
-            int test = 0;
+            int debugStep = 0;
             ListBox mobile, analyzer;
             Chart chart;
             if (multiPoint) { mobile = this.listBox_CalibrationIEU; analyzer = this.listBox_CalibrationMG; chart = this.chart_mgCalibration; }
@@ -216,57 +214,57 @@ namespace DustToolTest
                 double[] xArray = new double[mobile.Items.Count];
                 double[] yArray = new double[mobile.Items.Count];
 
-                Console.WriteLine(test++);
+                Console.WriteLine(debugStep++);
                 if (mobile.Items.Count == 1) //one point calibration
                 {
                     // A single point has no curve, so any trendline series left from an earlier
                     // multi-point state is dropped.
                     if (chart.Series.Count > 1) chart.Series.RemoveAt(1);
-                    Console.WriteLine(test++);
-                    double x = Double.Parse(multiPoint ? analyzer.Items[0].ToString().Replace(" ", "") : mobile.Items[0].ToString().Replace(" ", ""));
-                    double mA = Double.Parse(multiPoint ? mobile.Items[0].ToString().Replace(" ", "") : analyzer.Items[0].ToString().Replace(" ", ""));
+                    Console.WriteLine(debugStep++);
+                    double y = Double.Parse(multiPoint ? analyzer.Items[0].ToString().Replace(" ", "") : mobile.Items[0].ToString().Replace(" ", ""));
+                    double x = Double.Parse(multiPoint ? mobile.Items[0].ToString().Replace(" ", "") : analyzer.Items[0].ToString().Replace(" ", ""));
                     Axis xAxis = chart.ChartAreas[0].AxisX;
-                    Console.WriteLine(test++);
+                    Console.WriteLine(debugStep++);
 
 
                     // Minimum is cleared before Maximum is set, so the new maximum is not paired
                     // with a stale minimum from the previous points.
                     xAxis.Minimum = Double.NaN;
-                    xAxis.Maximum = mA + 1;
-                    xAxis.Minimum = mA < 0 ? mA - 1 : 0;
-                    Console.WriteLine(test++);
+                    xAxis.Maximum = x + 1;
+                    xAxis.Minimum = x < 0 ? x - 1 : 0;
+                    Console.WriteLine(debugStep++);
                     if (!multiPoint) //analyzer y axis values
                     {
                         yAxis.Minimum = Double.NaN;
                         // Keeps the analog axis spanning at least 4..20 mA. It widens to 110% of
                         // the point only when the point lies above 20.
-                        yAxis.Maximum = x > 20 ? ((1.1f) * x) : 20;
-                        yAxis.Minimum = x < 4 ? Math.Floor(x * 0.9f) : 4;
+                        yAxis.Maximum = y > 20 ? ((1.1f) * y) : 20;
+                        yAxis.Minimum = y < 4 ? Math.Floor(y * 0.9f) : 4;
                     }
                     else //Mobile y axis values
                     {
                         yAxis.Minimum = Double.NaN;
-                        Console.WriteLine(test++);
-                        yAxis.Maximum = x + 1;
-                        yAxis.Minimum = x < 0 ? x - 1 : 0;
-                        Console.WriteLine(test++);
+                        Console.WriteLine(debugStep++);
+                        yAxis.Maximum = y + 1;
+                        yAxis.Minimum = y < 0 ? y - 1 : 0;
+                        Console.WriteLine(debugStep++);
                     }
-                    double udAlenAxisurX = xAxis.Maximum - xAxis.Minimum;
+                    double xSpan = xAxis.Maximum - xAxis.Minimum;
                     // Picks a "nice" tick step from the axis span. The span is scaled into [1,10)
                     // and then mapped to 2, 1, 0.5 or 0.2 of that decade. For example, a span of 7
                     // gives 7 → step 1. A span of 0.35 gives 3.5 → 0.5 × 0.1 = 0.05.
-                    double miljoonaAlenAxisuurX = udAlenAxisurX / Math.Pow(10, Math.Floor(Math.Log10(udAlenAxisurX)));
-                    double osaX = miljoonaAlenAxisuurX >= 8 ? 2 : miljoonaAlenAxisuurX >= 5 ? 1 : miljoonaAlenAxisuurX >= 2 ? 0.5 : 0.2;
-                    Console.WriteLine(test++);
-                    xAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(udAlenAxisurX))) * osaX;
+                    double xSpanScaled = xSpan / Math.Pow(10, Math.Floor(Math.Log10(xSpan)));
+                    double xStepFactor = xSpanScaled >= 8 ? 2 : xSpanScaled >= 5 ? 1 : xSpanScaled >= 2 ? 0.5 : 0.2;
+                    Console.WriteLine(debugStep++);
+                    xAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(xSpan))) * xStepFactor;
                     // The X offset is a whole number of intervals rather than the fractional shift
                     // used for Y.
                     xAxis.IntervalOffset = xAxis.Minimum < 0 ? -Math.Ceiling(0 - xAxis.Minimum / xAxis.Interval) : 0;
 
-                    double udAlenAxisurY = yAxis.Maximum - yAxis.Minimum;
-                    double miljoonaAlenAxisuurY = udAlenAxisurY / Math.Pow(10, Math.Floor(Math.Log10(udAlenAxisurY)));
-                    double osaY = miljoonaAlenAxisuurY >= 8 ? 2 : miljoonaAlenAxisuurY >= 5 ? 1 : miljoonaAlenAxisuurY >= 2 ? 0.5 : 0.2;
-                    yAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(udAlenAxisurY))) * osaY;
+                    double ySpan = yAxis.Maximum - yAxis.Minimum;
+                    double ySpanScaled = ySpan / Math.Pow(10, Math.Floor(Math.Log10(ySpan)));
+                    double yStepFactor = ySpanScaled >= 8 ? 2 : ySpanScaled >= 5 ? 1 : ySpanScaled >= 2 ? 0.5 : 0.2;
+                    yAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(ySpan))) * yStepFactor;
                     yAxis.MajorGrid.Interval = yAxis.Interval;
                     // Shifts the ticks so that a gridline lands on zero when the axis goes
                     // negative. For example, with minimum -1.3 and interval 0.5: 0 - (-1.3/0.5) =
@@ -275,13 +273,13 @@ namespace DustToolTest
                     yAxis.MajorGrid.IntervalOffset = yAxis.IntervalOffset;
 
                     // Both values are nudged off exactly zero before plotting.
-                    if (mA == 0 || x == 0) //add offset if there is 0 in axix
+                    if (x == 0 || y == 0) //add offset if there is 0 in axix
                     {
-                        mA += 0.000001f;
                         x += 0.000001f;
+                        y += 0.000001f;
                     }
 
-                    chart.Series[0].Points.AddXY(mA, x);
+                    chart.Series[0].Points.AddXY(x, y);
                 }
                 else
                 {
@@ -289,28 +287,28 @@ namespace DustToolTest
                     {
                         // In multipoint mode the value list is charted on Y against the IEU list
                         // on X. In mA mode the roles of the lists are reversed.
-                        double x = Double.Parse(multiPoint ? analyzer.Items[i].ToString().Replace(" ", "") : mobile.Items[i].ToString().Replace(" ", ""));
-                        double y = Double.Parse(multiPoint ? mobile.Items[i].ToString().Replace(" ", "") : analyzer.Items[i].ToString().Replace(" ", ""));
-                        if (max < x)
+                        double y = Double.Parse(multiPoint ? analyzer.Items[i].ToString().Replace(" ", "") : mobile.Items[i].ToString().Replace(" ", ""));
+                        double x = Double.Parse(multiPoint ? mobile.Items[i].ToString().Replace(" ", "") : analyzer.Items[i].ToString().Replace(" ", ""));
+                        if (max < y)
                         {
-                            max = x;
+                            max = y;
                             if (multiPoint)
                                 yAxis.Maximum = Math.Round(max * 1.1f, 2);
                             else
-                                yAxis.Maximum = x > 20 ? Math.Ceiling(max) : 20;
+                                yAxis.Maximum = y > 20 ? Math.Ceiling(max) : 20;
                         }
-                        if (min > x)
+                        if (min > y)
                         {
-                            min = x;
+                            min = y;
                             if (multiPoint)
                                 yAxis.Minimum = min < 0 ? Math.Round(min * 1.1f, 2) : 0;
                             else
-                                yAxis.Minimum = x < 4 ? Math.Floor(Math.Round(min, 2)) : 4;
+                                yAxis.Minimum = y < 4 ? Math.Floor(Math.Round(min, 2)) : 4;
                         }
-                        chart.Series[0].Points.AddXY(y, x);
+                        chart.Series[0].Points.AddXY(x, y);
                         // These arrays feed the Neville interpolation in list order, which is
                         // ascending X.
-                        xArray[i] = y; yArray[i] = x;
+                        xArray[i] = x; yArray[i] = y;
                     }
 
                     Axis xAxis = chart.ChartAreas[0].AxisX;
@@ -319,16 +317,16 @@ namespace DustToolTest
                     xAxis.Minimum = chart.Series[0].Points.First().XValue < 0 ? Math.Round(chart.Series[0].Points.First().XValue * 1.1f, 2) : 0;
                     xAxis.Maximum = multiPoint ? chart.Series[0].Points[mobile.Items.Count - 1].XValue * 1.1f : chart.Series[0].Points[mobile.Items.Count - 1].XValue;
 
-                    double udAlenAxix = xAxis.Maximum - xAxis.Minimum;
-                    double miljoonaAlenAxiksen = udAlenAxix / Math.Pow(10, Math.Floor(Math.Log10(udAlenAxix)));
-                    double osaX = miljoonaAlenAxiksen >= 8 ? 2 : miljoonaAlenAxiksen >= 5 ? 1 : miljoonaAlenAxiksen >= 2 ? 0.5 : 0.2;
-                    xAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(udAlenAxix))) * osaX;
+                    double xSpan = xAxis.Maximum - xAxis.Minimum;
+                    double xSpanScaled = xSpan / Math.Pow(10, Math.Floor(Math.Log10(xSpan)));
+                    double xStepFactor = xSpanScaled >= 8 ? 2 : xSpanScaled >= 5 ? 1 : xSpanScaled >= 2 ? 0.5 : 0.2;
+                    xAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(xSpan))) * xStepFactor;
                     xAxis.IntervalOffset = xAxis.Minimum < 0 ? -Math.Ceiling(0 - xAxis.Minimum / xAxis.Interval) : 0;
 
-                    double udAlenY = yAxis.Maximum - yAxis.Minimum;
-                    double miljoonaAlenY = udAlenY / Math.Pow(10, Math.Floor(Math.Log10(udAlenY)));
-                    double osaY = miljoonaAlenY >= 8 ? 2 : miljoonaAlenY >= 5 ? 1 : miljoonaAlenY >= 2 ? 0.5 : 0.2;
-                    yAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(udAlenY))) * osaY;
+                    double ySpan = yAxis.Maximum - yAxis.Minimum;
+                    double ySpanScaled = ySpan / Math.Pow(10, Math.Floor(Math.Log10(ySpan)));
+                    double yStepFactor = ySpanScaled >= 8 ? 2 : ySpanScaled >= 5 ? 1 : ySpanScaled >= 2 ? 0.5 : 0.2;
+                    yAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(ySpan))) * yStepFactor;
                     yAxis.MajorGrid.Interval = yAxis.Interval;
                     // For mA charts the Y offset is 1 when the rounded minimum is odd, otherwise
                     // 0. Multipoint charts use no offset.
@@ -362,9 +360,9 @@ namespace DustToolTest
                             yAxis.Minimum = multiPoint ? Math.Floor((yValue < 0 ? 1.1f : 0.9f) * yValue) : Math.Round(yValue, 0);
                         chart.Series[1].Points.AddXY(xValue, yValue);
 
-                        double axisinadiusY = (yAxis.Maximum - yAxis.Minimum) / Math.Pow(10, Math.Floor(Math.Log10(yAxis.Maximum - yAxis.Minimum)));
-                        double osaYmin = axisinadiusY >= 8 ? 2 : axisinadiusY >= 5 ? 1 : axisinadiusY >= 2 ? 0.5 : 0.2;
-                        yAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(yAxis.Maximum - yAxis.Minimum))) * osaYmin;
+                        double curveYSpanScaled = (yAxis.Maximum - yAxis.Minimum) / Math.Pow(10, Math.Floor(Math.Log10(yAxis.Maximum - yAxis.Minimum)));
+                        double curveYStepFactor = curveYSpanScaled >= 8 ? 2 : curveYSpanScaled >= 5 ? 1 : curveYSpanScaled >= 2 ? 0.5 : 0.2;
+                        yAxis.Interval = Math.Pow(10, Math.Floor(Math.Log10(yAxis.Maximum - yAxis.Minimum))) * curveYStepFactor;
                         yAxis.MajorGrid.Interval = yAxis.Interval;
                         yAxis.IntervalOffset = yAxis.Minimum < 0 ? -(Math.Ceiling(0 - yAxis.Minimum / yAxis.Interval) - (0 - yAxis.Minimum) / yAxis.Interval) * yAxis.Interval : 0;
                         yAxis.MajorGrid.IntervalOffset = yAxis.IntervalOffset;
@@ -445,8 +443,8 @@ namespace DustToolTest
 
         private void button_ReadmAOutput_Click(object sender, EventArgs e)
         {
-            Command para = new Command(_selectedDevice.ID.ToString(), CommandType.ReadmACalibration, null, false);
-            _connectionHandler.SendCommand(_selectedDevice.Root, para);
+            Command newCommand = new Command(_selectedDevice.ID.ToString(), CommandType.ReadmACalibration, null, false);
+            _connectionHandler.SendCommand(_selectedDevice.Root, newCommand);
         }
 
         private void button_SavemAOutput_Click(object sender, EventArgs e)

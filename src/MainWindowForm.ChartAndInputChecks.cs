@@ -159,7 +159,7 @@ namespace DustToolTest
                                 // The plot table is cleared and filled again on every call, and
                                 // rowPos keeps the rows in source order.
                                 table.Rows.Clear();
-                                Console.WriteLine("Rows count " + (rowList.Count()).ToString());
+                                Console.WriteLine("Rows count " + rowList.Count().ToString());
                                 DateTime prevTime = DateTime.MinValue;
                                 double prevValue = 0.0;
                                 DateTime prevRowTime = DateTime.MinValue;
@@ -187,10 +187,10 @@ namespace DustToolTest
                                             prevTime = rowTime;
                                         }
                                     }
-                                    else if (rowTime > prevTime.AddSeconds(_graphDenominator))
+                                    else if (rowTime > prevTime.AddSeconds(_graphPointSpacing))
                                     {
                                         // little bit dirty, adding extra points to generate red (and black) lines when there is a gap in data
-                                        if (rowTime > prevRowTime.AddSeconds(_graphDenominator))
+                                        if (rowTime > prevRowTime.AddSeconds(_graphPointSpacing))
                                         {
                                             if (!table.Rows.Contains(prevRowTime))
                                             {
@@ -258,8 +258,8 @@ namespace DustToolTest
             // the width is taken as a plain difference of the two values.
             max = DateTime.Now.AddSeconds(1).ToOADate();
 
-            diff = (double)(xAxis.Maximum - xAxis.Minimum);
-            min = (double)max - diff;
+            diff = xAxis.Maximum - xAxis.Minimum;
+            min = max - diff;
             xAxis.Minimum = min;
             xAxis.Maximum = max;
             _graphAtRealTime = true;
@@ -325,11 +325,11 @@ namespace DustToolTest
                     return;
                 }
                 Axis yAxis = this.chart1.ChartAreas[0].AxisY;
-                double tmp = _selectedDevice.GetMeasurementAt_mA_value(20);
+                double measurementAt20mA = _selectedDevice.GetMeasurementAt_mA_value(20);
 
                 // The factor 1.1f is a float, so it is promoted to double and may not be exactly
                 // 1.1.
-                yAxis.Maximum = tmp * 1.1f;
+                yAxis.Maximum = measurementAt20mA * 1.1f;
 
                 this.BeginInvoke((Action)delegate
                 {
@@ -419,7 +419,7 @@ namespace DustToolTest
         /// spinner, and the inequality checks stop the two controls from updating each other in an
         /// endless loop.
         /// </summary>
-        private void numericUpDown_ModbusSlaveID(object sender, EventArgs e)
+        private void numericUpDown_ModbusSlaveID_ValueChanged(object sender, EventArgs e)
         {
             NumericUpDown numericUpDown = (NumericUpDown)sender;
 
@@ -631,8 +631,8 @@ namespace DustToolTest
                         // is joined into one fraction, so "1.2.3" becomes "1.23".
                         newValue = newValue.Replace(',', '.');
 
-                        string[] splitted = newValue.Split('.');
-                        newValue = splitted[0];
+                        string[] parts = newValue.Split('.');
+                        newValue = parts[0];
 
                         for (int i = newValue.Length - 1; i >= 0; i--)
                         {
@@ -653,12 +653,12 @@ namespace DustToolTest
                                 pos--;
                             }
                         }
-                        if (splitted.Length > 1)
+                        if (parts.Length > 1)
                         {
                             newValue += ".";
-                            for (int i = 1; i < splitted.Length; i++)
+                            for (int i = 1; i < parts.Length; i++)
                             {
-                                string add = splitted[i];
+                                string add = parts[i];
 
                                 // Characters removed from the fraction do not move the caret, so
                                 // its position can end up slightly off after filtering.
@@ -688,9 +688,9 @@ namespace DustToolTest
                     }
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                Console.WriteLine("Exception: " + e2.Message);
+                Console.WriteLine("Exception: " + ex.Message);
             }
 
             // Check if some setting are changed..
@@ -698,28 +698,27 @@ namespace DustToolTest
             try
             {
                 TextBox tb = (TextBox)sender;
-                string tmpVal = tb.Text;
-                double tmpDoubVal = 0;
-                int tmpIntVal = 0;
-                float tmpFlVal = 0;
-                string name = tb.Name;
-                ushort tmpUShortVal = 0;
+                string text = tb.Text;
+                double doubleValue = 0;
+                int intValue = 0;
+                float floatValue = 0;
+                ushort ushortValue = 0;
                 bool changed = false;
                 // Second step: the box turns yellow while its text differs from the device's
                 // stored setting. Text that does not parse always counts as changed. Boxes not
                 // named here count as unchanged.
-                switch (name)
+                switch (tb.Name)
                 {
                     case "textBox_DeviceName":
-                        changed = !tmpVal.Equals(_selectedDevice.Name);
+                        changed = !text.Equals(_selectedDevice.Name);
                         break;
                     case "textBox_AveragingTime":
-                        if (Double.TryParse(tmpVal, out tmpDoubVal))
+                        if (Double.TryParse(text, out doubleValue))
                         {
                             // Parsing uses the current culture, while the filter writes '.' as the
                             // decimal point. Under a culture that uses a comma, a decimal value
                             // may therefore fail to parse and show as changed.
-                            changed = tmpDoubVal != _selectedDevice.AveragingTime ? true : false;
+                            changed = doubleValue != _selectedDevice.AveragingTime ? true : false;
                         }
                         else
                         {
@@ -727,9 +726,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_AlarmDelay":
-                        if (Int32.TryParse(tmpVal, out tmpIntVal))
+                        if (Int32.TryParse(text, out intValue))
                         {
-                            changed = tmpIntVal != _selectedDevice.AlarmDelay ? true : false;
+                            changed = intValue != _selectedDevice.AlarmDelay ? true : false;
                         }
                         else
                         {
@@ -737,9 +736,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_AlarmA":
-                        if (Double.TryParse(tmpVal, out tmpDoubVal))
+                        if (Double.TryParse(text, out doubleValue))
                         {
-                            changed = tmpDoubVal != _selectedDevice.AlarmALevel ? true : false;
+                            changed = doubleValue != _selectedDevice.AlarmALevel ? true : false;
                         }
                         else
                         {
@@ -747,9 +746,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_AlarmB":
-                        if (Double.TryParse(tmpVal, out tmpDoubVal))
+                        if (Double.TryParse(text, out doubleValue))
                         {
-                            changed = tmpDoubVal != _selectedDevice.AlarmBLevel ? true : false;
+                            changed = doubleValue != _selectedDevice.AlarmBLevel ? true : false;
                         }
                         else
                         {
@@ -757,9 +756,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_FlowSpeed4mA":
-                        if (Double.TryParse(tmpVal, out tmpDoubVal))
+                        if (Double.TryParse(text, out doubleValue))
                         {
-                            changed = tmpDoubVal != _selectedDevice.FlowSpeedAt4mA ? true : false;
+                            changed = doubleValue != _selectedDevice.FlowSpeedAt4mA ? true : false;
                         }
                         else
                         {
@@ -767,9 +766,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_FlowSpeed20":
-                        if (Double.TryParse(tmpVal, out tmpDoubVal))
+                        if (Double.TryParse(text, out doubleValue))
                         {
-                            changed = tmpDoubVal != _selectedDevice.FlowSpeedAt20mA ? true : false;
+                            changed = doubleValue != _selectedDevice.FlowSpeedAt20mA ? true : false;
                         }
                         else
                         {
@@ -779,9 +778,9 @@ namespace DustToolTest
                     case "textBox_Commands_FactorLimitA":
                         // The factor boxes are parsed as float to match the stored factors, so the
                         // comparison is not disturbed by double rounding.
-                        if (Single.TryParse(tmpVal, out tmpFlVal))
+                        if (Single.TryParse(text, out floatValue))
                         {
-                            changed = (tmpFlVal != _selectedDevice.AutoSetupFactorA) ? true : false;
+                            changed = (floatValue != _selectedDevice.AutoSetupFactorA) ? true : false;
                         }
                         else
                         {
@@ -789,9 +788,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_Commands_FactorLimitB":
-                        if (Single.TryParse(tmpVal, out tmpFlVal))
+                        if (Single.TryParse(text, out floatValue))
                         {
-                            changed = (tmpFlVal != _selectedDevice.AutoSetupFactorB) ? true : false;
+                            changed = (floatValue != _selectedDevice.AutoSetupFactorB) ? true : false;
                         }
                         else
                         {
@@ -799,9 +798,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_Commands_FactormA":
-                        if (Single.TryParse(tmpVal, out tmpFlVal))
+                        if (Single.TryParse(text, out floatValue))
                         {
-                            changed = (tmpFlVal != _selectedDevice.AutoSetupFactor_mAH) ? true : false;
+                            changed = (floatValue != _selectedDevice.AutoSetupFactor_mAH) ? true : false;
                         }
                         else
                         {
@@ -810,16 +809,16 @@ namespace DustToolTest
                         break;
                     case "textBox_Commands_ZeroSpanTime":
                         // set here also help info
-                        if (UInt16.TryParse(tmpVal, out tmpUShortVal))
+                        if (UInt16.TryParse(text, out ushortValue))
                         {
-                            changed = tmpUShortVal != _selectedDevice.ZeroSpanTime ? true : false;
+                            changed = ushortValue != _selectedDevice.ZeroSpanTime ? true : false;
 
                             this.BeginInvoke((Action)delegate
                             {
                                 // Example: 30 gives "Zero/span check run every 30 hours (1 d 6
                                 // h).", 1 gives "every hour.", and 0 means the checks are run only
                                 // manually.
-                                label_ZeroSpanIntervalInfo.Text = tmpUShortVal > 0 ? ("Zero/span check run every " + (tmpUShortVal > 1 ? tmpUShortVal.ToString() + " hours" + (tmpUShortVal < 24 ? "" : " (" + Math.Floor((double)(tmpUShortVal / 24.0)).ToString() + " d" + (tmpUShortVal % 24 > 0 ? " " + (tmpUShortVal % 24).ToString() + " h" : "") + ")") + "." : "hour.")) : "Zero/span checks are run only manually.";
+                                label_ZeroSpanIntervalInfo.Text = ushortValue > 0 ? ("Zero/span check run every " + (ushortValue > 1 ? ushortValue.ToString() + " hours" + (ushortValue < 24 ? "" : " (" + Math.Floor(ushortValue / 24.0).ToString() + " d" + (ushortValue % 24 > 0 ? " " + (ushortValue % 24).ToString() + " h" : "") + ")") + "." : "hour.")) : "Zero/span checks are run only manually.";
                             });
                         }
                         else
@@ -832,9 +831,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_PropertiesID":
-                        if (Int32.TryParse(tmpVal, out tmpIntVal))
+                        if (Int32.TryParse(text, out intValue))
                         {
-                            changed = tmpIntVal != _selectedDevice.AppId ? true : false;
+                            changed = intValue != _selectedDevice.AppId ? true : false;
                         }
                         else
                         {
@@ -842,9 +841,9 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_PropertiesDeviceAddress":
-                        if (Int32.TryParse(tmpVal, out tmpIntVal))
+                        if (Int32.TryParse(text, out intValue))
                         {
-                            changed = tmpIntVal != _selectedDevice.Address ? true : false;
+                            changed = intValue != _selectedDevice.Address ? true : false;
                         }
                         else
                         {
@@ -852,12 +851,12 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_PropertiesSerialNumber":
-                        changed = !tmpVal.Equals(_selectedDevice.Serial) ? true : false;
+                        changed = !text.Equals(_selectedDevice.Serial) ? true : false;
                         break;
                     case "textBox_PropertiesSensitivityFactor":
-                        if (Int32.TryParse(tmpVal, out tmpIntVal))
+                        if (Int32.TryParse(text, out intValue))
                         {
-                            changed = tmpIntVal != _selectedDevice.SensitivityFactor ? true : false;
+                            changed = intValue != _selectedDevice.SensitivityFactor ? true : false;
                         }
                         else
                         {
@@ -865,12 +864,12 @@ namespace DustToolTest
                         }
                         break;
                     case "textBox_PropertiesFirmware":
-                        changed = !tmpVal.Equals(_selectedDevice.Firmware) ? true : false;
+                        changed = !text.Equals(_selectedDevice.Firmware) ? true : false;
                         break;
                     case "textBox_mAFixedValue":
-                        if (Double.TryParse(tmpVal, out tmpDoubVal))
+                        if (Double.TryParse(text, out doubleValue))
                         {
-                            changed = tmpDoubVal != _selectedDevice.mAValue ? true : false;
+                            changed = doubleValue != _selectedDevice.mAValue ? true : false;
                         }
                         else
                         {
@@ -887,9 +886,9 @@ namespace DustToolTest
                     tb.BackColor = SystemColors.Window;
                 }
             }
-            catch (Exception e3)
+            catch (Exception ex)
             {
-                Console.WriteLine("Exception: " + e3.Message);
+                Console.WriteLine("Exception: " + ex.Message);
             }
         }
 
@@ -901,11 +900,10 @@ namespace DustToolTest
         {
             RadioButton radioButton = (RadioButton)sender;
             bool changed = false;
-            string name = radioButton.Name;
 
             if (radioButton.Checked)
             {
-                switch (name)
+                switch (radioButton.Name)
                 {
                     case "radioButton_Relay1Auto":
                         changed = _selectedDevice.Relay1Status != 2;
@@ -971,7 +969,7 @@ namespace DustToolTest
 
             if (radioButton.Checked)
             {
-                string name = ((RadioButton)sender).Name.Split('_').Last();
+                string name = radioButton.Name.Split('_').Last();
                 // The work is queued on the UI thread. The device mode is read before queuing, and
                 // radioButton.Checked is read again when the delegate runs.
                 this.BeginInvoke((Action)delegate
@@ -985,11 +983,11 @@ namespace DustToolTest
                                 comboBox_RS485_1_BaudRate.Enabled = false;
                                 // Both SNT modes lock the serial settings to the same fixed list
                                 // positions, and no slave ID is used.
-                                comboBox_RS485_1_BaudRate.SelectedIndex = 8;
+                                comboBox_RS485_1_BaudRate.SelectedIndex = (int)Baud.b38400;
                                 comboBox_RS485_1_Parity.Enabled = false;
-                                comboBox_RS485_1_Parity.SelectedIndex = 2;
+                                comboBox_RS485_1_Parity.SelectedIndex = (int)Parity.none;
                                 comboBox_RS485_1_StopBits.Enabled = false;
-                                comboBox_RS485_1_StopBits.SelectedIndex = 0;
+                                comboBox_RS485_1_StopBits.SelectedIndex = (int)StopBits.one;
                                 label_ModbusSlaveId.Visible = false;
                                 numericUpDown_ModbusSlaveId1.Visible = false;
                             }
@@ -999,11 +997,11 @@ namespace DustToolTest
                             if (radioButton.Checked)
                             {
                                 comboBox_RS485_1_BaudRate.Enabled = false;
-                                comboBox_RS485_1_BaudRate.SelectedIndex = 8;
+                                comboBox_RS485_1_BaudRate.SelectedIndex = (int)Baud.b38400;
                                 comboBox_RS485_1_Parity.Enabled = false;
-                                comboBox_RS485_1_Parity.SelectedIndex = 2;
+                                comboBox_RS485_1_Parity.SelectedIndex = (int)Parity.none;
                                 comboBox_RS485_1_StopBits.Enabled = false;
-                                comboBox_RS485_1_StopBits.SelectedIndex = 0;
+                                comboBox_RS485_1_StopBits.SelectedIndex = (int)StopBits.one;
                                 label_ModbusSlaveId.Visible = false;
                                 numericUpDown_ModbusSlaveId1.Visible = false;
                             }
@@ -1032,11 +1030,11 @@ namespace DustToolTest
                                 comboBox_RS485_1_BaudRate.Enabled = true;
                                 // The text protocol starts from the same default list positions as
                                 // SNT, but the user can still change them.
-                                comboBox_RS485_1_BaudRate.SelectedIndex = 8;
+                                comboBox_RS485_1_BaudRate.SelectedIndex = (int)Baud.b38400;
                                 comboBox_RS485_1_Parity.Enabled = true;
-                                comboBox_RS485_1_Parity.SelectedIndex = 2;
+                                comboBox_RS485_1_Parity.SelectedIndex = (int)Parity.none;
                                 comboBox_RS485_1_StopBits.Enabled = true;
-                                comboBox_RS485_1_StopBits.SelectedIndex = 0;
+                                comboBox_RS485_1_StopBits.SelectedIndex = (int)StopBits.one;
                                 label_ModbusSlaveId.Visible = false;
                                 numericUpDown_ModbusSlaveId1.Visible = false;
                             }

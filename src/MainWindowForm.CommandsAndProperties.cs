@@ -120,7 +120,7 @@ namespace DustToolTest
                 // In decimal mode a comma (the decimal separator the form writes in some cultures) is
                 // taken as a '.', and the text is split at every '.'. The part before the first dot
                 // gets the same sign and digit rules as integer mode.
-                bool allowMinus_loc = false;
+                bool remove = false;
                 str = box.Text.Replace(',', '.');
                 selectionStart = box.SelectionStart;
                 // If the text has no '.', Split returns the whole text as parts[0], so the rest of
@@ -133,14 +133,14 @@ namespace DustToolTest
                     // example, "-a5" becomes "-5".
                     if (i == 0 && (str[i] == '-'))
                     {
-                        allowMinus_loc = !allowMinus;
+                        remove = !allowMinus;
                     }
                     else
                     {
-                        allowMinus_loc = !int.TryParse(str[i].ToString(), out _);
+                        remove = !int.TryParse(str[i].ToString(), out _);
                     }
 
-                    if (allowMinus_loc) 
+                    if (remove) 
                     {
                         str = str.Remove(i, 1);
                         selectionStart--;
@@ -584,28 +584,28 @@ namespace DustToolTest
 
         private void button_PropertiesSensitivitySave_Click(object sender, EventArgs e)
         {
-            int temp = 0;
+            int sensitivity = 0;
             // An empty field is treated as 0 and shown as "0". Text that is no int, such as a
             // number too large for one, sends nothing.
             if (textBox_PropertiesSensitivityFactor.Text.Length == 0)
             {
                 textBox_PropertiesSensitivityFactor.Text = 0.ToString() ?? "";                
             }
-            else if (!Int32.TryParse(textBox_PropertiesSensitivityFactor.Text, out temp)) {
+            else if (!Int32.TryParse(textBox_PropertiesSensitivityFactor.Text, out sensitivity)) {
                 return;
             }
             // The value sent is clamped to 0 to 255. A negative value also resets the field to
             // "0". A value above 255, such as 300, is sent as 255 while the field keeps showing
             // 300.
-            if (temp < 0) {                
-                temp = 0;
+            if (sensitivity < 0) {                
+                sensitivity = 0;
                 textBox_PropertiesSensitivityFactor.Text = 0.ToString() ?? "";
             }
-            if (temp > 255) { 
-                temp = 255; 
+            if (sensitivity > 255) { 
+                sensitivity = 255; 
             }
             
-            _connectionHandler.SendCommand(_selectedDevice.Root, new Command(_selectedDevice.ID.ToString(), CommandType.SensitivitySave, new object[] { temp }));
+            _connectionHandler.SendCommand(_selectedDevice.Root, new Command(_selectedDevice.ID.ToString(), CommandType.SensitivitySave, new object[] { sensitivity }));
         }
 
         private void button_PropertiesDisconnectDevice_Click(object sender, EventArgs e)

@@ -2277,7 +2277,7 @@ namespace DustToolTest
             0,
             0,
             0});
-            this.numericUpDown_ModbusSlaveId1.ValueChanged += new System.EventHandler(this.numericUpDown_ModbusSlaveID);
+            this.numericUpDown_ModbusSlaveId1.ValueChanged += new System.EventHandler(this.numericUpDown_ModbusSlaveID_ValueChanged);
             // 
             // button_Properties_RS485_1_Save
             // 
@@ -2448,7 +2448,7 @@ namespace DustToolTest
             0,
             0,
             0});
-            this.numericUpDown_ModbusSlaveId2.ValueChanged += new System.EventHandler(this.numericUpDown_ModbusSlaveID);
+            this.numericUpDown_ModbusSlaveId2.ValueChanged += new System.EventHandler(this.numericUpDown_ModbusSlaveID_ValueChanged);
             // 
             // button_Properties_RS485_2_Save
             // 

@@ -22,13 +22,13 @@ namespace DustToolTest
 
             Console.WriteLine("SetDeviceList");
 
-            bool selected = false;
+            bool selectFirstDevice = false;
 
-            bool deviceSelected = true;
+            bool selectionNotFound = true;
 
-            // temp starts as the current selection and ends as the device passed to SelectDevice
+            // deviceToSelect starts as the current selection and ends as the device passed to SelectDevice
             // after the list is rebuilt.
-            Device temp = (_selectedDevice != null) ? _selectedDevice : null;
+            Device deviceToSelect = (_selectedDevice != null) ? _selectedDevice : null;
 
             Device firstDeviceInList = null;
 
@@ -38,7 +38,7 @@ namespace DustToolTest
             {
                 Console.WriteLine("Should be first device");
 
-                selected = true;
+                selectFirstDevice = true;
             }
 
             // Layout is suspended while every row and control is rebuilt, so the panel lays out
@@ -79,8 +79,8 @@ namespace DustToolTest
                             // selected device is still present, and it stays the selection.
                             if (_selectedDevice.ID.ToString().Equals(d.ID.ToString()))
                             {
-                                deviceSelected = false;
-                                temp = d;
+                                selectionNotFound = false;
+                                deviceToSelect = d;
                             }
                         }
 
@@ -165,29 +165,29 @@ namespace DustToolTest
                         rows++;
 
                         // On the first build, the first device is taken as the selection. On later
-                        // builds, temp falls back to the first device in the list while
-                        // deviceSelected stays true, that is, until the old selection has been
+                        // builds, deviceToSelect falls back to the first device in the list while
+                        // selectionNotFound stays true, that is, until the old selection has been
                         // seen; from then on it stays on the old selection.
-                        if(selected)
+                        if(selectFirstDevice)
                         {
                             _selectedPanel = p;
-                            temp = d;
-                            selected = false;
+                            deviceToSelect = d;
+                            selectFirstDevice = false;
                         }
-                        else if(deviceSelected)
+                        else if(selectionNotFound)
                         {
                             Console.WriteLine("SelectedRemoved");
-                            temp = firstDeviceInList;
+                            deviceToSelect = firstDeviceInList;
                         }
                     }
                 }
             }
 
-            if (temp != null)
+            if (deviceToSelect != null)
             {
                 Console.WriteLine("This breaks it");
-                Console.WriteLine("Selecting: " + temp.Root + ":" + temp.Address);
-                SelectDevice(temp);
+                Console.WriteLine("Selecting: " + deviceToSelect.Root + ":" + deviceToSelect.Address);
+                SelectDevice(deviceToSelect);
 
                 Console.WriteLine("Proof");
             }
@@ -222,22 +222,22 @@ namespace DustToolTest
             // The panel name has the form "panel_<root>:<address>", with "-root" added for root
             // devices. After splitting on ':', index 0 is the root key and index 1 is the address,
             // possibly followed by "-root". A root name containing ':' would shift these parts.
-            string[] tmp = p.Name.Replace("panel_", "").Split(':');
+            string[] nameParts = p.Name.Replace("panel_", "").Split(':');
 
-            Console.WriteLine("0: " + tmp[0] + " 1: " + tmp[1]);
+            Console.WriteLine("0: " + nameParts[0] + " 1: " + nameParts[1]);
 
             Device d = null;
 
             // Root panels are looked up through FirstDevice, and all others by parsing the address
             // as the index into DeviceArray. Only non-root names can be parsed as an int, because
             // root names carry the "-root" suffix.
-            if(tmp[1].Contains("-root") )
+            if(nameParts[1].Contains("-root") )
             {
-                d = NetworkDictionary[tmp[0]].FirstDevice;
+                d = NetworkDictionary[nameParts[0]].FirstDevice;
             }
             else
             {
-                d = NetworkDictionary[tmp[0]].DeviceArray[int.Parse(tmp[1])];
+                d = NetworkDictionary[nameParts[0]].DeviceArray[int.Parse(nameParts[1])];
             }
 
 
@@ -459,10 +459,10 @@ namespace DustToolTest
 
             // This expects a four-part version string, because parts 2 and 3 are read as the build
             // and revision.
-            string[] s = version.Split('.');
+            string[] versionParts = version.Split('.');
 
-            int days = int.Parse(s[2]);
-            int offset = int.Parse(s[3]);
+            int days = int.Parse(versionParts[2]);
+            int offset = int.Parse(versionParts[3]);
 
             // The build number counts days since 1 January 2000 and the revision counts seconds
             // since midnight divided by two, so it is doubled back. For example, build 7000 and
@@ -507,10 +507,10 @@ namespace DustToolTest
 
         private void saveDeviceParametersToFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            //Save the selected device's parameters to a CSV file
+            //Save the selected device's parameters to a file
             if (_selectedDevice != null)
             {
-                _selectedDevice.SaveDeviceParametersToCSV();
+                _selectedDevice.SaveDeviceParametersToFile();
             }
             else
             {
@@ -521,12 +521,12 @@ namespace DustToolTest
 
         private void importDeviceParametersFromFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            //Import a CSV file containing parameters to the selected device
+            //Import a file containing parameters to the selected device
 
             if (_selectedDevice != null)
             {
-                //Get CSV data
-                object[] s = _selectedDevice.ReadDeviceParametersFromCSV();
+                //Get file data
+                object[] fileValues = _selectedDevice.ReadDeviceParametersFromFile();
 
                 _checkUSART0 = true;
                 _checkUSART1 = true;
@@ -539,7 +539,7 @@ namespace DustToolTest
                 // The file parameters are sent first, then the parameters, calibration, properties
                 // and auto-setup values are read back, so the page reflects what the device holds.
                 // The flags set above mark the related sections to be checked again.
-                _connectionHandler.SendCommand(_selectedDevice.Root, new Command(_selectedDevice.ID.ToString(), CommandType.FromFile, s, true));
+                _connectionHandler.SendCommand(_selectedDevice.Root, new Command(_selectedDevice.ID.ToString(), CommandType.FromFile, fileValues, true));
 
                 _connectionHandler.SendCommand(_selectedDevice.Root, new Command(_selectedDevice.ID.ToString(), CommandType.ReadParameters, null, false));
 
@@ -566,69 +566,69 @@ namespace DustToolTest
             //Remove device from device list (not used atm).
         }
 
-        private void UpdateImage(int id)
+        private void UpdateImage(int appId)
         {
             Bitmap img = null;
-            string t = "";
+            string familyText = "";
 
             // The AppId picks the picture and the family label. Zero or negative gives no image
             // and an empty label, as does the 5000 to 5999 range and the 8000 to 8999 range.
-            if (id <= 0)
+            if (appId <= 0)
             {
-                t = "";
+                familyText = "";
             }
-            else if (id < 4000) //Device is wireless
+            else if (appId < 4000) //Device is wireless
             {
-                if (id >= 3500) //AKA Snifter
+                if (appId >= 3500) //AKA Snifter
                 {
                     img = Properties.Resources.s1001;
 
-                    if (id < 3600)
-                        t = "S101";
+                    if (appId < 3600)
+                        familyText = "S101";
                     else
-                        t = "S103";
+                        familyText = "S103";
                 }
                 else
-                    t = "Snifter";
+                    familyText = "Snifter";
             }
-            else if (id < 5000) //Device is a Dumo
+            else if (appId < 5000) //Device is a Dumo
             {
-                if (id >= 4200)
+                if (appId >= 4200)
                 {
                     img = Properties.Resources.DumoPro1;
-                    t = "DumoPro";
+                    familyText = "DumoPro";
                 }
                 else
                 {
                     img = Properties.Resources.dumo1;
-                    t = "Dumo";
+                    familyText = "Dumo";
                 }
             }
-            else if (id >= 6000)
+            else if (appId >= 6000)
             {
-                if (id < 7000) //Device is a S3xx
+                if (appId < 7000) //Device is a S3xx
                 {
                     img = Properties.Resources.s3001;
-                    if (id < 6300)
-                        t = "S303";
-                    else if (id < 6400)
-                        t = "S304";
+                    if (appId < 6300)
+                        familyText = "S303";
+                    else if (appId < 6400)
+                        familyText = "S304";
                     else
-                        t = "S305QAL";
+                        familyText = "S305QAL";
                 }
-                else if (id < 8000) //Device is a S2xx
+                else if (appId < 8000) //Device is a S2xx
                 {
                     img = Properties.Resources.s2001;
 
-                    if (id < 7700)
-                        t = "S203";
+                    if (appId < 7700)
+                        familyText = "S203";
                     else
-                        t = "S201";
+                        familyText = "S201";
                 }
-                else if (id >= 9000) //Device is a DustNetCore based device/router
+                else if (appId >= 9000) //Device is a DustNetCore based device/router
                 {
                     img = Properties.Resources.router1;
-                    t = "Router";
+                    familyText = "Router";
                 }
             }
 
@@ -636,7 +636,7 @@ namespace DustToolTest
             pictureBox_DeviceImage.Image = img;
             // The label text set here is independent of the FamilyName value that SelectDevice
             // uses for router checks.
-            label_FamilyName.Text = t;
+            label_FamilyName.Text = familyText;
         }
 
         private void Test()

@@ -200,7 +200,7 @@ namespace DustToolTest
                             // groups is visible at any time. Group 0 also needs one of the listed
                             // board types, a device outside the S100 family, and the second access
                             // level.
-                            var s100 = ((dev.FamilyName).Equals("S100 family"));
+                            var s100 = dev.FamilyName.Equals("S100 family");
                             var usart0 = ((dev.Type == DevType.TB_MONITOR || dev.Type == DevType.TB_PLATFORM || dev.Type == DevType.TB_REPEATER || dev.Type == DevType.TB_SIGNALGEN) && !s100);
                             var usart1 = !s100;
                             var usart2 = s100;
@@ -434,10 +434,10 @@ namespace DustToolTest
                             // leading literal spaces of unused groups are trimmed. For example,
                             // 1234567.891 becomes "1 234 567.89", with the culture's decimal
                             // separator.
-                            textBox_Calibration_RegressionA.Text = (dev.RegressionA).ToString("# ### ### ### ### ##0.00").TrimStart(' ');
+                            textBox_Calibration_RegressionA.Text = dev.RegressionA.ToString("# ### ### ### ### ##0.00").TrimStart(' ');
                             break;
                         case ("Regression B"):
-                            textBox_Calibration_RegressionB.Text = (dev.RegressionB).ToString("# ### ### ### ### ##0.00").TrimStart(' ');
+                            textBox_Calibration_RegressionB.Text = dev.RegressionB.ToString("# ### ### ### ### ##0.00").TrimStart(' ');
                             break;
 
 
@@ -857,12 +857,12 @@ namespace DustToolTest
                                     for (int i = 0; i < dev.MultipointCount; i++)
                                     {
                                         double value = dev.MultipointXValues[i];
-                                        string valString = (value).ToString("# ### ### ### ### ### ### ##0").TrimStart(' ');
+                                        string valString = value.ToString("# ### ### ### ### ### ### ##0").TrimStart(' ');
                                         if (value < 0) { valString = "-" + valString.Replace("-", "").TrimStart(' '); }
                                         listBox_CalibrationIEU.Items.Add(valString);
 
                                         value = dev.MultipointYValues[i];
-                                        valString = (value).ToString("# ### ### ### ### ##0.00").TrimStart(' ');
+                                        valString = value.ToString("# ### ### ### ### ##0.00").TrimStart(' ');
                                         if (value < 0) { valString = "-" + valString.Replace("-", "").TrimStart(' '); }
                                         listBox_CalibrationMG.Items.Add(valString);
 
@@ -879,9 +879,9 @@ namespace DustToolTest
                                     label_Calibration_mAFirstTitle.Text = dev.MultiCalibration ? mg + ":" : "IEU";
                                     label_mACalibration_IEUmg.Text = dev.MultiCalibration ? mg + ":" : "IEU:";
 
-                                    textBox_Calibration_RegressionA.Text = (dev.RegressionA).ToString("# ### ### ### ### ##0.00").TrimStart(' ');
+                                    textBox_Calibration_RegressionA.Text = dev.RegressionA.ToString("# ### ### ### ### ##0.00").TrimStart(' ');
 
-                                    textBox_Calibration_RegressionB.Text = (dev.RegressionB).ToString("# ### ### ### ### ##0.00").TrimStart(' ');
+                                    textBox_Calibration_RegressionB.Text = dev.RegressionB.ToString("# ### ### ### ### ##0.00").TrimStart(' ');
 
                                     #endregion
 
@@ -901,12 +901,12 @@ namespace DustToolTest
                                         // The value is the same on both branches, so X always
                                         // comes from mAXValues.
                                         double value = dev.MultiCalibration ? dev.mAXValues[i] : dev.mAXValues[i];
-                                        string valString = (value).ToString("# ### ### ### ### ##0.##").TrimStart(' ');
+                                        string valString = value.ToString("# ### ### ### ### ##0.##").TrimStart(' ');
                                         if (value < 0) { valString = "-" + valString.Replace("-", "").TrimStart(' '); }
                                         listBox_mACalibrationMeasurement.Items.Add(valString);
 
                                         value = dev.mAYValues[i];
-                                        valString = (value).ToString("# ### ### ### ### ##0.00").TrimStart(' ');
+                                        valString = value.ToString("# ### ### ### ### ##0.00").TrimStart(' ');
                                         if (value < 0) { valString = "-" + valString.Replace("-", "").TrimStart(' '); }
                                         listBox_mACalibrationMA.Items.Add(valString);
 
@@ -922,7 +922,7 @@ namespace DustToolTest
                                     break;
 
                                 case "Properties":
-                                    s100 = ((dev.FamilyName).Equals("S100 family"));
+                                    s100 = dev.FamilyName.Equals("S100 family");
                                     usart0 = ((dev.Type == DevType.TB_MONITOR || dev.Type == DevType.TB_PLATFORM || dev.Type == DevType.TB_REPEATER || dev.Type == DevType.TB_SIGNALGEN) && !s100);
                                     usart1 = !s100;
                                     usart2 = s100;
@@ -953,7 +953,7 @@ namespace DustToolTest
                                         textBox_PropertiesID.BackColor = System.Drawing.SystemColors.Window;
                                         textBox_PropertiesDeviceAddress.Text = dev.Address.ToString();
                                         textBox_PropertiesDeviceAddress.BackColor = System.Drawing.SystemColors.Window;
-                                        textBox_PropertiesSerialNumber.Text = dev.Serial == null ? "" : dev.Serial.ToString();
+                                        textBox_PropertiesSerialNumber.Text = dev.Serial == null ? "" : dev.Serial;
                                         textBox_PropertiesSerialNumber.BackColor = System.Drawing.SystemColors.Window;
                                         textBox_PropertiesSensitivityFactor.Text = dev.SensitivityFactor.ToString();
                                         textBox_PropertiesSensitivityFactor.BackColor = System.Drawing.SystemColors.Window;

@@ -41,18 +41,18 @@ namespace DustToolTest
                 if (String.IsNullOrEmpty(name))
                     return;
 
-                var familly = _selectedDevice.FamilyName;
+                var family = _selectedDevice.FamilyName;
 
                 switch (name)
                 {
                     case "Parameters":
                         {
-                            CheckParameterVisibility(familly, _selectedDevice.AppId);
+                            CheckParameterVisibility(family, _selectedDevice.AppId);
                         }
                         break;
                     case "Calibration":
                         {
-                            switch (familly)
+                            switch (family)
                             {
                                 case "DumoPro":
                                     {
@@ -178,37 +178,37 @@ namespace DustToolTest
                     stripLineAlarm.TextAlignment = StringAlignment.Near; //horizontal
                     ax.StripLines.Add(stripLineAlarm);
 
-                    StripLine s420 = new StripLine();
-                    s420.Interval = 0;
+                    StripLine stripLine4mA = new StripLine();
+                    stripLine4mA.Interval = 0;
                     // At least two current-loop points are needed to map 4 mA to a measurement;
                     // otherwise the line is parked at -1.
-                    s420.IntervalOffset = _selectedDevice.mACount > 1 ? _selectedDevice.GetMeasurementAt_mA_value(4) : -1;
-                    s420.StripWidth = 0;
-                    s420.BorderDashStyle = ChartDashStyle.Dash;
-                    s420.BackColor = Color.LightBlue;
-                    s420.BorderColor = Color.LightBlue;
-                    s420.ForeColor = Color.LightBlue;
-                    s420.BorderWidth = 2;
-                    s420.Text = "4mA";
-                    s420.Font = new Font("Calibri", 12, FontStyle.Bold);
-                    s420.TextLineAlignment = StringAlignment.Far; //vertical
-                    s420.TextAlignment = StringAlignment.Far; //horizontal
-                    ax.StripLines.Add(s420);
+                    stripLine4mA.IntervalOffset = _selectedDevice.mACount > 1 ? _selectedDevice.GetMeasurementAt_mA_value(4) : -1;
+                    stripLine4mA.StripWidth = 0;
+                    stripLine4mA.BorderDashStyle = ChartDashStyle.Dash;
+                    stripLine4mA.BackColor = Color.LightBlue;
+                    stripLine4mA.BorderColor = Color.LightBlue;
+                    stripLine4mA.ForeColor = Color.LightBlue;
+                    stripLine4mA.BorderWidth = 2;
+                    stripLine4mA.Text = "4mA";
+                    stripLine4mA.Font = new Font("Calibri", 12, FontStyle.Bold);
+                    stripLine4mA.TextLineAlignment = StringAlignment.Far; //vertical
+                    stripLine4mA.TextAlignment = StringAlignment.Far; //horizontal
+                    ax.StripLines.Add(stripLine4mA);
 
-                    StripLine s2020 = new StripLine();
-                    s2020.Interval = 0;
-                    s2020.IntervalOffset = _selectedDevice.mACount > 1 ? _selectedDevice.GetMeasurementAt_mA_value(20) : -1;
-                    s2020.StripWidth = 0;
-                    s2020.BorderDashStyle = ChartDashStyle.Dash;
-                    s2020.BackColor = Color.LightBlue;
-                    s2020.BorderColor = Color.LightBlue;
-                    s2020.ForeColor = Color.LightBlue;
-                    s2020.BorderWidth = 2;
-                    s2020.Text = "20mA";
-                    s2020.Font = new Font("Calibri", 12, FontStyle.Bold);
-                    s2020.TextLineAlignment = StringAlignment.Far; //vertical
-                    s2020.TextAlignment = StringAlignment.Far; //horizontal
-                    ax.StripLines.Add(s2020);
+                    StripLine stripLine20mA = new StripLine();
+                    stripLine20mA.Interval = 0;
+                    stripLine20mA.IntervalOffset = _selectedDevice.mACount > 1 ? _selectedDevice.GetMeasurementAt_mA_value(20) : -1;
+                    stripLine20mA.StripWidth = 0;
+                    stripLine20mA.BorderDashStyle = ChartDashStyle.Dash;
+                    stripLine20mA.BackColor = Color.LightBlue;
+                    stripLine20mA.BorderColor = Color.LightBlue;
+                    stripLine20mA.ForeColor = Color.LightBlue;
+                    stripLine20mA.BorderWidth = 2;
+                    stripLine20mA.Text = "20mA";
+                    stripLine20mA.Font = new Font("Calibri", 12, FontStyle.Bold);
+                    stripLine20mA.TextLineAlignment = StringAlignment.Far; //vertical
+                    stripLine20mA.TextAlignment = StringAlignment.Far; //horizontal
+                    ax.StripLines.Add(stripLine20mA);
 
                     StripLine sAvg = new StripLine();
                     sAvg.Interval = 0;
@@ -242,7 +242,7 @@ namespace DustToolTest
             }));
         }
 
-        private void CheckParameterVisibility(string family, int devID)
+        private void CheckParameterVisibility(string family, int appId)
         {
             List<Control> controlsHide = new List<Control>();
             List<Control> transmitterControlsHide = new List<Control>()
@@ -326,7 +326,7 @@ namespace DustToolTest
             {
                 case "S100 family":
                     {
-                        if (devID < 3600)
+                        if (appId < 3600)
                         {
                             controlsHide.AddRange(mAControlsHide);
                             zeroRowHeightList.AddRange(twoOutputRowHeightList);
@@ -360,7 +360,7 @@ namespace DustToolTest
                     break;
                 case "S300 family":
                     {
-                        if(devID >= 6200 && devID <6300)
+                        if(appId >= 6200 && appId <6300)
                         {
                             controlsHide.AddRange(transmitterScaleFlowControlsHide);
                             zeroRowHeightList.AddRange(S100commonalarmRowHeightList);
@@ -419,7 +419,7 @@ namespace DustToolTest
             {
                 // A row in the zero list collapses to height 0; any other row gets back its stored
                 // height, so switching families undoes an earlier collapse.
-                tableLayoutPanel_Parameters.RowStyles[i].Height = zeroRowHeightList.Contains(i) ? 0 : (float)rowHeights[i];
+                tableLayoutPanel_Parameters.RowStyles[i].Height = zeroRowHeightList.Contains(i) ? 0 : rowHeights[i];
             }
         }
         private void tabButton_Click(object sender, EventArgs e)
@@ -509,7 +509,7 @@ namespace DustToolTest
                 DateTime dt;
                 string timeLabel;
                 string extraDateLabel;
-                string label_CursorValueExtra = "";
+                string cursorText = "";
 
                 try
                 {
@@ -520,7 +520,7 @@ namespace DustToolTest
                     timeLabel = dt.ToString("HH:mm:ss").Replace('.', ':');
                     // The date is added on a second line only when the cursor is not on today.
                     extraDateLabel = dt.Date == DateTime.Now.Date ? "" : "\n" + dt.ToString("dd.MM.yyyy");
-                    label_CursorValueExtra = "";
+                    cursorText = "";
                 }
                 catch (Exception)
                 {
@@ -556,7 +556,7 @@ namespace DustToolTest
                 if (rowCount == 0 || ((calcX < dbFirstTime.ToOADate())))
                 {
                     sx.IntervalOffset = calcX;
-                    label_CursorValueExtra = label_CursorValueExtra + timeLabel + "              N/A";
+                    cursorText = cursorText + timeLabel + "              N/A";
                 }
                 else
                 {
@@ -575,20 +575,20 @@ namespace DustToolTest
 
                     if (calcX > dbFirst)
                     {
-                        label_CursorValueExtra = label_CursorValueExtra + time.ToString("HH:mm:ss").Replace('.', ':') + "              " + dbClosest.ToString(_selectedDevice.MultiCalibration ? "N2" : "N0");
+                        cursorText = cursorText + time.ToString("HH:mm:ss").Replace('.', ':') + "              " + dbClosest.ToString(_selectedDevice.MultiCalibration ? "N2" : "N0");
                     }
                     else
                     {
-                        label_CursorValueExtra = label_CursorValueExtra + timeLabel + "              N/A";
+                        cursorText = cursorText + timeLabel + "              N/A";
                     }
 
                 }
-                label_CursorValueExtra += extraDateLabel;
+                cursorText += extraDateLabel;
 
                 this.BeginInvoke(new Action(() =>
                 {
                     label_CursorTitle.Visible = true;
-                    label_CursorValue.Text = label_CursorValueExtra;
+                    label_CursorValue.Text = cursorText;
                 }));
             }
             catch (Exception ex)

@@ -28,7 +28,7 @@ namespace DustToolTest
             {
                 // The mode is taken from the text after the last underscore of the control name.
                 // Renaming a radio button must keep this suffix matching a case label.
-                var name = ((RadioButton)sender).Name.Split ('_').Last ();
+                var name = radio.Name.Split ('_').Last ();
                 // The body runs later on the UI thread, after this handler returns, so
                 // radio.Checked is read again at that point.
                 BeginInvoke (new Action (() =>
@@ -42,11 +42,11 @@ namespace DustToolTest
                                 comboBox_RS485_2_BaudRate.Enabled = false;
                                 // Both SNT modes pin the port to indices 8/2/0 and lock the
                                 // combos.
-                                comboBox_RS485_2_BaudRate.SelectedIndex = 8;
+                                comboBox_RS485_2_BaudRate.SelectedIndex = (int)Baud.b38400;
                                 comboBox_RS485_2_Parity.Enabled = false;
-                                comboBox_RS485_2_Parity.SelectedIndex = 2;
+                                comboBox_RS485_2_Parity.SelectedIndex = (int)Parity.none;
                                 comboBox_RS485_2_StopBits.Enabled = false;
-                                comboBox_RS485_2_StopBits.SelectedIndex = 0;
+                                comboBox_RS485_2_StopBits.SelectedIndex = (int)StopBits.one;
                                 label_ModbusSlaveId2.Visible = false;
                                 numericUpDown_ModbusSlaveId2.Visible = false;
                             }
@@ -55,11 +55,11 @@ namespace DustToolTest
                             changed = oldUsart2Type != 2 ? radio.Checked : false;
                             if (radio.Checked) {
                                 comboBox_RS485_2_BaudRate.Enabled = false;
-                                comboBox_RS485_2_BaudRate.SelectedIndex = 8;
+                                comboBox_RS485_2_BaudRate.SelectedIndex = (int)Baud.b38400;
                                 comboBox_RS485_2_Parity.Enabled = false;
-                                comboBox_RS485_2_Parity.SelectedIndex = 2;
+                                comboBox_RS485_2_Parity.SelectedIndex = (int)Parity.none;
                                 comboBox_RS485_2_StopBits.Enabled = false;
-                                comboBox_RS485_2_StopBits.SelectedIndex = 0;
+                                comboBox_RS485_2_StopBits.SelectedIndex = (int)StopBits.one;
                                 label_ModbusSlaveId2.Visible = false;
                                 numericUpDown_ModbusSlaveId2.Visible = false;
                             }
@@ -85,11 +85,11 @@ namespace DustToolTest
                             if (radio.Checked) {
                                 comboBox_RS485_2_BaudRate.Enabled = true;
                                 // Same indices as the SNT modes, but the combos stay editable.
-                                comboBox_RS485_2_BaudRate.SelectedIndex = 8;
+                                comboBox_RS485_2_BaudRate.SelectedIndex = (int)Baud.b38400;
                                 comboBox_RS485_2_Parity.Enabled = true;
-                                comboBox_RS485_2_Parity.SelectedIndex = 2;
+                                comboBox_RS485_2_Parity.SelectedIndex = (int)Parity.none;
                                 comboBox_RS485_2_StopBits.Enabled = true;
-                                comboBox_RS485_2_StopBits.SelectedIndex = 0;
+                                comboBox_RS485_2_StopBits.SelectedIndex = (int)StopBits.one;
                                 label_ModbusSlaveId2.Visible = false;
                                 numericUpDown_ModbusSlaveId2.Visible = false;
                             }
@@ -210,14 +210,14 @@ namespace DustToolTest
         private void manualToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The manual is looked for next to the executable, whatever the executable is named.
-            string exePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "User Manual.pdf");
+            string manualPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "User Manual.pdf");
             try
             {
-                Process.Start(new ProcessStartInfo(exePath));
+                Process.Start(new ProcessStartInfo(manualPath));
             }
             catch (Exception)
             {
-                MessageBox.Show("Couldn't open user manual. \n \nManual can be found in DustTool installation folder." + "\n" + "\n" + exePath);
+                MessageBox.Show("Couldn't open user manual. \n \nManual can be found in DustTool installation folder." + "\n" + "\n" + manualPath);
             }
         }
 
@@ -232,40 +232,40 @@ namespace DustToolTest
             _graphScale = selectedIndex != 23 ? (selectedIndex < 11 ? 5 * (selectedIndex + 1) : 60 * (selectedIndex - 10)) : (selectedIndex + 1) * 60;
 
             Console.WriteLine("GraphScale: " + _graphScale);
-            // The denominator grows with the span: under 20 minutes gives 0, under 40 gives 1,
+            // The point spacing grows with the span: under 20 minutes gives 0, under 40 gives 1,
             // under 60 gives 2, under 180 gives 5, under 360 gives 10, under 600 gives 20, up to
             // 720 gives 30, and above that 60.
             if (_graphScale < 20)
             {
-                _graphDenominator = 0;
+                _graphPointSpacing = 0;
             }
             else if (_graphScale < 40)
             {
-                _graphDenominator = 1;
+                _graphPointSpacing = 1;
             }
             else if (_graphScale < 60)
             {
-                _graphDenominator = 2;
+                _graphPointSpacing = 2;
             }
             else if (_graphScale < 180)
             {
-                _graphDenominator = 5;
+                _graphPointSpacing = 5;
             }
             else if (_graphScale < 360)
             {
-                _graphDenominator = 10;
+                _graphPointSpacing = 10;
             }
             else if (_graphScale < 600)
             {
-                _graphDenominator = 20;
+                _graphPointSpacing = 20;
             }
             else if (_graphScale <= 720)
             {
-                _graphDenominator = 30;
+                _graphPointSpacing = 30;
             }
             else
             {
-                _graphDenominator = 60;
+                _graphPointSpacing = 60;
             }
 
 
@@ -281,8 +281,8 @@ namespace DustToolTest
                 var minDate = DateTime.FromOADate(chart1.ChartAreas[0].AxisX.Maximum);
                 minDate = minDate.AddMinutes(-_graphScale);
                 minDate = minDate.AddSeconds(-1);
-                var min = chart1.ChartAreas[0].AxisX;
-                min.Minimum = minDate.ToOADate();
+                var xAxis = chart1.ChartAreas[0].AxisX;
+                xAxis.Minimum = minDate.ToOADate();
                 GetGraphValues();
             }));
         }
@@ -300,9 +300,8 @@ namespace DustToolTest
             if (_selectedDevice == null) return;
 
             ComboBox comboBox = (ComboBox) sender;
-            var name = comboBox.Name;
             bool changed;
-            switch (name)
+            switch (comboBox.Name)
             {
                 case "comboBox_RS485_1_BaudRate":
                     changed = comboBox.SelectedIndex != (int) _selectedDevice.Usart1.BaudRate;

@@ -23,7 +23,7 @@ namespace DustToolTest
 		private DataTable table = new DataTable();
 		private Timer _chartTimer;
 		private int _graphScale = 5;
-		private int _graphDenominator = 0;
+		private int _graphPointSpacing = 0;
 		private bool _graphAtAutoScale = true;
 		private bool _graphAtmAScale = false;
 		private bool _graphAtRealTime = true;
@@ -170,7 +170,6 @@ namespace DustToolTest
 				ax.MinorGrid.Interval = ax.Interval;
 
 				Axis ay2 = chart.ChartAreas[0].AxisY2;
-				ay2 = chart1.ChartAreas[0].AxisY2;
 				// The secondary mA axis is only shown when the device has at least two mA points,
 				// because GetmAValue maps the primary limits onto it. Its bounds follow the
 				// primary axis after each zoom.
@@ -187,7 +186,6 @@ namespace DustToolTest
 					// example, with a minimum of 4 mA the offset is -4.
 					double offset = 0 - (min);
 
-					exp = Math.Floor(Math.Log10(max - min));
 					double a1 = ((max - min) / Math.Pow(10, Math.Floor(Math.Log10(max - min))));
 					// Here the thresholds are 8/5/2, not the 6/4/2 used for the primary axis, so
 					// the mA axis gets coarser steps. A span of 16 mA gives a1 = 1.6, b1 = 0.2 and
@@ -318,9 +316,7 @@ namespace DustToolTest
 				rows = table.AsEnumerable().Where((row) => row.Field<DateTime>("time") >= start && row.Field<DateTime>("time") <= end).ToList();
 			}
 
-			int count = rows.Count();
-
-			if(count > 0f)
+			if(rows.Count() > 0f)
 			{
 				double max;
 				if(!_graphAtmAScale)
@@ -346,7 +342,6 @@ namespace DustToolTest
 				ay.MajorGrid.Interval = ay.Interval;
 				ay.MinorGrid.Interval = ay.Interval;
 
-				ay2 = chart1.ChartAreas[0].AxisY2;
 				if(_selectedDevice.mACount > 1)
 				{
 					ay2.Enabled = AxisEnabled.True;
@@ -357,7 +352,6 @@ namespace DustToolTest
 
 					double offset = 0 - (min1);
 
-					double exp1 = Math.Floor(Math.Log10(max1 - min1));
 					double a1 = ((max1 - min1) / Math.Pow(10, Math.Floor(Math.Log10(max1 - min1))));
 					double b1 = a1 >= 8 ? 2f : a1 >= 5 ? 1 : a1 >= 2 ? 5f / 10 : 2d / 10;
 
@@ -412,9 +406,6 @@ namespace DustToolTest
 			{
 				return;
 			}
-			// AppId values 3500 to 3599 count as this model. The flag is worked out once for each
-			// state update.
-			bool isPS0500 = (dev.AppId >= 3500 && dev.AppId < 3600);
 			try
 			{
 				BeginInvoke(new Action(() =>
@@ -586,7 +577,7 @@ namespace DustToolTest
 									// With fewer than two rows every sample is appended. After
 									// that, the last row acts as a live point that is overwritten
 									// until the time since the second-to-last row reaches
-									// _graphDenominator seconds, and then a new row is added. This
+									// _graphPointSpacing seconds, and then a new row is added. This
 									// keeps the point density at about one per interval.
 									if(table.Rows.Count < 2)
 									{
@@ -595,7 +586,7 @@ namespace DustToolTest
 									else
 									{
 										DateTime lastEntry = (DateTime)table.Rows[table.Rows.Count - 2][0];
-										if(now >= lastEntry.AddSeconds(_graphDenominator))
+										if(now >= lastEntry.AddSeconds(_graphPointSpacing))
 										{
 											table.Rows.Add(now, dev.MultiCalibration ? calib : tc);
 										}
@@ -837,8 +828,8 @@ namespace DustToolTest
 						// selected. Its name must follow the pattern "panel_<port>:<address>",
 						// with an optional "-root".
 						_selectedPanel = (Panel)tableLayoutPanel_Devices.Controls[0];
-						string temp = _selectedPanel.Name.Replace("panel_", "").Replace("-root", "");
-						string[] arr = temp.Split(':');
+						string portAndAddress = _selectedPanel.Name.Replace("panel_", "").Replace("-root", "");
+						string[] arr = portAndAddress.Split(':');
 						Console.WriteLine("Name: " + arr[0] + " _ " + arr[1]);
 						Device dev = NetworkDictionary[arr[0]].DeviceArray[int.Parse(arr[1])];
 
@@ -921,8 +912,7 @@ namespace DustToolTest
 						// the exception is only logged.
 						if(!_rootDictionary.ContainsKey(port))
 						{
-							SortedDictionary<int, Device> sd = new SortedDictionary<int, Device>();
-							_rootDictionary.Add(port, sd);
+							_rootDictionary.Add(port, new SortedDictionary<int, Device>());
 							_rootDictionary[port].Add(dev.Address, dev);
 						}
 						else if(newNetwork)
