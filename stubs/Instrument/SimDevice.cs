@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Instrument
 {
-    /// <summary>Alarm bits of the 0x3E measurement telegram (payload bytes 38..41), protocol.md §5.2.</summary>
+    /// <summary>Alarm bits of the 0x3E measurement telegram (payload bytes 38..41).</summary>
     [Flags]
     public enum AlarmBits
     {
@@ -237,8 +237,7 @@ namespace Instrument
             if (!MultiCalibration) return -1;
             int n = Math.Max(0, Math.Min(10, MultipointCount));
             if (n < 2) return -1;
-            var x = MultipointX; var y = MultipointYX100;
-            return (int)Math.Round(Interp(raw, x, y, n));
+            return (int)Math.Round(Interp(raw, MultipointX, MultipointYX100, n));
         }
         double InverseCalibrate(double mg)
         {
@@ -343,7 +342,7 @@ namespace Instrument
             return s;
         }
 
-        /// <summary>0x3E payload (50 bytes), protocol.md §5.2.</summary>
+        /// <summary>0x3E payload (50 bytes).</summary>
         public byte[] MeasurementPayload()
         {
             var p = new byte[50];

@@ -1,6 +1,6 @@
 // Stand-in: a simulator that plays the dust-measuring instruments (one instrument, or a router with instruments
 // behind it) on the far end of a serial link, so the program can be run and tested without hardware.
-// Written from shared/notes/protocol.md; every reply is computed from the SimDevice state and the request.
+// Every reply is computed from the SimDevice state and the request.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -13,7 +13,7 @@ namespace Instrument
     public enum SimMode { Single, Router }
     public enum LinkState { Announcing, Running, Silent }
 
-    /// <summary>One frame as seen on the wire (protocol.md §1.2).</summary>
+    /// <summary>One frame as seen on the wire.</summary>
     public class Frame
     {
         public byte Receiver, Target, Sender, Origin, NetworkId, Type;
@@ -89,7 +89,7 @@ namespace Instrument
         public int AnnounceMs = 1000;
         /// <summary>PC silent this long → start announcing (0x01) again.</summary>
         public int SilenceMs = 3000;
-        /// <summary>Send one 0x04 if the first 3 polls after 0x03 get only FF [02] (protocol.md §3.5).</summary>
+        /// <summary>Send one 0x04 if the first 3 polls after 0x03 get only FF [02].</summary>
         public bool KickWith04 = true;
         public byte NetworkId = 5;
 
@@ -338,7 +338,7 @@ namespace Instrument
             {
                 if (!_requestSinceAccept && !_kicked && Options.KickWith04 && ++_idleAfterAccept >= 3)
                 {
-                    _kicked = true; Send(Head, 0x04); Emit("PC idle after 03: -> 04 (fix B)");
+                    _kicked = true; Send(Head, 0x04); Emit("PC idle after 03: -> 04");
                 }
                 return;
             }

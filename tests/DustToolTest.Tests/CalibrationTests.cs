@@ -51,7 +51,7 @@ namespace DustToolTest.Tests
                 host.Ui(f => host.Get<CheckBox>("cb_Calibration_Multipoint").Checked = false);
                 var alarmReads = Reads(line, 0x0B);                                 // the last read queued by the save
                 host.Click("button_SaveCalibration");
-                // 1.15 mg goes out as 115 hundredths (a truncating cast sent 114).
+                // 1.15 mg goes out as 115 hundredths.
                 Wait.Until(() => !sim.MultiCalibration && sim.MultipointCount == 4 && sim.MultipointX.Take(4).SequenceEqual(new[] { 0, 5000, 10000, 20000 })
                     && sim.MultipointYX100.Take(4).SequenceEqual(new[] { 0, 115, 5000, 10000 }), 15000, "the table at the instrument");
                 Wait.Until(() => alarmReads() == 1, 15000, "the reads after the save");

@@ -111,8 +111,7 @@ namespace DustToolTest.Tests
             }
         }
 
-        // DeviceSettingsForm.cs:605 showed the 4 mA flow speed in the 20 mA row, so the instrument's
-        // own file had that row ticked.
+        // The 20 mA row shows the instrument's 20 mA flow speed, so its own file ticks no row.
         [Fact]
         public void ImportOfTheInstrumentsOwnFileTicksNothing()
         {
@@ -124,7 +123,7 @@ namespace DustToolTest.Tests
             }
         }
 
-        // Connection.cs FromFile wrote the file's regression A to B's parameter and B to A's.
+        // The file's regression A goes to A's parameter and B to B's.
         [Fact]
         public void ImportWritesRegressionAToAAndBToB()
         {
@@ -139,7 +138,7 @@ namespace DustToolTest.Tests
             }
         }
 
-        // Device.cs truncated where it scales a file value back: 2.3 s became 22 tenths, 4.6 mA 459 hundredths.
+        // A file value is rounded where it is scaled back: 2.3 s is 23 tenths, 4.6 mA 460 hundredths.
         [Fact]
         public void ImportRoundsScaledValues()
         {
@@ -156,8 +155,8 @@ namespace DustToolTest.Tests
             }
         }
 
-        // Connection.cs FromFile wrote a group (relays and mA mode, warning and alarm levels, flow, the
-        // calibration flag and points) only when every row of the group was ticked; it truncated 65.57 to 6556.
+        // One ticked row of a group (relays and mA mode, warning and alarm levels, flow, the calibration flag
+        // and points) writes the group, the other rows with the instrument's values; 65.57 goes out as 6557.
         [Fact]
         public void ImportWritesOneChangedRowOfAGroup()
         {
@@ -221,7 +220,7 @@ namespace DustToolTest.Tests
             var server = Process.Start(new ProcessStartInfo("python3", $"stubs/UpdateServer/update_server.py --port 0 --dir {folder}")
                 { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true });
             var settings = (System.Configuration.SettingsBase)typeof(MainWindowForm).Assembly.GetType("DustToolTest.Properties.Settings").GetProperty("Default").GetValue(null);
-            object server0 = settings["ZenvetroServer"];
+            object savedServer = settings["ZenvetroServer"];
             try
             {
                 settings["ZenvetroServer"] = server.StandardOutput.ReadLine().Split(' ').Last();
@@ -241,7 +240,7 @@ namespace DustToolTest.Tests
             }
             finally
             {
-                settings["ZenvetroServer"] = server0;
+                settings["ZenvetroServer"] = savedServer;
                 server.Kill();
             }
         }

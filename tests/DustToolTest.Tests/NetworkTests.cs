@@ -10,8 +10,8 @@ namespace DustToolTest.Tests
     public class NetworkTests
     {
         /// <summary>
-        /// A router with instruments 2 and 3 in rows 2 and 4; row 3 is empty and answered FF [07] alone (protocol.md §3.6,
-        /// §4.11). Instrument 4 is heard only by a network search. The instruments' SNT level is open, so they obey 3C FD.
+        /// A router with instruments 2 and 3 in rows 2 and 4; row 3 is empty and answered FF [07] alone.
+        /// Instrument 4 is heard only by a network search. The instruments' SNT level is open, so they obey 3C FD.
         /// </summary>
         private static Line RouterLine(Action<SimOptions> more = null)
         {

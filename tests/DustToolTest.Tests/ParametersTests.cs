@@ -99,7 +99,7 @@ namespace DustToolTest.Tests
                 host.Check("radioButton_mAFixed", true);
                 host.Set("textBox_mAFixedValue", "4.1");
                 host.Click("button_RelaysSave");
-                // 4.10 mA goes out as 410 hundredths (a truncating cast sent 409).
+                // 4.10 mA goes out as 410 hundredths.
                 Wait.Until(() => sim.MAFixed && sim.MAFixedX100 == 410 && sim.RelayManual(0) && sim.RelayOutput[0] && !sim.RelayManual(1), 15000, "relays and mA at the instrument");
                 Wait.Until(() => host.Text("textBox_mAFixedValue") == "4.10" && host.Ui(f => host.Get<RadioButton>("radioButton_Relay1On").ForeColor) == Color.White, 15000, "the relay read queued after the save");
 

@@ -109,7 +109,7 @@ namespace DustToolTest.Tests
             using (var line = Instrument(d => { d.Locked2 = false; d.Serial = "4711"; }))
             using (var host = new FormHost())
             {
-                Device dev = Open(host);
+                Open(host);
                 line.Sim.Instruments[0].SerialNumber = "4712";
                 host.Click("button_PropertiesSerialRead");
                 Wait.Until(() => host.Text("textBox_PropertiesSerialNumber") == "4712", 10000, "the serial read");
